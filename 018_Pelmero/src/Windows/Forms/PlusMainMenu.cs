@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+namespace Pelmero.Windows.Forms
+{
+	/// <summary>MainMenu equivalent component.</summary>
+	internal class PlusMainMenu : MainMenu
+	{
+
+	}
+}
