@@ -355,5 +355,129 @@ namespace Pelmero.Drawing
 				grfx.FillPath(brush , polygon);
 			}
 		}
+			/// <summary>The pen of a line border style; null for a 3-D style and for None.</summary>
+		public static Pen GetBorderStylePen(Pelmero.Windows.Forms.PlusBorderStyle style , Color color)
+		{
+			switch (style)
+			{
+				case Pelmero.Windows.Forms.PlusBorderStyle.Flat:
+				case Pelmero.Windows.Forms.PlusBorderStyle.FlatThin:
+				case Pelmero.Windows.Forms.PlusBorderStyle.Solid:
+				{
+					Pen pen = new Pen(color , GetPlusBorderStyleWidth(style));
+					pen.Alignment = PenAlignment.Inset;
+					return pen;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>The 3-D style that draws a border style; Flat for the line styles.</summary>
+		public static Border3DStyle PlusBorderStyleTo3DStyle(Pelmero.Windows.Forms.PlusBorderStyle style)
+		{
+			switch (style)
+			{
+				case Pelmero.Windows.Forms.PlusBorderStyle.Normal: return Border3DStyle.Raised;
+				case Pelmero.Windows.Forms.PlusBorderStyle.Raised: return Border3DStyle.RaisedOuter;
+				case Pelmero.Windows.Forms.PlusBorderStyle.Sunken: return Border3DStyle.Sunken;
+			}
+			return Border3DStyle.Flat;
+		}
+
+		/// <summary>The width in pixels of a border style.</summary>
+		public static int GetPlusBorderStyleWidth(Pelmero.Windows.Forms.PlusBorderStyle style)
+		{
+			switch (style)
+			{
+				case Pelmero.Windows.Forms.PlusBorderStyle.None: return 0;
+				case Pelmero.Windows.Forms.PlusBorderStyle.FlatThin:
+				case Pelmero.Windows.Forms.PlusBorderStyle.Raised: return 1;
+				case Pelmero.Windows.Forms.PlusBorderStyle.Solid: return 3;
+			}
+			return 2;
+		}
+
+		/// <summary>The outline of a rectangle whose chosen corners are cut off diagonally by
+		/// <paramref name="size"/> pixels.</summary>
+		public static GraphicsPath GetNotchedPath(Graphics g , Brush brush , Rectangle r , BorderNotch notch , int size)
+		{
+			int tl = (notch & BorderNotch.TopLeft) != 0 ? size : 0;
+			int tr = (notch & BorderNotch.TopRight) != 0 ? size : 0;
+			int br = (notch & BorderNotch.BottomRight) != 0 ? size : 0;
+			int bl = (notch & BorderNotch.BottomLeft) != 0 ? size : 0;
+
+			GraphicsPath path = new GraphicsPath();
+			path.AddPolygon(new Point[]
+				{
+					new Point(r.Left , r.Top + tl) , new Point(r.Left + tl , r.Top) ,
+					new Point(r.Right - tr , r.Top) , new Point(r.Right , r.Top + tr) ,
+					new Point(r.Right , r.Bottom - br) , new Point(r.Right - br , r.Bottom) ,
+					new Point(r.Left + bl , r.Bottom) , new Point(r.Left , r.Bottom - bl)
+				});
+			return path;
+		}
+
+		/// <summary>3D border with chosen sides and notched corners in given colors: the outer and
+		/// inner shadow (<paramref name="outerDark"/>, <paramref name="innerDark"/>) and the inner and
+		/// outer highlight (<paramref name="innerLight"/>, <paramref name="outerLight"/>).</summary>
+		public static void DrawBorder3D(Graphics g , Rectangle r , Border3DStyle style , Border3DSide side , BorderNotch notch , Color outerDark , Color innerDark , Color innerLight , Color outerLight , int size)
+		{
+			if (r.Width <= 2 || r.Height <= 2) return;
+
+			// Colors of the top-left and bottom-right lines, outer then inner; Empty draws no line.
+			Color tlOuter = outerLight , tlInner = innerLight , brOuter = outerDark , brInner = innerDark;
+			switch (style)
+			{
+				case Border3DStyle.Sunken: tlOuter = innerDark; tlInner = outerDark; brOuter = innerLight; brInner = outerLight; break;
+				case Border3DStyle.RaisedOuter: tlInner = brInner = Color.Empty; break;
+				case Border3DStyle.RaisedInner: tlOuter = innerLight; brOuter = innerDark; tlInner = brInner = Color.Empty; break;
+				case Border3DStyle.SunkenOuter: tlOuter = innerDark; brOuter = innerLight; tlInner = brInner = Color.Empty; break;
+				case Border3DStyle.SunkenInner: tlOuter = outerDark; brOuter = outerLight; tlInner = brInner = Color.Empty; break;
+				case Border3DStyle.Etched: tlOuter = innerDark; tlInner = innerLight; brOuter = innerLight; brInner = innerDark; break;
+				case Border3DStyle.Bump: tlInner = outerDark; brInner = outerLight; break;
+				case Border3DStyle.Flat: tlOuter = brOuter = innerDark; tlInner = brInner = Color.Empty; break;
+			}
+
+			// Right and Bottom become the last pixel inside the rectangle.
+			r.Width -= 1;
+			r.Height -= 1;
+			DrawNotchedRing(g , r , side , notch , size , 0 , tlOuter , brOuter);
+			DrawNotchedRing(g , r , side , notch , size , 1 , tlInner , brInner);
+		}
+
+		// One ring of a notched border, inset by the given offset.
+		private static void DrawNotchedRing(Graphics g , Rectangle r , Border3DSide side , BorderNotch notch , int size , int offset , Color topLeft , Color bottomRight)
+		{
+			if (topLeft.IsEmpty && bottomRight.IsEmpty) return;
+
+			bool all = side == Border3DSide.All;
+			bool top = all || (side & Border3DSide.Top) != 0;
+			bool left = all || (side & Border3DSide.Left) != 0;
+			bool bottom = all || (side & Border3DSide.Bottom) != 0;
+			bool right = all || (side & Border3DSide.Right) != 0;
+
+			int tl = (notch & BorderNotch.TopLeft) != 0 ? size : 0;
+			int tr = (notch & BorderNotch.TopRight) != 0 ? size : 0;
+			int br = (notch & BorderNotch.BottomRight) != 0 ? size : 0;
+			int bl = (notch & BorderNotch.BottomLeft) != 0 ? size : 0;
+
+			int x0 = r.Left + offset , y0 = r.Top + offset , x1 = r.Right - offset , y1 = r.Bottom - offset;
+
+			using (Pen light = new Pen(topLeft.IsEmpty ? Color.Transparent : topLeft) , dark = new Pen(bottomRight.IsEmpty ? Color.Transparent : bottomRight))
+			{
+				if (top && !topLeft.IsEmpty) g.DrawLine(light , x0 + tl , y0 , x1 - tr , y0);
+				if (left && !topLeft.IsEmpty) g.DrawLine(light , x0 , y0 + tl , x0 , y1 - bl);
+				if (bottom && !bottomRight.IsEmpty) g.DrawLine(dark , x0 + bl , y1 , x1 - br , y1);
+				if (right && !bottomRight.IsEmpty) g.DrawLine(dark , x1 , y0 + tr , x1 , y1 - br);
+
+				// A cut corner takes the color of the side it starts from.
+				if (tl > 0 && (top || left) && !topLeft.IsEmpty) g.DrawLine(light , x0 , y0 + tl , x0 + tl , y0);
+				if (tr > 0 && top && !topLeft.IsEmpty) g.DrawLine(light , x1 - tr , y0 , x1 , y0 + tr);
+				else if (tr > 0 && right && !bottomRight.IsEmpty) g.DrawLine(dark , x1 - tr , y0 , x1 , y0 + tr);
+				if (bl > 0 && left && !topLeft.IsEmpty) g.DrawLine(light , x0 , y1 - bl , x0 + bl , y1);
+				else if (bl > 0 && bottom && !bottomRight.IsEmpty) g.DrawLine(dark , x0 , y1 - bl , x0 + bl , y1);
+				if (br > 0 && (bottom || right) && !bottomRight.IsEmpty) g.DrawLine(dark , x1 - br , y1 , x1 , y1 - br);
+			}
+		}
 	}
 }
