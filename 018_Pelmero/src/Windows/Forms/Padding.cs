@@ -1,0 +1,33 @@
+using System;
+using System.ComponentModel;
+
+namespace Pelmero.Windows.Forms
+{
+	/// <summary>The space inside a control's edges, in pixels.</summary>
+	[Serializable, TypeConverter(typeof(ExpandableObjectConverter))]
+	public struct Padding
+	{
+		private int left;
+		private int top;
+		private int right;
+		private int bottom;
+
+		public Padding(int left, int top, int right, int bottom)
+		{
+			this.left = left;
+			this.top = top;
+			this.right = right;
+			this.bottom = bottom;
+		}
+
+		public int Left { get { return left; } set { left = value; } }
+		public int Top { get { return top; } set { top = value; } }
+		public int Right { get { return right; } set { right = value; } }
+		public int Bottom { get { return bottom; } set { bottom = value; } }
+
+		public override string ToString()
+		{
+			return left + ", " + top + ", " + right + ", " + bottom;
+		}
+	}
+}
