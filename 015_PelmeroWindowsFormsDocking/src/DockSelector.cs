@@ -10,7 +10,7 @@ namespace Pelmero.Windows.Forms.Docking
 	/// <summary>
 	/// An abstract class for the selector tabs of the docking windows.
 	/// </summary>
-	public abstract class DockSelector
+	public abstract partial class DockSelector
 	{
 		#region Non-public Fields ////////////////////////
 		private string name;
