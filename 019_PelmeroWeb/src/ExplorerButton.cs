@@ -103,7 +103,8 @@ namespace Pelmero.Web
 			
 			if (this.Text!="")
             {
-				StringFormat sf = StringFormat.GenericTypographic;
+				// A copy: under Mono the shared typographic format would keep these settings for every later user.
+				StringFormat sf = (StringFormat)StringFormat.GenericTypographic.Clone();
 				sf.LineAlignment = StringAlignment.Center;
 				sf.Alignment     = StringAlignment.Center;
 				if (this.Enabled)

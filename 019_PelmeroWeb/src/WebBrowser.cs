@@ -115,10 +115,10 @@ namespace Pelmero.Web{
 		/// </summary>
 		private void BackButton_Click(object sender, System.EventArgs e){
       try{
-        fromBack=true;
         axWebBrowser2.GoBack();
         // Each Back click gives one step that Forward can undo; fromBack tells NavigateComplete2
-        // to count down instead of up.
+        // to count down instead of up. Set only once GoBack has not thrown.
+        fromBack=true;
         forwardAllowed++; 
         if (!toolbar.ForwardButton.Enabled){
           toolbar.ForwardButton.Enabled=true;

@@ -52,7 +52,8 @@ namespace Pelmero.Web.Docking{
 			g.SetClip(Bounds);
 			Brush backBrush,foreBrush;
 			Font usingFont;
-			StringFormat format=StringFormat.GenericTypographic;
+			// A copy: under Mono the shared typographic format would keep these settings for every later user.
+			StringFormat format=(StringFormat)StringFormat.GenericTypographic.Clone();
 			format.Alignment=StringAlignment.Near;
 			format.FormatFlags|=StringFormatFlags.NoWrap;
 			format.LineAlignment=StringAlignment.Center;

@@ -107,7 +107,8 @@ namespace Pelmero.Web.Docking
 			Brush  b2;
 			Font  f;
 
-			StringFormat sf = StringFormat.GenericTypographic;
+			// A copy: under Mono the shared typographic format would keep these settings for every later user.
+			StringFormat sf = (StringFormat)StringFormat.GenericTypographic.Clone();
 			sf.Alignment      = StringAlignment.Center;
 			sf.FormatFlags   |= StringFormatFlags.NoWrap;
 			sf.LineAlignment  = StringAlignment.Center;
