@@ -95,6 +95,28 @@ namespace Pelmero.Windows.Forms
 		}
 		#endregion
 
+		#region Visual styles
+		/// <summary>Paints a part in a <see cref="VisualStyle"/>, from the outside in: face, background
+		/// image, frame, outer border, margin and inner border. Returns the room left for the content.</summary>
+		public static Rectangle DrawVisualStyle(Graphics g, Rectangle r, VisualStyle style, ControlState state)
+		{
+			FillBackground(g, r, style.ControlStyle, state, style.BackColor);
+			if (style.BackgroundImage != null) g.DrawImage(style.BackgroundImage, r);
+			DrawFrame(g, r, style.ControlStyle, state);
+
+			DrawBorder(g, r, style.OuterBorder3DStyle, style.OuterBorderColor, style.OuterBorderWidth);
+			int width = GetBorderWidth(style.OuterBorder3DStyle, style.OuterBorderWidth);
+			r = Rectangle.Inflate(r, -width, -width);
+
+			DrawBorder(g, r, Border3DStyle.Flat, style.MarginColor, style.MarginWidth);
+			r = Rectangle.Inflate(r, -style.MarginWidth, -style.MarginWidth);
+
+			DrawBorder(g, r, style.InnerBorder3DStyle, style.InnerBorderColor, style.InnerBorderWidth);
+			width = GetBorderWidth(style.InnerBorder3DStyle, style.InnerBorderWidth) + 1;
+			return Rectangle.Inflate(r, -width, -width);
+		}
+		#endregion
+
 		#region Borders
 		/// <summary>Draws a border inside <paramref name="r"/>: a line <paramref name="width"/> pixels
 		/// wide in <paramref name="color"/>; or, with width 0, the 3-D <paramref name="style"/> at its
