@@ -361,7 +361,7 @@ namespace Pelmero.Windows.Forms.Docking
 				}
 			}
 		}
-		public bool Active
+		public virtual bool Active
 		{
 			get { return active; }
 			set
@@ -449,7 +449,7 @@ namespace Pelmero.Windows.Forms.Docking
 		/// Fonts are compared with !=, which for Font compares references, so assigning a new but
 		/// identical Font still raises FontChanged.
 		/// </summary>
-		public System.Drawing.Font Font
+		public virtual System.Drawing.Font Font
 		{
 			get { return font; }
 			set
@@ -485,7 +485,7 @@ namespace Pelmero.Windows.Forms.Docking
 				}
 			}
 		}	
-		public StringAlignment TextAlignment
+		public virtual StringAlignment TextAlignment
 		{
 			get { return textAlignment; }
 			set

@@ -76,7 +76,7 @@ namespace Pelmero.Windows.Forms.Docking
 			InternalSetForeBrush(new BrushEx(SystemColors.ControlDark));
 		}
 
-        public DockDocumentSelector(DockPanelDocumentHeader parentHeader, string name, Image image) : base(name)
+        public DockDocumentSelector(DockPanelDocumentHeader parentHeader, string name, Image image) : base(name, image)
 		{
             if (parentHeader == null)
             {

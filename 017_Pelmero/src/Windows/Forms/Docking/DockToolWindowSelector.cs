@@ -87,7 +87,7 @@ namespace Pelmero.Windows.Forms.Docking
 		}
 
 		/// <param name="parentFooter">The parent <see cref="DockPanelToolWindowFooter"/> object.</param>
-		public DockToolWindowSelector(DockPanelToolWindowFooter parentFooter, string name, Image image) : base(name)
+		public DockToolWindowSelector(DockPanelToolWindowFooter parentFooter, string name, Image image) : base(name, image)
 		{
 			this.parentFooter = parentFooter;
 
