@@ -133,11 +133,17 @@ namespace Pelmero.Windows.Forms.Docking
 		}
 
 		/// <summary>
-		/// The image drawn before the text, or null.
+		/// The image drawn before the text, or null. It takes room in the tab, so the layout is
+		/// refreshed.
 		/// </summary>
 		public Image Image
 		{
 			get { return image; }
+			set
+			{
+				image = value;
+				RefreshLayout();
+			}
 		}
 
 		/// <summary>
