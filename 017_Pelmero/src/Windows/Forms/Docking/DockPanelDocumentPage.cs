@@ -12,13 +12,12 @@ namespace Pelmero.Windows.Forms.Docking {
 	[System.ComponentModel.DesignTimeVisible(false)]
 	[System.ComponentModel.DefaultEvent("")]
 	[System.ComponentModel.DefaultProperty("Text")]
-	public class DockPanelDocumentPage : System.ComponentModel.IComponent, IDockPage, System.ComponentModel.ISupportInitialize {
+	public class DockPanelDocumentPage : Component, IDockPage, System.ComponentModel.ISupportInitialize {
 
 		//Fields
 		private string selectorText;
 		[NonSerialized] private DockPanelDocumentBody body;
 		private DockDocumentSelector selector;
-		private ISite mysite;
 		[NonSerialized] private DockPanelDocument parent;
 		private object tag;
 		private string restoreTag;
@@ -34,7 +33,6 @@ namespace Pelmero.Windows.Forms.Docking {
 		#region Events
 
 		public event System.EventHandler SelectedChanged;
-		public event System.EventHandler Disposed;
 		public event System.EventHandler PageStatusChanged;
 
 		/// <summary>
@@ -236,26 +234,6 @@ namespace Pelmero.Windows.Forms.Docking {
 		internal bool SelectedInternal {
 			get { return selector.Active; }
 			set { selector.Active = value; }
-		}
-
-		#endregion
-
-		#region IComponent
-
-		[Browsable(false), EditorBrowsable(EditorBrowsableState.Never)]
-		public ISite Site {
-			get {
-				return this.mysite;
-			}
-			set {
-				this.mysite = value;
-			}
-		}
-
-		public void Dispose() {
-			// Like a tool window page, disposing only raises Disposed: the body and selector
-			// belong to the document.
-			if(Disposed != null)Disposed(this, EventArgs.Empty);
 		}
 
 		#endregion
