@@ -12,6 +12,7 @@ namespace DockingRestrictions
 			InitializeComponent();
 		}
 
+		[STAThread]
 		static void Main()
 		{
 			Application.Run(new Form1());

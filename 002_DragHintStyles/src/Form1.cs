@@ -11,6 +11,25 @@ namespace DragHintStyles
 		private System.Windows.Forms.RadioButton tbSnap;
 		private System.Windows.Forms.RadioButton tbTranslucent;
 		private System.Windows.Forms.Label label1;
+		private Pelmero.Windows.Forms.Docking.DockModel dockModel1;
+		private Pelmero.Windows.Forms.Docking.DockPanelToolWindow toolWindow3;
+		private Pelmero.Windows.Forms.Docking.DockPanelToolWindowPage toolWindowPage5;
+		private Pelmero.Windows.Forms.Docking.DockPanelToolWindowBody toolWindowBody5;
+		private Pelmero.Windows.Forms.Docking.DockPanelDocument docWindow1;
+		private Pelmero.Windows.Forms.Docking.DockPanelDocumentPage docWindowPage1;
+		private Pelmero.Windows.Forms.Docking.DockPanelDocumentBody docWindowBody1;
+		private Pelmero.Windows.Forms.Docking.DockPanelDocumentPage docWindowPage2;
+		private Pelmero.Windows.Forms.Docking.DockPanelDocumentBody docWindowBody2;
+		private Pelmero.Windows.Forms.Docking.DockPanelToolWindow toolWindow1;
+		private Pelmero.Windows.Forms.Docking.DockPanelToolWindowPage toolWindowPage1;
+		private Pelmero.Windows.Forms.Docking.DockPanelToolWindowBody toolWindowBody1;
+		private Pelmero.Windows.Forms.Docking.DockPanelToolWindowPage toolWindowPage2;
+		private Pelmero.Windows.Forms.Docking.DockPanelToolWindowBody toolWindowBody2;
+		private Pelmero.Windows.Forms.Docking.DockPanelToolWindow toolWindow2;
+		private Pelmero.Windows.Forms.Docking.DockPanelToolWindowPage toolWindowPage3;
+		private Pelmero.Windows.Forms.Docking.DockPanelToolWindowBody toolWindowBody3;
+		private Pelmero.Windows.Forms.Docking.DockPanelToolWindowPage toolWindowPage4;
+		private Pelmero.Windows.Forms.Docking.DockPanelToolWindowBody toolWindowBody4;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -82,7 +101,6 @@ namespace DragHintStyles
 			// 
 			// dockModel1
 			// 
-			this.dockModel1.FloatingStyle = Pelmero.Windows.Forms.Docking.FloatingToolWindowStyle.Normal;
 			this.dockModel1.Location = new System.Drawing.Point(0, 0);
 			this.dockModel1.Name = "dockModel1";
 			this.dockModel1.Size = new System.Drawing.Size(744, 414);
@@ -293,21 +311,21 @@ namespace DragHintStyles
 
 		/// <summary>
 		/// Only this button is wired, but both share groupBox1, so any switch toggles it and fires
-		/// this handler. tbSnap.Checked picks the style, and the snap choice maps to Collapsed.
+		/// this handler. tbSnap.Checked picks the style, and the snap choice maps to SnapHint.
 		/// </summary>
 		private void tbTranslucent_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if (tbSnap.Checked)
-				dockModel1.HintStyle = Pelmero.Windows.Forms.Docking.DragHintStyle.Collapsed;
+				dockModel1.HintStyle = Pelmero.Windows.Forms.Docking.DragHintStyle.SnapHint;
 			else
-				dockModel1.HintStyle = Pelmero.Windows.Forms.Docking.DragHintStyle.Translucent;
+				dockModel1.HintStyle = Pelmero.Windows.Forms.Docking.DragHintStyle.TranslucentHint;
 		}
 
 		private void Form1_Load(object sender, System.EventArgs e)
 		{
 			// Checked is set before the handler is attached, so it never runs at start. This keeps
 			// the style in line with the checked button.
-			dockModel1.HintStyle = Pelmero.Windows.Forms.Docking.DragHintStyle.Translucent;		
+			dockModel1.HintStyle = Pelmero.Windows.Forms.Docking.DragHintStyle.TranslucentHint;		
 		}
 	}
 }

@@ -116,7 +116,6 @@ namespace FreeZones
 			// 
 			// dockModel1
 			// 
-			this.dockModel1.FloatingStyle = Pelmero.Windows.Forms.Docking.FloatingToolWindowStyle.SimpleTrackingRectangle;
 			this.dockModel1.Location = new System.Drawing.Point(0, 0);
 			this.dockModel1.Name = "dockModel1";
 			this.dockModel1.Size = new System.Drawing.Size(712, 358);

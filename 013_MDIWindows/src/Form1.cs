@@ -115,7 +115,6 @@ namespace MDI_Windows {
 			this.toolWindowPage1.Selector.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
 			this.toolWindowPage1.Selector.SelectedFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
 			this.toolWindowPage1.Text = "toolWindowPage1";
-			this.toolWindowPage1.ToolBarStyle = Pelmero.Windows.Forms.Docking.DockPanelToolBarStyle.None;
 			// 
 			// docWindow1
 			// 
@@ -271,7 +270,7 @@ namespace MDI_Windows {
 		/// </summary>
 		private void tbTabbed_CheckedChanged(object sender, System.EventArgs e) {
 			if( this.tbTabbed.Checked )
-				dockModel1.MdiStyle = DockDocumentMdiStyle.Tabbed;
+				dockModel1.MdiStyle = DockDocumentMdiStyle.TabbedDocuments;
 			else
 				dockModel1.MdiStyle = DockDocumentMdiStyle.MdiWindows;
 		}

@@ -129,7 +129,6 @@ namespace ModelInModel
 			// 
 			// dockModel1
 			// 
-			this.dockModel1.FloatingStyle = Pelmero.Windows.Forms.Docking.FloatingToolWindowStyle.None;
 			this.dockModel1.Location = new System.Drawing.Point(0, 40);
 			this.dockModel1.Name = "dockModel1";
 			this.dockModel1.RootNode = new Pelmero.Windows.Forms.Docking.DockModelTreeNode(new Pelmero.Windows.Forms.Docking.DockModelTreeNode[] {
@@ -196,7 +195,6 @@ namespace ModelInModel
             // 
             // dockModel2
             // 
-            this.dockModel2.FloatingStyle = Pelmero.Windows.Forms.Docking.FloatingToolWindowStyle.None;
             this.dockModel2.Location = new System.Drawing.Point(0, 0);
             this.dockModel2.Name = "dockModel2";
             this.dockModel2.RootNode = new Pelmero.Windows.Forms.Docking.DockModelTreeNode(new Pelmero.Windows.Forms.Docking.DockModelTreeNode[] {
@@ -242,7 +240,6 @@ namespace ModelInModel
             // 
             // dockModel3
             // 
-            this.dockModel3.FloatingStyle = Pelmero.Windows.Forms.Docking.FloatingToolWindowStyle.None;
             this.dockModel3.Location = new System.Drawing.Point(0, 0);
             this.dockModel3.Name = "dockModel3";
             this.dockModel3.RootNode = new Pelmero.Windows.Forms.Docking.DockModelTreeNode(new Pelmero.Windows.Forms.Docking.DockModelTreeNode[] {

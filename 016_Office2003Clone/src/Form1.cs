@@ -200,7 +200,6 @@ namespace Office2003Clone
 			// 
 			// dockModel1
 			// 
-			this.dockModel1.FloatingStyle = Pelmero.Windows.Forms.Docking.FloatingToolWindowStyle.MiniCaption;
 			this.dockModel1.Location = new System.Drawing.Point(0, 26);
 			this.dockModel1.Name = "dockModel1";
 			this.dockModel1.Size = new System.Drawing.Size(728, 465);

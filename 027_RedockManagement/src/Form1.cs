@@ -99,7 +99,6 @@ namespace RedockManagement
 			// 
 			// dockModel1
 			// 
-			this.dockModel1.FloatingStyle = Pelmero.Windows.Forms.Docking.FloatingToolWindowStyle.Box;
 			this.dockModel1.Location = new System.Drawing.Point(0, 0);
 			this.dockModel1.Name = "dockModel1";
 			this.dockModel1.Size = new System.Drawing.Size(784, 502);
@@ -128,9 +127,9 @@ namespace RedockManagement
                                                                                                                                              this.toolWindowPage1,
                                                                                                                                              this.toolWindowPage2});
 			this.toolWindow6.RedockTokens.AddRange(new Pelmero.Windows.Forms.Docking.RedockToken[] {
-                                                                                                                                            new Pelmero.Windows.Forms.Docking.RedockToken(Pelmero.Windows.Forms.Docking.RedockDestination.ExactPanel, Pelmero.Windows.Forms.Docking.DockEntryMode.Right, this.toolWindow5),
-                                                                                                                                            new Pelmero.Windows.Forms.Docking.RedockToken(Pelmero.Windows.Forms.Docking.RedockDestination.ExactPanel, Pelmero.Windows.Forms.Docking.DockEntryMode.Left, this.toolWindow3),
-                                                                                                                                            new Pelmero.Windows.Forms.Docking.RedockToken(Pelmero.Windows.Forms.Docking.RedockDestination.ExactContainer, Pelmero.Windows.Forms.Docking.DockEntryMode.Left, null)});
+                                                                                                                                            new Pelmero.Windows.Forms.Docking.RedockToken(Pelmero.Windows.Forms.Docking.RedockDestination.Panel, Pelmero.Windows.Forms.Docking.DockEntryMode.Right, this.toolWindow5),
+                                                                                                                                            new Pelmero.Windows.Forms.Docking.RedockToken(Pelmero.Windows.Forms.Docking.RedockDestination.Panel, Pelmero.Windows.Forms.Docking.DockEntryMode.Left, this.toolWindow3),
+                                                                                                                                            new Pelmero.Windows.Forms.Docking.RedockToken(Pelmero.Windows.Forms.Docking.RedockDestination.Model, Pelmero.Windows.Forms.Docking.DockEntryMode.Left, null)});
 			this.toolWindow6.Size = new System.Drawing.Size(392, 166);
 			this.toolWindow6.WindowName = "toolWindow6";
 			// 
@@ -175,7 +174,7 @@ namespace RedockManagement
                                                                                                                                              this.toolWindowPage7,
                                                                                                                                              this.toolWindowPage8});
 			this.toolWindow5.RedockTokens.AddRange(new Pelmero.Windows.Forms.Docking.RedockToken[] {
-                                                                                                                                            new Pelmero.Windows.Forms.Docking.RedockToken(Pelmero.Windows.Forms.Docking.RedockDestination.ExactContainer, Pelmero.Windows.Forms.Docking.DockEntryMode.TopRight, null)});
+                                                                                                                                            new Pelmero.Windows.Forms.Docking.RedockToken(Pelmero.Windows.Forms.Docking.RedockDestination.Model, Pelmero.Windows.Forms.Docking.DockEntryMode.TopRight, null)});
 			this.toolWindow5.Size = new System.Drawing.Size(392, 165);
 			this.toolWindow5.WindowName = "toolWindow5";
 			// 
@@ -264,7 +263,7 @@ namespace RedockManagement
                                                                                                                                              this.toolWindowPage3,
                                                                                                                                              this.toolWindowPage4});
 			this.toolWindow4.RedockTokens.AddRange(new Pelmero.Windows.Forms.Docking.RedockToken[] {
-                                                                                                                                            new Pelmero.Windows.Forms.Docking.RedockToken(Pelmero.Windows.Forms.Docking.RedockDestination.ExactPanel, Pelmero.Windows.Forms.Docking.DockEntryMode.Top, this.toolWindow2)});
+                                                                                                                                            new Pelmero.Windows.Forms.Docking.RedockToken(Pelmero.Windows.Forms.Docking.RedockDestination.Panel, Pelmero.Windows.Forms.Docking.DockEntryMode.Top, this.toolWindow2)});
 			this.toolWindow4.Size = new System.Drawing.Size(389, 166);
 			this.toolWindow4.WindowName = "toolWindow4";
 			// 
@@ -308,9 +307,9 @@ namespace RedockManagement
                                                                                                                                              this.toolWindowPage5,
                                                                                                                                              this.toolWindowPage6});
 			this.toolWindow2.RedockTokens.AddRange(new Pelmero.Windows.Forms.Docking.RedockToken[] {
-                                                                                                                                            new Pelmero.Windows.Forms.Docking.RedockToken(Pelmero.Windows.Forms.Docking.RedockDestination.ExactPanel, Pelmero.Windows.Forms.Docking.DockEntryMode.Bottom, this.toolWindow4),
-                                                                                                                                            new Pelmero.Windows.Forms.Docking.RedockToken(Pelmero.Windows.Forms.Docking.RedockDestination.ExactPanel, Pelmero.Windows.Forms.Docking.DockEntryMode.Right, this.toolWindow5),
-                                                                                                                                            new Pelmero.Windows.Forms.Docking.RedockToken(Pelmero.Windows.Forms.Docking.RedockDestination.ExactContainer, Pelmero.Windows.Forms.Docking.DockEntryMode.Right, null)});
+                                                                                                                                            new Pelmero.Windows.Forms.Docking.RedockToken(Pelmero.Windows.Forms.Docking.RedockDestination.Panel, Pelmero.Windows.Forms.Docking.DockEntryMode.Bottom, this.toolWindow4),
+                                                                                                                                            new Pelmero.Windows.Forms.Docking.RedockToken(Pelmero.Windows.Forms.Docking.RedockDestination.Panel, Pelmero.Windows.Forms.Docking.DockEntryMode.Right, this.toolWindow5),
+                                                                                                                                            new Pelmero.Windows.Forms.Docking.RedockToken(Pelmero.Windows.Forms.Docking.RedockDestination.Model, Pelmero.Windows.Forms.Docking.DockEntryMode.Right, null)});
 			this.toolWindow2.Size = new System.Drawing.Size(389, 165);
 			this.toolWindow2.WindowName = "toolWindow2";
 			// 

@@ -11,7 +11,6 @@ using Pelmero.Windows.Forms;
 using Pelmero.Windows.Forms.Docking;
 
 using Pelmero.Web;
-using Pelmero.Web.WebBrowser;
 
 namespace SamplesBrowser
 {
@@ -127,13 +126,13 @@ namespace SamplesBrowser
 			// 
 			this.dockModel1.CanResizeFloatingWindows = true;
 			this.dockModel1.EnableWindowMaximizing = true;
-			this.dockModel1.FloatingStyle = Pelmero.Windows.Forms.Docking.FloatingToolWindowStyle.SystemCaption;
-			this.dockModel1.HideSelectionMode = Pelmero.Windows.Forms.Docking.HideSelectionMode.AlwaysShowSelection;
+			this.dockModel1.FloatingStyle = Pelmero.Windows.Forms.Docking.FloatingToolWindowStyle.System;
+			this.dockModel1.HideSelectionMode = Pelmero.Windows.Forms.Docking.HideSelectionMode.Never;
 			this.dockModel1.Location = new System.Drawing.Point(0, 0);
 			this.dockModel1.Name = "dockModel1";
 			this.dockModel1.Size = new System.Drawing.Size(824, 446);
 			this.dockModel1.TabIndex = 1;
-			this.dockModel1.ThemeTemplate = Pelmero.Windows.Forms.Docking.ThemeTemplate.VisualStudio2005;
+			this.dockModel1.ThemeTemplate = Pelmero.Windows.Forms.Docking.ThemeTemplate.Whidbey;
 			this.dockModel1.RootNode = new Pelmero.Windows.Forms.Docking.DockModelTreeNode(new Pelmero.Windows.Forms.Docking.DockModelTreeNode[] {
               new DockModelTreeNode(this.toolWindow1, new DockModelTreeNode[] {
               new DockModelTreeNode(true),
@@ -441,7 +440,7 @@ namespace SamplesBrowser
 			// Browser_NavigationEnded.
 			browserPanel1.Browser.NavigationEnded += new Pelmero.Web.WebBrowser.BrowserEventHandler(Browser_NavigationEnded);
 
-			dockModel1.ThemeTemplate=ThemeTemplate.VisualStudio2005;
+			dockModel1.ThemeTemplate=ThemeTemplate.Whidbey;
 
 		}
 

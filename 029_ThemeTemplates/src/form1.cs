@@ -112,8 +112,6 @@ namespace ThemeTemplates
             // 
             this.dockModel1.CanResizeFloatingWindows = true;
             this.dockModel1.EnableWindowMaximizing = true;
-            this.dockModel1.FloatingStyle = Pelmero.Windows.Forms.Docking.FloatingToolWindowStyle.TaskBar;
-            this.dockModel1.HideSelectionMode = Pelmero.Windows.Forms.Docking.HideSelectionMode.SelectActive;
             this.dockModel1.Location = new System.Drawing.Point(0, 0);
             this.dockModel1.Name = "dockModel1";
             this.dockModel1.RootNode = new Pelmero.Windows.Forms.Docking.DockModelTreeNode(new Pelmero.Windows.Forms.Docking.DockModelTreeNode[] {
@@ -285,7 +283,7 @@ namespace ThemeTemplates
                                                                                                            this.toolWindowPage8,
                                                                                                            this.toolWindowPage9});
             this.toolWindow4.Size = new System.Drawing.Size(291, 212);
-            this.toolWindow4.StartMode = Pelmero.Windows.Forms.Docking.DockPanelStartMode.AutoHideBottom;
+            this.toolWindow4.StartMode = Pelmero.Windows.Forms.Docking.DockPanelStartMode.AutoHidden;
             this.toolWindow4.ThemeOverride = null;
             this.toolWindow4.WindowName = "toolWindow4";
             // 
@@ -512,7 +510,7 @@ namespace ThemeTemplates
                 }
                 else if (rb == rbVsNet)
                 {
-                    dockModel1.ThemeTemplate = Pelmero.Windows.Forms.Docking.ThemeTemplate.VisualStudioNet2003;
+                    dockModel1.ThemeTemplate = Pelmero.Windows.Forms.Docking.ThemeTemplate.VisualStudioIde;
                 }
                 else if (rb == rbWhidbey)
                 {
@@ -520,7 +518,7 @@ namespace ThemeTemplates
                 }
                 else if (rb == rbXP)
                 {
-                    dockModel1.ThemeTemplate = Pelmero.Windows.Forms.Docking.ThemeTemplate.XpTabs;
+                    dockModel1.ThemeTemplate = Pelmero.Windows.Forms.Docking.ThemeTemplate.XPTabs;
                 }
                 else if (rb == rb2007Black)
                 {

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Pelmero.Windows.Forms.Docking;
+using ButtonState = System.Windows.Forms.ButtonState;
 
 
 namespace ToolBars
@@ -140,7 +141,6 @@ namespace ToolBars
 			// 
 			// dockModel1
 			// 
-			this.dockModel1.FloatingStyle = Pelmero.Windows.Forms.Docking.FloatingToolWindowStyle.ApplicationBound;
 			this.dockModel1.Location = new System.Drawing.Point(0, 0);
 			this.dockModel1.Name = "dockModel1";
 			this.dockModel1.Size = new System.Drawing.Size(752, 422);
@@ -392,7 +392,6 @@ namespace ToolBars
 			this.toolWindowPage3.Body = this.toolWindowBody3;
 			this.toolWindowPage3.Selector.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
 			this.toolWindowPage3.Selector.SelectedFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
-			this.toolWindowPage3.SizeMode = Pelmero.Windows.Forms.Docking.DockPanelToolButtonSizeMode.Large;
 			this.toolWindowPage3.Text = "toolWindowPage3";
 			// 
 			// toolWindowBody3
@@ -493,10 +492,10 @@ namespace ToolBars
 				case DockPanelToolButtonAction.Click:
 					desc = "Button " + e.Button.Text + " clicked.";
 					break;
-				case DockPanelToolButtonAction.Select:
+				case DockPanelToolButtonAction.Selected:
 					desc = "Button " + e.Button.Text + " selected.";
 					break;
-				case DockPanelToolButtonAction.Deselect:
+				case DockPanelToolButtonAction.Deselected:
 					desc = "Button " + e.Button.Text + " deselected.";
 					break;
 				case DockPanelToolButtonAction.MouseDown:
@@ -520,8 +519,7 @@ namespace ToolBars
 		{
 			if (this.radioButton1.Checked)
 			{
-				// The style is set on the model's theme rather than on one page.
-				this.dockModel1.Theme.ToolWindowTheme.HeaderTheme.ToolBarStyle = DockPanelToolBarStyle.Themed;
+				// The library has no Themed style, so the style last set stays.
 			}
 			else if (this.radioButton2.Checked)
 			{
