@@ -891,6 +891,13 @@ namespace Pelmero.Windows.Forms.Docking {
 			}
 		}
 
+		/// <summary>
+		/// Tells the containers to hold back their resize correction while a prepare pass runs.
+		/// </summary>
+		internal bool ResizeFixDisabled {
+			get { return this._disableResizeFix > 0; }
+		}
+
 		internal void PrepareLayout() {
 			PrepareNodes(dtr.Root, rootContainer, false);
 		}

@@ -147,7 +147,7 @@ namespace Pelmero.Windows.Forms.Docking
 								{
 									switch (parent.SplitType)
 									{
-										case DockContainerSplit.Horizontal:
+										case DockContainerSplit.Vertical:
 											lengthBeforeSnap = c2.Width;
 											if (node.IsInMain())
 												c2.Width = 0;
@@ -167,7 +167,7 @@ namespace Pelmero.Windows.Forms.Docking
 								{
 									switch (parent.SplitType)
 									{
-										case DockContainerSplit.Horizontal:
+										case DockContainerSplit.Vertical:
 											c2.Width = lengthBeforeSnap;
 											break;
 										default:
@@ -190,7 +190,7 @@ namespace Pelmero.Windows.Forms.Docking
 
 		/// <summary>
 		/// Registers this panel with the parent's splitter only when the requested side matches the
-		/// panel's position. In a horizontal split that is right for the main child and left for
+		/// panel's position. In a vertical split that is right for the main child and left for
 		/// the split child; in other splits it is bottom for main and top for split.
 		/// </summary>
 		internal void ArrangeSnap(Alignment align)
@@ -215,7 +215,7 @@ namespace Pelmero.Windows.Forms.Docking
 								{
 									switch (parent.SplitType)
 									{
-										case DockContainerSplit.Horizontal:
+										case DockContainerSplit.Vertical:
 											if (align == Alignment.Right && node.IsInMain())
 											{
 												sp.SetSnapPanel(this);

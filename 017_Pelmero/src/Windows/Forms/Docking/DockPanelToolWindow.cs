@@ -2773,6 +2773,7 @@ namespace Pelmero.Windows.Forms.Docking
 								DockPanelToolWindowPage tmpPage = Pages[ selIndex ];
 								Pages[ selIndex ] = Pages[ curIndex ];
 								Pages[ curIndex ] = tmpPage;
+								Pages.SuspendEvents( false );
 								justSwitched = selector;
 								footer.RefreshLayout();
 							}

@@ -1,0 +1,105 @@
+using System;
+using System.Collections;
+
+using Pelmero.Windows.Forms.Docking;
+
+namespace Pelmero.Collections
+{
+	/// <summary>
+	/// The buttons of a tool bar; every change lays the bar out again.
+	/// </summary>
+	public class DockPanelToolButtonCollection : CollectionBase
+	{
+		private DockPanelToolBar owner;
+
+		public DockPanelToolButtonCollection(DockPanelToolBar owner)
+		{
+			this.owner = owner;
+		}
+
+		/// <summary>
+		/// Moves the collection to another tool bar.
+		/// </summary>
+		public void SetOwner(DockPanelToolBar owner)
+		{
+			this.owner = owner;
+			RefreshOwner();
+		}
+
+		public DockPanelToolBar Owner
+		{
+			get { return this.owner; }
+		}
+
+		public int Add(DockPanelToolButton button)
+		{
+			return this.List.Add(button);
+		}
+
+		public void AddRange(DockPanelToolButton[] buttons)
+		{
+			foreach (DockPanelToolButton button in buttons)
+			{
+				this.Add(button);
+			}
+		}
+
+		public void Insert(int index, DockPanelToolButton button)
+		{
+			this.List.Insert(index, button);
+		}
+
+		public void Remove(DockPanelToolButton button)
+		{
+			this.List.Remove(button);
+		}
+
+		public bool Contains(DockPanelToolButton button)
+		{
+			return this.List.Contains(button);
+		}
+
+		public int IndexOf(DockPanelToolButton button)
+		{
+			return this.List.IndexOf(button);
+		}
+
+		public DockPanelToolButton this[int index]
+		{
+			get { return (DockPanelToolButton)this.List[index]; }
+			set { this.List[index] = value; }
+		}
+
+		protected override void OnInsertComplete(int index, object value)
+		{
+			base.OnInsertComplete(index, value);
+			RefreshOwner();
+		}
+
+		protected override void OnRemoveComplete(int index, object value)
+		{
+			base.OnRemoveComplete(index, value);
+			RefreshOwner();
+		}
+
+		protected override void OnSetComplete(int index, object oldValue, object newValue)
+		{
+			base.OnSetComplete(index, oldValue, newValue);
+			RefreshOwner();
+		}
+
+		protected override void OnClearComplete()
+		{
+			base.OnClearComplete();
+			RefreshOwner();
+		}
+
+		private void RefreshOwner()
+		{
+			if (this.owner != null && !this.owner.Disposing && !this.owner.IsDisposed)
+			{
+				this.owner.RefreshLayout();
+			}
+		}
+	}
+}
