@@ -6,7 +6,8 @@ using Pelmero.Windows.Forms.Docking;
 namespace Pelmero.Collections
 {
 	/// <summary>
-	/// The buttons of a tool bar; every change lays the bar out again.
+	/// The buttons of a tool bar. A button joining the collection is told its bar, and every
+	/// change lays the bar out again.
 	/// </summary>
 	public class DockPanelToolButtonCollection : CollectionBase
 	{
@@ -23,6 +24,10 @@ namespace Pelmero.Collections
 		public void SetOwner(DockPanelToolBar owner)
 		{
 			this.owner = owner;
+			foreach (DockPanelToolButton button in this.InnerList)
+			{
+				button.SetOwner(owner);
+			}
 			RefreshOwner();
 		}
 
@@ -73,19 +78,32 @@ namespace Pelmero.Collections
 		protected override void OnInsertComplete(int index, object value)
 		{
 			base.OnInsertComplete(index, value);
+			((DockPanelToolButton)value).SetOwner(owner);
 			RefreshOwner();
 		}
 
 		protected override void OnRemoveComplete(int index, object value)
 		{
 			base.OnRemoveComplete(index, value);
+			((DockPanelToolButton)value).SetOwner(null);
 			RefreshOwner();
 		}
 
 		protected override void OnSetComplete(int index, object oldValue, object newValue)
 		{
 			base.OnSetComplete(index, oldValue, newValue);
+			((DockPanelToolButton)oldValue).SetOwner(null);
+			((DockPanelToolButton)newValue).SetOwner(owner);
 			RefreshOwner();
+		}
+
+		protected override void OnClear()
+		{
+			base.OnClear();
+			foreach (DockPanelToolButton button in this.InnerList)
+			{
+				button.SetOwner(null);
+			}
 		}
 
 		protected override void OnClearComplete()

@@ -183,8 +183,7 @@ namespace Pelmero.Windows.Forms.Docking
 			{
 				return;
 			}
-			bool designMode = model.Site != null && model.Site.DesignMode;
-			if (designMode ? !model.DesignSmartResizing : !model.SmartResizing)
+			if (ControlManager.IsDesignTime(model) ? !model.DesignSmartResizing : !model.SmartResizing)
 			{
 				return;
 			}

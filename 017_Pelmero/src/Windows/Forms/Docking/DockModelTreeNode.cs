@@ -408,6 +408,7 @@ namespace Pelmero.Windows.Forms.Docking
 					first = true;
 					break;
 				case DockEntryMode.Bottom:
+				case DockEntryMode.PreInsertVertical:
 					target.splitType = DockContainerSplit.Horizontal;
 					first = false;
 					break;
@@ -415,6 +416,8 @@ namespace Pelmero.Windows.Forms.Docking
 					target.splitType = DockContainerSplit.Vertical;
 					first = true;
 					break;
+				case DockEntryMode.Right:
+				case DockEntryMode.PreInsertHorizontal:
 				default:
 					target.splitType = DockContainerSplit.Vertical;
 					first = false;

@@ -70,7 +70,7 @@ namespace Pelmero.Windows.Forms.Docking
 				if (top != value)
 				{
 					top = value;
-					OnPropertyChanged();
+					OnPropertyChanged("Top");
 				}
 			}
 		}
@@ -88,7 +88,7 @@ namespace Pelmero.Windows.Forms.Docking
 				if (left != value)
 				{
 					left = value;
-					OnPropertyChanged();
+					OnPropertyChanged("Left");
 				}
 			}
 		}
@@ -106,7 +106,7 @@ namespace Pelmero.Windows.Forms.Docking
 				if (bottom != value)
 				{
 					bottom = value;
-					OnPropertyChanged();
+					OnPropertyChanged("Bottom");
 				}
 			}
 		}
@@ -124,7 +124,7 @@ namespace Pelmero.Windows.Forms.Docking
 				if (right != value)
 				{
 					right = value;
-					OnPropertyChanged();
+					OnPropertyChanged("Right");
 				}
 			}
 		}
@@ -152,7 +152,7 @@ namespace Pelmero.Windows.Forms.Docking
 					left = value;
 					bottom = value;
 					right = value;
-					OnPropertyChanged();
+					OnPropertyChanged("All");
 				}
 			}
 		}
@@ -162,13 +162,13 @@ namespace Pelmero.Windows.Forms.Docking
 		#region Methods
 
 		/// <summary>
-		/// Raises <see cref="PropertyChanged"/>.
+		/// Raises <see cref="PropertyChanged"/> for the named edge.
 		/// </summary>
-		protected virtual void OnPropertyChanged()
+		protected virtual void OnPropertyChanged(string propertyName)
 		{
 			if (PropertyChanged != null)
 			{
-				PropertyChanged(this, new ExtendedListChangedEventArgs());
+				PropertyChanged(this, new ExtendedListChangedEventArgs(propertyName));
 			}
 		}
 
