@@ -616,7 +616,7 @@ namespace Pelmero.Windows.Forms.Docking
 			}
 			else if (node != null)
 			{
-				if (w.Pages.Count == 1 && !w.IsFloating)
+				if (w.Pages.Count == 1)
 				{
 					MoveWindow(w, node, alignment);
 					return;
@@ -673,31 +673,29 @@ namespace Pelmero.Windows.Forms.Docking
 			{
 				node = node.Parent;
 			}
+			FloatingForm form = null;
 			if (own != null)
 			{
 				model.RemoveContent(w);
 			}
 			else if (w.IsFloating)
 			{
-				FloatingForm f = w.FindForm() as FloatingForm;
+				form = w.FindForm() as FloatingForm;
 				w.IsFloating = false;
 				w.FloatingModel = null;
 				model.RemoveFromStore(w);
 				w.Memory.ResetMemory();
-				if (f != null)
+				if (form != null)
 				{
-					model.FloatingForms.Remove(f);
+					model.FloatingForms.Remove(form);
 				}
 				w.Footer.SetAllSelectorsMenu(true, false, false, false);
-				model.InsertContent(w, node, EntryMode(alignment));
-				if (f != null)
-				{
-					f.Destroy();
-				}
-				SetActiveWindow(w);
-				return;
 			}
 			model.InsertContent(w, node, EntryMode(alignment));
+			if (form != null)
+			{
+				form.Destroy();
+			}
 			SetActiveWindow(w);
 		}
 
