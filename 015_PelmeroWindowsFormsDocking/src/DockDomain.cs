@@ -28,7 +28,8 @@ namespace Pelmero.Windows.Forms.Docking
   public enum DockContainerSplit
   {
     Vertical,
-    Horizontal
+    Horizontal,
+    None
   }
 
   /// <summary>

@@ -328,6 +328,11 @@ namespace Pelmero.Windows.Forms.Docking
 			// those setters resize the tab.
 			bounds.Width = (int)Math.Min(this.maxWidth,sz.Width+8);
 		}
+		internal void SetBounds(int x, int y, int width, int height, Graphics g)
+		{
+			bounds = new Rectangle(x,y,width,height);
+			RecalculateSize(g);
+		}
 		#endregion //////////////////////////////////////////
 
 		#region Public Properties ////////////////////////////

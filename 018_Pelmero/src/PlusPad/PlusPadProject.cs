@@ -340,7 +340,7 @@ namespace Pelmero.PlusPad
 					return true;
 				return type.IsPrimitive || type.IsEnum || type == typeof(object) || type == typeof(string) ||
 					type == typeof(DateTime) || type == typeof(decimal) || type == typeof(TimeSpan) ||
-					type == typeof(Guid) || type == typeof(ArrayList) || type == typeof(Hashtable);
+					type == typeof(Guid) || type == typeof(Version) || type == typeof(ArrayList) || type == typeof(Hashtable);
 			}
 		}
 
