@@ -73,6 +73,7 @@ namespace Pelmero.PlusSuite.Samples
 			Color.FromArgb(128, 128, 255),
 			Color.Blue,
 			Color.FromArgb(0, 0, 192)}));
+			this.gradientPanel1.BorderStyle = BorderStyle.FixedSingle;
 			this.gradientPanel1.Location = new System.Drawing.Point(8, 64);
 			this.gradientPanel1.Name = "gradientPanel1";
 			this.gradientPanel1.Size = new System.Drawing.Size(112, 80);
@@ -83,6 +84,7 @@ namespace Pelmero.PlusSuite.Samples
 			this.gradientPanel2.BackBrush = new BrushEx(BrushGradientMode.Floating, new BrushColorList(new Color[] {
 			Color.FromArgb(255, 128, 0),
 			Color.Yellow}));
+			this.gradientPanel2.BorderStyle = BorderStyle.FixedSingle;
 			this.gradientPanel2.Location = new System.Drawing.Point(136, 64);
 			this.gradientPanel2.Name = "gradientPanel2";
 			this.gradientPanel2.Size = new System.Drawing.Size(112, 80);
@@ -94,6 +96,7 @@ namespace Pelmero.PlusSuite.Samples
 			Color.Magenta,
 			Color.Lime}));
 			this.gradientPanel3.Controls.Add(this.gradientPanel10);
+			this.gradientPanel3.BorderStyle = BorderStyle.FixedSingle;
 			this.gradientPanel3.Location = new System.Drawing.Point(264, 64);
 			this.gradientPanel3.Name = "gradientPanel3";
 			this.gradientPanel3.Size = new System.Drawing.Size(112, 80);
@@ -114,6 +117,7 @@ namespace Pelmero.PlusSuite.Samples
 			SystemColors.InactiveCaptionText,
 			SystemColors.InactiveCaption,
 			SystemColors.InactiveCaptionText}));
+			this.gradientPanel4.BorderStyle = BorderStyle.FixedSingle;
 			this.gradientPanel4.Location = new System.Drawing.Point(264, 160);
 			this.gradientPanel4.Name = "gradientPanel4";
 			this.gradientPanel4.Size = new System.Drawing.Size(112, 80);
@@ -124,6 +128,7 @@ namespace Pelmero.PlusSuite.Samples
 			this.gradientPanel5.BackBrush = new BrushEx(BrushGradientMode.Diagonal, new BrushColorList(new Color[] {
 			SystemColors.Highlight,
 			Color.FromArgb(255, 224, 192)}), true, 0.5f, 0.5f, false, 0f, 0f);
+			this.gradientPanel5.BorderStyle = BorderStyle.FixedSingle;
 			this.gradientPanel5.Location = new System.Drawing.Point(136, 160);
 			this.gradientPanel5.Name = "gradientPanel5";
 			this.gradientPanel5.Size = new System.Drawing.Size(112, 80);
@@ -138,6 +143,7 @@ namespace Pelmero.PlusSuite.Samples
 			Color.Silver,
 			Color.FromArgb(224, 224, 224),
 			Color.White}));
+			this.gradientPanel6.BorderStyle = BorderStyle.FixedSingle;
 			this.gradientPanel6.Location = new System.Drawing.Point(8, 160);
 			this.gradientPanel6.Name = "gradientPanel6";
 			this.gradientPanel6.Size = new System.Drawing.Size(112, 80);
@@ -148,6 +154,7 @@ namespace Pelmero.PlusSuite.Samples
 			this.gradientPanel7.BackBrush = new BrushEx(BrushGradientMode.Vertical, new BrushColorList(new Color[] {
 			Color.Red,
 			Color.White}));
+			this.gradientPanel7.BorderStyle = BorderStyle.FixedSingle;
 			this.gradientPanel7.Location = new System.Drawing.Point(264, 256);
 			this.gradientPanel7.Name = "gradientPanel7";
 			this.gradientPanel7.Size = new System.Drawing.Size(112, 80);
@@ -158,6 +165,7 @@ namespace Pelmero.PlusSuite.Samples
 			this.gradientPanel8.BackBrush = new BrushEx(BrushGradientMode.Horizontal, new BrushColorList(new Color[] {
 			Color.White,
 			Color.FromArgb(0, 0, 192)}));
+			this.gradientPanel8.BorderStyle = BorderStyle.FixedSingle;
 			this.gradientPanel8.Location = new System.Drawing.Point(136, 256);
 			this.gradientPanel8.Name = "gradientPanel8";
 			this.gradientPanel8.Size = new System.Drawing.Size(112, 80);
@@ -171,6 +179,7 @@ namespace Pelmero.PlusSuite.Samples
 			Color.Red,
 			Color.Navy,
 			Color.Navy}));
+			this.gradientPanel9.BorderStyle = BorderStyle.FixedSingle;
 			this.gradientPanel9.Location = new System.Drawing.Point(8, 256);
 			this.gradientPanel9.Name = "gradientPanel9";
 			this.gradientPanel9.Size = new System.Drawing.Size(112, 80);
@@ -212,6 +221,7 @@ namespace Pelmero.PlusSuite.Samples
 			this.ResumeLayout(false);
 		}
 
+        [STAThread]
         private static void Main()
         {
             Application.Run(new GradientPanelSample());
