@@ -29,6 +29,7 @@ namespace Pelmero.Windows.Forms
 		private bool useXPTheme = true;
 		private VerticalAlignment textVerticalAlign = VerticalAlignment.Top;
 		private bool hot;
+		private bool focused;
 		private bool buttonPressed;
 		private bool initializing;
 		private Form dropDown;
@@ -48,6 +49,8 @@ namespace Pelmero.Windows.Forms
 			inputBox.FontChanged += new EventHandler(inputBox_FontChanged);
 			inputBox.BackColorChanged += new EventHandler(inputBox_BackColorChanged);
 			inputBox.Leave += new EventHandler(inputBox_Leave);
+			inputBox.GotFocus += new EventHandler(inputBox_GotFocus);
+			inputBox.LostFocus += new EventHandler(inputBox_LostFocus);
 			Controls.Add(inputBox);
 			Size = new Size(120, 22);
 			UpdateText();
@@ -66,7 +69,12 @@ namespace Pelmero.Windows.Forms
 		public DateFormats PredefinedFormat
 		{
 			get { return predefinedFormat; }
-			set { predefinedFormat = value; UpdateText(); }
+			set
+			{
+				ReadText();
+				predefinedFormat = value;
+				UpdateText();
+			}
 		}
 
 		/// <summary>Whether the drop-down button is shown.</summary>
@@ -277,7 +285,7 @@ namespace Pelmero.Windows.Forms
 		#region Hot state
 		private void UpdateHot()
 		{
-			bool value = ContainsFocus || ClientRectangle.Contains(PointToClient(Control.MousePosition));
+			bool value = focused || ClientRectangle.Contains(PointToClient(Control.MousePosition));
 			if (value == hot) return;
 			hot = value;
 			Invalidate();
@@ -300,15 +308,15 @@ namespace Pelmero.Windows.Forms
 			UpdateHot();
 		}
 
-		protected override void OnEnter(EventArgs e)
+		private void inputBox_GotFocus(object sender, EventArgs e)
 		{
-			base.OnEnter(e);
+			focused = true;
 			UpdateHot();
 		}
 
-		protected override void OnLeave(EventArgs e)
+		private void inputBox_LostFocus(object sender, EventArgs e)
 		{
-			base.OnLeave(e);
+			focused = false;
 			UpdateHot();
 		}
 
