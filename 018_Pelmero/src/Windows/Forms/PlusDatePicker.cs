@@ -248,17 +248,9 @@ namespace Pelmero.Windows.Forms
 				format.Alignment = StringAlignment.Center;
 				format.LineAlignment = StringAlignment.Center;
 				g.DrawString(displayMonth.ToString("MMMM yyyy", CultureInfo.CurrentCulture), bold, text, header, format);
-				PaintArrow(g, text, PreviousButton, -1);
-				PaintArrow(g, text, NextButton, 1);
+				ControlStylePaint.DrawArrow(g, PreviousButton, ArrowDirection.Left, HeaderText);
+				ControlStylePaint.DrawArrow(g, NextButton, ArrowDirection.Right, HeaderText);
 			}
-		}
-
-		private static void PaintArrow(Graphics g, Brush brush, Rectangle r, int direction)
-		{
-			int cx = r.X + r.Width / 2;
-			int cy = r.Y + r.Height / 2;
-			g.FillPolygon(brush, new Point[] {
-				new Point(cx - 2 * direction, cy - 4), new Point(cx + 2 * direction, cy), new Point(cx - 2 * direction, cy + 4) });
 		}
 
 		private void PaintDay(Graphics g, DateTime day, RectangleF cell, StringFormat format, Font bold)

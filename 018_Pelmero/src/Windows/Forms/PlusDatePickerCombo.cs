@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
-using Pelmero.Drawing;
 
 namespace Pelmero.Windows.Forms
 {
@@ -222,28 +221,12 @@ namespace Pelmero.Windows.Forms
 		#endregion
 
 		#region Layout
-		private static int Border3DWidth(Border3DStyle style)
-		{
-			switch (style)
-			{
-				case Border3DStyle.Bump:
-				case Border3DStyle.Etched:
-				case Border3DStyle.Raised:
-				case Border3DStyle.Sunken:
-					return 2;
-				case Border3DStyle.Adjust:
-					return 0;
-				default:
-					return 1;
-			}
-		}
-
 		private int BorderWidth
 		{
 			get
 			{
 				if (useXPTheme || borderStyle == BorderStyle.FixedSingle) return 1;
-				if (borderStyle == BorderStyle.Fixed3D) return Math.Max(Border3DWidth(border3DNormal), Border3DWidth(border3DHot));
+				if (borderStyle == BorderStyle.Fixed3D) return Math.Max(ControlStylePaint.GetBorderWidth(border3DNormal, 0), ControlStylePaint.GetBorderWidth(border3DHot, 0));
 				return 0;
 			}
 		}
@@ -430,7 +413,7 @@ namespace Pelmero.Windows.Forms
 				using (Pen pen = new Pen(useXPTheme ? ThemeBorderColor : (hot ? borderColorHot : borderColorNormal)))
 					g.DrawRectangle(pen, 0, 0, r.Width - 1, r.Height - 1);
 			else if (borderStyle == BorderStyle.Fixed3D)
-				ShapePaint.DrawBorder3D(g, r, hot ? border3DHot : border3DNormal);
+				ControlStylePaint.DrawBorder(g, r, hot ? border3DHot : border3DNormal, hot ? borderColorHot : borderColorNormal, 0);
 
 			if (buttonVisible) PaintButton(g, ButtonRectangle);
 			base.OnPaint(e);
@@ -438,21 +421,11 @@ namespace Pelmero.Windows.Forms
 
 		private void PaintButton(Graphics g, Rectangle r)
 		{
-			Color color = dropDownButtonColor;
-			if (color.IsEmpty) color = useXPTheme ? Color.FromArgb(193, 210, 238) : SystemColors.Control;
-			if (useXPTheme && hot) color = Colors.WeightedColor(color, 70, Color.White);
-			using (SolidBrush brush = new SolidBrush(color))
-				g.FillRectangle(brush, r);
-			if (useXPTheme)
-				using (Pen pen = new Pen(buttonPressed ? SystemColors.Highlight : ThemeBorderColor))
-					g.DrawRectangle(pen, r.X, r.Y, r.Width - 1, r.Height - 1);
-			else
-				ShapePaint.DrawBorder3D(g, r, buttonPressed ? Border3DStyle.Sunken : Border3DStyle.Raised);
-
-			int cx = r.X + r.Width / 2 + (buttonPressed ? 1 : 0);
-			int cy = r.Y + r.Height / 2 + (buttonPressed ? 1 : 0);
-			using (SolidBrush arrow = new SolidBrush(SystemColors.ControlText))
-				g.FillPolygon(arrow, new Point[] { new Point(cx - 4, cy - 2), new Point(cx + 4, cy - 2), new Point(cx, cy + 2) });
+			ControlStyle style = useXPTheme ? ControlStyle.WinXP : ControlStyle.Standard;
+			ControlState state = buttonPressed ? ControlState.Pressed : (hot ? ControlState.Hot : ControlState.Normal);
+			ControlStylePaint.FillBackground(g, r, style, state, dropDownButtonColor.IsEmpty ? SystemColors.Control : dropDownButtonColor);
+			ControlStylePaint.DrawFrame(g, r, style, state);
+			ControlStylePaint.DrawArrow(g, r, ArrowDirection.Down, ControlStylePaint.GetForeColor(style, state, SystemColors.ControlText));
 		}
 		#endregion
 	}

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Pelmero.Drawing;
 
 namespace Pelmero.Windows.Forms
 {
@@ -286,23 +285,7 @@ namespace Pelmero.Windows.Forms
 		/// <summary>The width of the surround line, the 3-D edge and the band together.</summary>
 		private int FrameWidth()
 		{
-			int edge;
-			switch (border3DStyle)
-			{
-				case Border3DStyle.Bump:
-				case Border3DStyle.Etched:
-				case Border3DStyle.Raised:
-				case Border3DStyle.Sunken:
-					edge = 2;
-					break;
-				case Border3DStyle.Adjust:
-					edge = 0;
-					break;
-				default:
-					edge = 1;
-					break;
-			}
-			return (showSorround ? 1 : 0) + edge + borderWidth;
+			return (showSorround ? 1 : 0) + ControlStylePaint.GetBorderWidth(border3DStyle, 0) + borderWidth;
 		}
 
 		private Rectangle TextArea()
@@ -403,18 +386,8 @@ namespace Pelmero.Windows.Forms
 					g.DrawRectangle(pen, r.X, r.Y, r.Width - 1, r.Height - 1);
 				edge.Inflate(-1, -1);
 			}
-			ShapePaint.DrawBorder3D(g, edge, border3DStyle);
-			if (borderWidth > 0)
-			{
-				Rectangle band = Rectangle.Inflate(r, borderWidth - frame, borderWidth - frame);
-				using (SolidBrush brush = new SolidBrush(SystemColors.ActiveCaption))
-				{
-					g.FillRectangle(brush, band.X, band.Y, band.Width, borderWidth);
-					g.FillRectangle(brush, band.X, band.Bottom - borderWidth, band.Width, borderWidth);
-					g.FillRectangle(brush, band.X, band.Y, borderWidth, band.Height);
-					g.FillRectangle(brush, band.Right - borderWidth, band.Y, borderWidth, band.Height);
-				}
-			}
+			ControlStylePaint.DrawBorder(g, edge, border3DStyle, SystemColors.ControlDark, 0);
+			ControlStylePaint.DrawBorder(g, Rectangle.Inflate(r, borderWidth - frame, borderWidth - frame), Border3DStyle.Flat, SystemColors.ActiveCaption, borderWidth);
 
 			if (PaintContent != null) PaintContent(this, e);
 			base.OnPaint(e);
