@@ -44,7 +44,8 @@ namespace Pelmero.Tests.Demos
 		public void EachFormatRewritesTheTypedDateAndBadTextReverts()
 		{
 			CultureInfo saved = Thread.CurrentThread.CurrentCulture;
-			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+			// A culture whose date separator is not '/' shows that the slashes are literal.
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
 			try
 			{
 				using (PlusDatePickerComboDemo form = new PlusDatePickerComboDemo())
@@ -52,8 +53,11 @@ namespace Pelmero.Tests.Demos
 					form.Show();
 					PlusDatePickerCombo combo = Field<PlusDatePickerCombo>(form, "plusDatePickerCombo4");
 					combo.InputBox.Text = "20040217";
+					DateTime day = new DateTime(2004, 2, 17);
+					string month = CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(2);
 					string[] expected = {
-						"2/17/2004", "Tuesday, February 17, 2004", "17 February 2004", "17 February 04", "17 Feb 04",
+						day.ToString("d"), day.ToString("D"), "17 " + month + " 2004", "17 " + month + " 04",
+						"17 " + CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedMonthName(2) + " 04",
 						"02-17,2004", "02-17-04", "02/17/04", "-04-02-17", "20040217", "2004*02" };
 					for (int i = 0; i < expected.Length; i++)
 					{
