@@ -248,6 +248,7 @@ namespace Pelmero.PlusSuite.Samples
 
 		private void PlusDatePickerDemo_Load(object sender, System.EventArgs e)
 		{
+			tbDescription.GotFocus += new EventHandler(tbDescription_GotFocus);
 		}
  
 		private void tbDescription_GotFocus(object sender, System.EventArgs e)

@@ -399,6 +399,7 @@ namespace Pelmero.PlusSuite.Samples
 
 		private void PlusDatePickerComboDemo_Load(object sender, System.EventArgs e)
 		{
+			tbDescription.GotFocus += new EventHandler(tbDescription_GotFocus);
 		}
 
 		#endregion

@@ -43,8 +43,8 @@ namespace Pelmero.Windows.Forms
 				| ControlStyles.ResizeRedraw, true);
 			inputBox = new TextBox();
 			inputBox.BorderStyle = BorderStyle.None;
-			inputBox.MouseEnter += new EventHandler(inputBox_MouseHover);
-			inputBox.MouseLeave += new EventHandler(inputBox_MouseHover);
+			inputBox.MouseEnter += new EventHandler(inputBox_MouseEnterOrLeave);
+			inputBox.MouseLeave += new EventHandler(inputBox_MouseEnterOrLeave);
 			inputBox.FontChanged += new EventHandler(inputBox_FontChanged);
 			inputBox.BackColorChanged += new EventHandler(inputBox_BackColorChanged);
 			inputBox.Leave += new EventHandler(inputBox_Leave);
@@ -274,7 +274,7 @@ namespace Pelmero.Windows.Forms
 			Invalidate();
 		}
 
-		private void inputBox_MouseHover(object sender, EventArgs e)
+		private void inputBox_MouseEnterOrLeave(object sender, EventArgs e)
 		{
 			UpdateHot();
 		}
@@ -396,7 +396,11 @@ namespace Pelmero.Windows.Forms
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && dropDown != null) dropDown.Dispose();
+			if (disposing && dropDown != null)
+			{
+				Application.RemoveMessageFilter(this);
+				dropDown.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 		#endregion
