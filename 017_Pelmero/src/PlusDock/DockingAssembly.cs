@@ -36,6 +36,11 @@ namespace Pelmero.PlusDock
 			[Browsable(false), EditorBrowsable(EditorBrowsableState.Never)]
 			public static bool					ErrorNotified		= false;
 			/// <summary>
+			/// Outcome of the licence provider's last check.
+			/// </summary>
+			[Browsable(false), EditorBrowsable(EditorBrowsableState.Never)]
+			public static Pelmero.Windows.Forms.Docking.ValidationResult LicenseValidationResult = Pelmero.Windows.Forms.Docking.ValidationResult.UnknownError;
+			/// <summary>
 			/// Remains the type-load time unless a TrackingVersionAttribute supplies a release
 			/// date.
 			/// </summary>

@@ -1,4 +1,3 @@
-using Pelmero.Shared;
 
 namespace Pelmero.PlusDock
 {

@@ -15,7 +15,7 @@ using System.Security.Cryptography.Xml;
 using System.Text;
 using System.Web;
 using System.Xml;
-using LicenseTools;
+using Encryption64 = Pelmero.PlusDock.LicenseTools.Encryption64;
 using Pelmero.Windows.Forms.Docking;
 using Pelmero.Windows.Forms.Docking.Utils;
 

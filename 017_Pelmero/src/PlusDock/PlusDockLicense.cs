@@ -2,7 +2,6 @@ namespace Pelmero.PlusDock
 {
     using System;
     using Pelmero;
-    using Pelmero.Licensing;
 
     /// <summary>
     /// License rules for PlusDock 4.0: which key kinds the build configuration accepts and when a

@@ -1,6 +1,5 @@
 using System;
 
-using Pelmero.Licensing;
 using Pelmero.Windows.Forms.Docking;
 using Pelmero.Windows.Forms.Docking.Utils;
 

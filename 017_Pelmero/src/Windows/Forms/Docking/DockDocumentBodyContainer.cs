@@ -3,11 +3,9 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Drawing.Design;
 
-using Pelmero.Win32;
 using Pelmero.Drawing;
 using Pelmero.Windows.Forms.Design;
 using Pelmero.Windows.Forms.Docking.Utils;
-using Pelmero.Windows.Forms.Docking.Themes;
 
 
 namespace Pelmero.Windows.Forms.Docking

@@ -1,10 +1,7 @@
 using Pelmero.Collections;
 using Pelmero.Drawing.Imaging;
 using Pelmero.Windows.Forms.Docking.Design;
-using Pelmero.Windows.Forms.Docking.Serialization;
 using Pelmero.Windows.Forms.Docking.Theme;
-using Pelmero.Windows.Forms.Docking.Theme.Design;
-using Pelmero.Windows.Forms.Docking.Themes.External;
 using System;
 using System.Collections;
 using System.ComponentModel;

@@ -8,17 +8,9 @@ namespace Pelmero.Windows.Forms.Docking {
     using System.Security;
     using System.Security.Permissions;
     using Pelmero.Collections;
-    using Pelmero.Design;
-    using Pelmero.Windows.Forms.Docking.Rendering;
-    using Pelmero.Windows.Forms.Docking.Plugger;
     using Pelmero.Windows.Forms.Docking.Design;
-    using Pelmero.Windows.Forms.Docking.Memory;
-    using Pelmero.Windows.Forms.Docking.Resizing;
     using Pelmero.Drawing;
     using Pelmero.Windows.Forms;
-    using Pelmero.Windows.Forms.Hook;
-    using Pelmero.Windows.Forms.Docking.Theme.Builder;
-    using Pelmero.Windows.Forms.Docking.Theme.Extended;
 
     public partial class DockModel : Panel, ISupportInitialize, IBrushNotify {
 

@@ -7,7 +7,6 @@ using System.Drawing.Design;
 using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;
 using System.Xml;
-using Pelmero.Windows.Forms.Layout;
 using Pelmero.Windows.Forms.Docking.Utils;
 using Pelmero.Windows.Forms.Docking.Design;                            
 

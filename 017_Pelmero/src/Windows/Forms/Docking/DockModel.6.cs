@@ -15,7 +15,6 @@ using Pelmero.Windows.Forms;
 using Pelmero.Windows.Forms.Docking;
 
 using Pelmero.Windows.Forms.Docking.Theme;
-using Pelmero.Windows.Forms.Docking.Serialization;
 using Pelmero.Windows.Forms.Docking.Design;
 
 namespace Pelmero.Windows.Forms.Docking
@@ -1133,9 +1132,9 @@ namespace Pelmero.Windows.Forms.Docking
 
 		protected virtual void OnRestoreLayoutStep(RestoreLayoutEventArgs e)
 		{
-			if (this.onRestoreLayout != null)
+			if (this.restoreLayoutStep != null)
 			{
-				onRestoreLayout(this, e);
+				restoreLayoutStep(this, e);
 			}
 		}
 		#endregion

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.ComponentModel.Design.Serialization;
-using Pelmero.Win32;
 using Pelmero.Drawing;
 using Pelmero.Drawing.UI.XPThemes;
 using Pelmero.Windows.Forms;
@@ -20,6 +19,29 @@ namespace Pelmero.Windows.Forms.Docking
 {
 	public partial class DockModel : Panel, ISupportInitialize, IBrushNotify
 	{
+		#region Event fields
+		private ActiveWindowChangeEventHandler activeWindowChanged;
+		private DockSplitterActionEventHandler dockSplitterMoving;
+		private DockSplitterActionEventHandler dockSplitterMoved;
+		private DockPanelConvertEventHandler dockPanelConvert;
+		private DockPanelDragEventHandler dockPanelDrag;
+		private DockPanelDragEventHandler dockPanelEndDrag;
+		private DockPanelEventHandler dockPanelInserting;
+		private DockPanelEventHandler dockPanelInserted;
+		private DockPanelEventHandler dockPanelRemoving;
+		private DockPanelEventHandler dockPanelRemoved;
+		private RestoreLayoutEventHandler restoreLayoutStep;
+		private DockPanelReplaceEventHandler dockPanelReplaced;
+		private EventHandler themeChanged;
+		private EventHandler layoutRefreshing;
+		private EventHandler layoutRefreshed;
+		private DockPanelEventHandler dockPanelFloating;
+		private DockPanelEventHandler dockPanelFloat;
+		private DockPanelEventHandler dockPanelAutoHiding;
+		private DockPanelEventHandler dockPanelAutoHidden;
+		private FloatingFormEventHandler floatingFormCreated;
+		#endregion
+
 		public event ActiveWindowChangeEventHandler ActiveWindowChanged
 		{
 			add
@@ -157,7 +179,7 @@ namespace Pelmero.Windows.Forms.Docking
 			}
 		}
 
-		private BrushEx mdiContainerBackBrush = new BrushEx(CustomColors.ControlLightColor, CustomColors.ControlLightLightColor, GradientMode.Horz);
+		private BrushEx mdiContainerBackBrush = new BrushEx(System.Drawing.SystemColors.AppWorkspace);
 
 		[Category("MdiLayout")]
 		public BrushEx MdiContainerBackBrush
@@ -300,7 +322,7 @@ namespace Pelmero.Windows.Forms.Docking
 			}
 		}
 
-		private bool enableLowLevelMouse = true;
+		private bool enableLowLevelMouse = false;
 		[Browsable(false)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -415,11 +437,11 @@ namespace Pelmero.Windows.Forms.Docking
 		{
 			add
 			{ 
-				this.dockSplitterActionMoving += value;
+				this.dockSplitterMoving += value;
 			}
 			remove
 			{
-				this.dockSplitterActionMoving -= value;
+				this.dockSplitterMoving -= value;
 			}
 		}
 
@@ -428,11 +450,11 @@ namespace Pelmero.Windows.Forms.Docking
 		{
 			add
 			{ 
-				this.dockSplitterActionMoved += value;
+				this.dockSplitterMoved += value;
 			}
 			remove
 			{
-				this.dockSplitterActionMoved -= value;
+				this.dockSplitterMoved -= value;
 			}
 		}
 
@@ -715,7 +737,7 @@ namespace Pelmero.Windows.Forms.Docking
 								// through the factory, and VisualStudioIde is the last fallback.
 								if(ThemeManager.IsThemedOs && ThemeManager.IsThemeActive)
 									this.Theme = new DockTheme(PredefinedThemes.Office2003, this);
-								else if(this.ThemeForced != DefaultTheme.DockTheme)
+								else if(this.ThemeForced != Pelmero.Windows.Forms.Docking.DefaultTheme.DockTheme)
 									this.Theme = PredefinedThemes.FromFactory(this.ThemeForced);
 								else
 									this.Theme = new DockTheme(PredefinedThemes.VisualStudioIde, this);
@@ -766,7 +788,7 @@ namespace Pelmero.Windows.Forms.Docking
 			}
 		}
 
-		private DefaultTheme themeForced = DefaultTheme.None;
+		private DefaultTheme themeForced = Pelmero.Windows.Forms.Docking.DefaultTheme.None;
 
 		[Category("Appearance")]
 		[Browsable(true)]
@@ -962,7 +984,7 @@ namespace Pelmero.Windows.Forms.Docking
 		#region RefreshProtectedProperties
 
 
-		private ThemePartCollection	refreshProtectedProperties = null;
+		private ThemePartCollection	refreshProtectedProperties = new ThemePartCollection();
 		
 		/// <summary>
 		/// Gets a list of parts with protected properties at refresh.

@@ -6,8 +6,6 @@ using System.Security.Permissions;
 using System.Windows.Forms;
 using Pelmero.Drawing;
 using Microsoft.Win32;
-using Pelmero.Xml;
-using Pelmero.Windows.Forms.Docking.Layout;
 using Pelmero.Windows.Forms.Docking.Theme;
 using Pelmero.Windows.Forms.Docking.Design;
 using System.ComponentModel.Design;
@@ -18,20 +16,20 @@ namespace Pelmero.Windows.Forms.Docking {
 	public partial class DockModel : Panel, ISupportInitialize, IBrushNotify{
 		[Category("Docking")]
 		public event DockPanelEventHandler DockPanelAutoHiding{
-			[MethodImpl(MethodImplOptions.Synchronized)]add{ cc += value;}
-			[MethodImpl(MethodImplOptions.Synchronized)]remove{ cc -= value;}
+			[MethodImpl(MethodImplOptions.Synchronized)]add{ dockPanelAutoHiding += value;}
+			[MethodImpl(MethodImplOptions.Synchronized)]remove{ dockPanelAutoHiding -= value;}
 		}
 
 		[Category("Docking")]
 		public event DockPanelEventHandler DockPanelAutoHidden{
-			[MethodImpl(MethodImplOptions.Synchronized)]add{ cd += value;}
-			[MethodImpl(MethodImplOptions.Synchronized)]remove{ cd -= value;}
+			[MethodImpl(MethodImplOptions.Synchronized)]add{ dockPanelAutoHidden += value;}
+			[MethodImpl(MethodImplOptions.Synchronized)]remove{ dockPanelAutoHidden -= value;}
 		}
 
 		[Category("Docking")]
 		public event FloatingFormEventHandler FloatingFormCreated{
-			[MethodImpl(MethodImplOptions.Synchronized)]add{ ce += value;}
-			[MethodImpl(MethodImplOptions.Synchronized)]remove{ ce -= value;}
+			[MethodImpl(MethodImplOptions.Synchronized)]add{ floatingFormCreated += value;}
+			[MethodImpl(MethodImplOptions.Synchronized)]remove{ floatingFormCreated -= value;}
 		}
 
 		/// <summary>

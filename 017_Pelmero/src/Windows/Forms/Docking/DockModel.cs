@@ -39,9 +39,6 @@ namespace Pelmero.Windows.Forms.Docking
 		// kind of documents
 		private bool multiplePageWindowsCanBecomePages;
 
-		// floating windows style
-		private FloatingToolWindowStyle floatingStyle;
-
 		// license for this project
 		[NonSerialized]
 		private PlusDockLicense license = null;
@@ -49,15 +46,6 @@ namespace Pelmero.Windows.Forms.Docking
 		// helper class for capturing system keystrokes for mdi tabs
 		[NonSerialized]
 		private KeyboardHook keyBoardHook = null;
-
-		// scrollbars for mdi clientwindow
-		private ScrollBars mdiClientScrollBars;
-
-		// style for mdiclient windows
-		private MdiLayout mdiLayout;
-
-		// style for document windows
-		private DockDocumentMdiStyle mdiStyle;
 
 		// mdi child for mdistyle mdiwindows
 		private DockPanelMdiContainer mdi;
@@ -98,30 +86,15 @@ namespace Pelmero.Windows.Forms.Docking
 		// can document windows be closed
 		private bool docWindowsCanClose = true;
 
-		// enable hot tracking
-		private bool enableHotTracking = true;
-
 		// remember last active window
 		internal DockPanel lastActiveWindow;
 
 		// is currently being deigned?
 		internal bool isDesigned;
 
-		// does the tool windows have a tooltip for the minimize button
-		private bool showButtonToolTips = true;
-
-		// Indicates if low-level mouse capture method should get priority over the normal control
-		private bool enableLowLevelMouse = false;
-
-		// service for MDI windows to MDI child forms
-		private bool allowMdiWindows = true;
-
 		// manager
 		[NonSerialized] 
 		private DockManager manager = null;
-
-		// hint style
-		private DragHintStyle hintStyle = DragHintStyle.TranslucentHint;
 
 		// suspended?
 		[NonSerialized] 
@@ -131,24 +104,9 @@ namespace Pelmero.Windows.Forms.Docking
 		[NonSerialized] 
 		private bool killreentry = false;
 
-		// inherit
-		[NonSerialized] 
-		private DefaultTheme themeForced = Pelmero.Windows.Forms.Docking.DefaultTheme.SeeTheme;
-
-		// brush for mdiclient
-		private BrushEx mdiContainerBackBrush = 
-			new BrushEx(SystemColors.AppWorkspace);
-
-		// theme in use
-		private Theme.DockTheme theme = null;
-
-		// theme template
-		[NonSerialized]
-		private ThemeTemplate themeTemplate = null;
-
 		// menu template
 		[NonSerialized] 
-		internal ThemeTemplate menuTemplate = null;
+		internal ThemeTemplate menuTemplate = ThemeTemplate.None;
 
 		// Identification of docking model
 		[NonSerialized]
@@ -163,14 +121,6 @@ namespace Pelmero.Windows.Forms.Docking
 		/// </summary>
 		[NonSerialized]
 		internal DockPanelToolWindow currentAutoHide = null;
-
-		// smart resizing that actually does resize panels
-		[NonSerialized] 
-		private bool smartResizing = true;
-
-		// preview sizing in design time
-		[NonSerialized] 
-		private bool designSmartResizing = true;
 
 		// client size container
 		[NonSerialized]
@@ -188,15 +138,6 @@ namespace Pelmero.Windows.Forms.Docking
 
 		[NonSerialized]
 		private AutoHidePanel bottomAutoHidePanel = new AutoHidePanel();
-
-		// borderstyle
-		private BorderStyle mdiClientBorderStyle = BorderStyle.FixedSingle;
-
-		// can a splitter be double clicked
-		private bool enableSplitterDoubleClick = true;
-
-		// can tool windows be minimized
-		private bool enableWindowMinimizing = true;
 
 		// set when a form is maximized
 		[NonSerialized]
@@ -228,18 +169,7 @@ namespace Pelmero.Windows.Forms.Docking
 
 		#region variables
 
-		/// <summary>
-		/// If show single tab is false, whether or not the tabs should be displayed.
-		/// </summary>
-		private bool showSingleTabs;
-
 		#endregion
-
-		/// <summary>
-		/// Restrict drop behaviors for a dock window.
-		/// </summary>
-		[NonSerialized]
-		private DockRestrictions dockRestriction = null;
 
 		/// <summary>
 		/// docking tree
@@ -281,27 +211,6 @@ namespace Pelmero.Windows.Forms.Docking
 		/// default animation speed
 		/// </summary>
 		private AnimationSpeed animationSpeed = AnimationSpeed.Normal;
-
-		/// <summary>
-		/// check for default color issue
-		/// </summary>
-		private bool themeEnabled = true;
-
-		/// <summary>
-		/// autohide panels that may be used
-		/// </summary>
-		private AutoHidePanels availableAutoHidePanels = AutoHidePanels.All;
-
-		/// <summary>
-		/// theme parts protected from refresh
-		/// </summary>
-		private ThemePartCollection refreshProtectedProperties = new ThemePartCollection();
-
-		/// <summary>
-		/// fix the minimumsize bug
-		/// </summary>
-		[NonSerialized]
-		private bool fixMinimumSize = true;
 
 		/// <summary>
 		/// can tool windows be maximized

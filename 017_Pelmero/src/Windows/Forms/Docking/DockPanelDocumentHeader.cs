@@ -1195,7 +1195,7 @@ namespace Pelmero.Windows.Forms.Docking
 				DockModel model = this.parentWindow.Model;
 				if(model != null)
 				{
-					if(parentWindow.WindowStatus == DockWindowStatus.DockedMaximized)
+					if(parentWindow.WindowStatus == WindowStatus.DockedMaximized)
 					{
                         model.RestoreWindow(parentWindow);
 					}

@@ -3,7 +3,6 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Design;
-using Pelmero.Windows.Forms.Win32;
 using Pelmero.Windows.Forms.Docking;
 using System.ComponentModel.Design.Serialization;
 using System.Drawing.Drawing2D;

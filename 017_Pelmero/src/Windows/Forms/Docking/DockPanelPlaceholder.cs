@@ -2,11 +2,6 @@ using System.Drawing;
 
 using Pelmero.Windows.Forms.Docking.Design;
 using Pelmero.Windows.Forms.Docking.Utils;
-using Pelmero.Windows.Forms.Docking.RenderEngines;
-using Pelmero.Windows.Forms.Docking.Collections;
-using Pelmero.Windows.Forms.Docking.Extenders;
-using Pelmero.Windows.Forms.Docking.Events;
-using Pelmero.Windows.Forms.Docking.Containers;
 
 namespace Pelmero.Windows.Forms.Docking{
    /// <summary>

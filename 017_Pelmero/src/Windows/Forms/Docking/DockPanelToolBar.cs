@@ -466,9 +466,7 @@ namespace Pelmero.Windows.Forms.Docking
 			{
 				if(value == null)
 				{
-					// Both arguments go to SR.GetString; the exception's text is whatever that
-					// returns.
-					throw new ArgumentNullException(SR.GetString("value", "brushExCannotBeNull"));
+					throw new ArgumentNullException("value", SR.GetString("brushExCannotBeNull"));
 				}
 
 				if(!ReferenceEquals(value, this.toolButtonBackBrush)) 

@@ -1064,7 +1064,7 @@ namespace Pelmero.Windows.Forms.Docking
 			}
 			if( this.header.ShouldSerializeCaptionPadding() )
 			{
-				dptw.header.CaptionPadding = new DockPaddingEdges( this.header.CaptionPadding.Top,
+				dptw.header.CaptionPadding = new Pelmero.Windows.Forms.Docking.DockPaddingEdges( this.header.CaptionPadding.Top,
 																	this.header.CaptionPadding.Left,
 																	this.header.CaptionPadding.Bottom,
 																	this.header.CaptionPadding.Right      

@@ -1278,7 +1278,7 @@ namespace Pelmero.Windows.Forms.Docking
 
 						if(side == Border3DSide.All)
 						{
-							Pelmero.Windows.Forms.Docking.Utils.PaintManager.DrawNotchedRectangle(e.Graphics,borderFlat, 1, System.Drawing.Drawing2D.SmoothingMode.None, captionBox, notchSize, captionBack);
+							Pelmero.Windows.Forms.Docking.PaintManager.DrawNotchedRectangle(e.Graphics,borderFlat, 1, System.Drawing.Drawing2D.SmoothingMode.None, captionBox, notchSize, captionBack);
 						}
 						else
 						{

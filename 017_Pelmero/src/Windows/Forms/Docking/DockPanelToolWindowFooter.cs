@@ -39,7 +39,7 @@ namespace Pelmero.Windows.Forms.Docking
 		/// Padding for a bottom-docked strip: one pixel on the content side. Painting and layout
 		/// rotate it for other docks.
 		/// </summary>
-		DockPaddingEdges edges = new DockPaddingEdges(0,0,1,0);
+		Pelmero.Windows.Forms.Docking.DockPaddingEdges edges = new Pelmero.Windows.Forms.Docking.DockPaddingEdges(0,0,1,0);
 		private DockPanelToolWindow parentWindow;
 
 		internal bool notifyFloatingSelector = false;
@@ -1872,7 +1872,7 @@ namespace Pelmero.Windows.Forms.Docking
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		[Browsable(false)]
-		public DockPaddingEdges Edges
+		public Pelmero.Windows.Forms.Docking.DockPaddingEdges Edges
 		{
 			get 
 			{

@@ -10,7 +10,6 @@ namespace Pelmero.Windows.Forms.Docking {
 	using System.Resources;
 
 	using Pelmero.Collections;
-	using Pelmero.Windows.Forms.Docking.Commands;
 
 	[System.ComponentModel.Designer(typeof(Pelmero.Windows.Forms.Docking.Design.DockPanelToolWindowPageDesigner), typeof(ComponentDesigner))]
 	

@@ -49,6 +49,21 @@ namespace Pelmero.Windows.Forms.Docking
 		/// <summary>Floating.</summary>
 		Floating = 512,
 
+		/// <summary>Docking at the top of the panel under the cursor; the drag handler's name for PanelTop.</summary>
+		TabTop = PanelTop,
+
+		/// <summary>Docking at the bottom of the panel under the cursor; the drag handler's name for PanelBottom.</summary>
+		TabBottom = PanelBottom,
+
+		/// <summary>Docking at the left of the panel under the cursor; the drag handler's name for PanelLeft.</summary>
+		TabLeft = PanelLeft,
+
+		/// <summary>Docking at the right of the panel under the cursor; the drag handler's name for PanelRight.</summary>
+		TabRight = PanelRight,
+
+		/// <summary>Inserting as a tab into the panel under the cursor; the drag handler's name for Panel.</summary>
+		AbsoluteTabInsert = Panel,
+
 		/// <summary>All docking targets are allowed.</summary>
 		All = 1023
 	}
@@ -302,7 +317,13 @@ namespace Pelmero.Windows.Forms.Docking
 		TopRight,
 
 		/// <summary>Use existing container and make width right.</summary>
-		BottomRight
+		BottomRight,
+
+		/// <summary>Split the container so the new one sits beside it on the right, as a new vertical tab group.</summary>
+		PreInsertHorizontal,
+
+		/// <summary>Split the container so the new one sits below it, as a new horizontal tab group.</summary>
+		PreInsertVertical
 	}
 
 	/// <summary>
@@ -543,7 +564,10 @@ namespace Pelmero.Windows.Forms.Docking
 		System, 
 		
 		/// <summary>Indicates the custom toolwindow style, i.e. possiblility to use a gripper bar at top of floating window.</summary>
-		Custom 
+		Custom,
+
+		/// <summary>Indicates a plain form with the system's tool window frame instead of the owner drawn one.</summary>
+		Classic
 	}
 
 	/// <summary>
@@ -571,7 +595,10 @@ namespace Pelmero.Windows.Forms.Docking
 		VerticalDouble, 
 		
 		/// <summary>A single vertical line represents the gripper.</summary>
-		VerticalSingle 
+		VerticalSingle,
+
+		/// <summary>No gripper is drawn and no room is kept for it.</summary>
+		Invisible
 	};
 
 	/// <summary>
@@ -775,7 +802,10 @@ namespace Pelmero.Windows.Forms.Docking
 		Minimized, 
 	
 		/// <summary>Indicates no linked status is possible.</summary>
-		Undefined 
+		Undefined,
+
+		/// <summary>Indicates the window is docked and maximized within the model.</summary>
+		DockedMaximized
 	};
 
 	/// <summary>
@@ -895,7 +925,13 @@ namespace Pelmero.Windows.Forms.Docking
 		Replace,
 
 		/// <summary>The item is replaced and its pages are ignored.</summary>
-		ReplaceAndIgnorePages
+		ReplaceAndIgnorePages,
+
+		/// <summary>A new item is made and added; an item the handler supplied is not used.</summary>
+		Add,
+
+		/// <summary>A new item is made in place of any item the handler supplied.</summary>
+		Create
 	}
 
 	/// <summary>

@@ -899,7 +899,7 @@ namespace Pelmero.Windows.Forms.Docking.Design
 				
 				base.OnPaintAdornments(pe);
 
-				if(model.BorderStyle == DockModelBorderStyle.Border)
+				if(model.BorderStyle == BorderStyle.FixedSingle)
 				{
 					Pen borderPen = new Pen(SystemColors.ControlDarkDark, 2);
 			

@@ -9,10 +9,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
-using Pelmero.Windows.Forms.Docking.Configuration;
-using Pelmero.Windows.Forms.Docking.Persistence;
 using Pelmero.Windows.Forms.Docking;
-using Pelmero.Windows.Forms.Docking.Serialization;
 using Pelmero.Windows.Forms.Docking.Utils;
 
 namespace Pelmero.Windows.Forms.Docking.Design {

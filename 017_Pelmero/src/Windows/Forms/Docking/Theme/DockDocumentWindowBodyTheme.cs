@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using Pelmero.Win32;
-using Pelmero.Licensing;
 using System.Globalization;
 
 using Pelmero.Windows.Forms.Docking;

@@ -31,7 +31,7 @@ namespace Pelmero.Windows.Forms.Docking.Utils
 			this.dragDropSource = dragDrop;
 		}
 
-		public bool BeginDrag(Control c)
+		public override bool BeginDrag(Control c)
 		{
 			// Try to exit out if there's already something being tracked.
 			if (!base.BeginDrag(c))
