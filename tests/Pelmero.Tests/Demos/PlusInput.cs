@@ -26,6 +26,14 @@ namespace Pelmero.Tests.Demos
 			Up(c);
 		}
 
+		/// <summary>Presses and releases the left button at a point of the control.</summary>
+		public static void ClickAt(Control c, int x, int y)
+		{
+			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+			Raise(c, "OnMouseDown", e);
+			Raise(c, "OnMouseUp", e);
+		}
+
 		public static void Key(Control c, Keys key)
 		{
 			Raise(c, "OnKeyDown", new KeyEventArgs(key));

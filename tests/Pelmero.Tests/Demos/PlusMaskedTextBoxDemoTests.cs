@@ -1,0 +1,62 @@
+using System.Windows.Forms;
+using Pelmero.Windows.Forms;
+using Xunit;
+
+namespace Pelmero.Tests.Demos
+{
+	public class PlusMaskedTextBoxDemoTests
+	{
+		[Fact]
+		public void TypedCharactersFillTheSlotsTheMasksAllow()
+		{
+			using (Form form = new Pelmero.PlusSuite.Samples.PlusMaskedTextBoxDemo())
+			{
+				form.Show();
+				Application.DoEvents();
+				Assert.Equal("(555)-123-4567", Typed(form, "plusMaskedTextBox1", "5551234567"));
+				Assert.Equal("12/25/2004", Typed(form, "plusMaskedTextBox4", "1225x2004"));
+				Assert.Equal("192.168.001.001", Typed(form, "plusMaskedTextBox2", "192168001001"));
+				Assert.Equal("12345-6789", Typed(form, "plusMaskedTextBox7", "123456789"));
+				Assert.Equal("123-45-6789", Typed(form, "plusMaskedTextBox10", "123456789"));
+				Assert.Equal("12___-_____-_____-_____", Typed(form, "plusMaskedTextBox15", "1a-2"));
+				Assert.Equal("ab__-____-____-____", Typed(form, "plusMaskedTextBox17", "a1b"));
+				Assert.Equal("ABC__-_____-_____-_____", Typed(form, "plusMaskedTextBox18", "aB7c"));
+				Assert.Equal("a1b2____________", Typed(form, "plusMaskedTextBox19", "a1-b2"));
+
+				// Backspace empties the slot before the caret, passing over the literal.
+				PlusMaskedTextBox phone = PlusInput.Find<PlusMaskedTextBox>(form, "plusMaskedTextBox3");
+				Typed(form, "plusMaskedTextBox3", "5551");
+				PlusInput.Type(phone, "\b\b");
+				Assert.Equal("(55_)-___-____", phone.Text);
+				Assert.Equal(3, phone.SelectionStart);
+				// Delete empties the slot at the caret and leaves it there.
+				phone.SelectionStart = 1;
+				PlusInput.KeyDown(phone, Keys.Delete);
+				Assert.Equal("(_5_)-___-____", phone.Text);
+				Assert.Equal(1, phone.SelectionStart);
+
+				// A pasted or assigned text is brought into the mask.
+				phone.Text = "555 123 4567";
+				Assert.Equal("(555)-123-4567", phone.Text);
+			}
+		}
+
+		private static string Typed(Form form, string name, string keys)
+		{
+			PlusMaskedTextBox box = PlusInput.Find<PlusMaskedTextBox>(form, name);
+			box.SelectionStart = 0;
+			PlusInput.Type(box, keys);
+			return box.Text;
+		}
+
+		[Fact]
+		public void FitGivesTheCharactersToTheSlotsInOrder()
+		{
+			Assert.Equal("12/20/04__", PlusMaskedTextBox.Fit("##/##/####", "1/2/2004"));
+			Assert.Equal("(555)-123-4567", PlusMaskedTextBox.Fit("(###)-###-####", "(555)-123-4567"));
+			Assert.Equal("AB-__", PlusMaskedTextBox.Fit("^^-&&", "a_b"));
+			Assert.Equal('\0', PlusMaskedTextBox.Accept('-', '-'));
+			Assert.Equal("(___)-___-____", PlusMaskedTextBox.Empty("(###)-###-####"));
+		}
+	}
+}
