@@ -1,9 +1,8 @@
 namespace Pelmero.Windows.Forms.Docking
 {
 	/// <summary>
-	/// Provides the theme a <see cref="DockModel"/> takes for the Office2003 template when the
-	/// system shows no visual styles. The color scheme members are named as the schemes of
-	/// <see cref="Pelmero.Drawing.UI.XPThemes.ThemeFactory"/>, which loads a scheme by name.
+	/// The theme a <see cref="DockModel"/> takes for the Office2003 template when the system shows
+	/// no visual styles.
 	/// </summary>
 	public enum DefaultTheme
 	{
@@ -14,15 +13,6 @@ namespace Pelmero.Windows.Forms.Docking
 		DockTheme,
 
 		/// <summary>The Office 2003 look in the colors of the current system scheme.</summary>
-		Office2003,
-
-		/// <summary>The Office 2003 look in the colors of the blue scheme.</summary>
-		Blue,
-
-		/// <summary>The Office 2003 look in the colors of the olive green scheme.</summary>
-		OliveGreen,
-
-		/// <summary>The Office 2003 look in the colors of the silver scheme.</summary>
-		Silver
+		Office2003
 	}
 }
