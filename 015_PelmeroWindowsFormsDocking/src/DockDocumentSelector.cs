@@ -41,7 +41,7 @@ namespace Pelmero.Windows.Forms.Docking
 				
 			Brush backBrush, foreBrush;
 			Font font;
-			StringFormat sf = StringFormat.GenericTypographic;
+			StringFormat sf = (StringFormat)StringFormat.GenericTypographic.Clone();
 
 			sf.Alignment = TextAlignment;
 			sf.FormatFlags |= StringFormatFlags.NoWrap;

@@ -201,6 +201,14 @@ namespace Pelmero.Windows.Forms.Docking
 			this.Invalidate();
 			}
 
+		protected override void OnMouseDown(MouseEventArgs e)
+			{
+			DockDocumentSelector locSelector = this.GetSelectorAtXY (e.X, e.Y);
+			if (locSelector != null) ActivateDocument (selectors.IndexOf (locSelector));
+			base.OnMouseDown(e);
+			dragging = allowDragging;
+			}
+
 		protected override void OnMouseUp(MouseEventArgs e)
 			{
 			dragging = false;

@@ -130,6 +130,14 @@ namespace Pelmero.Windows.Forms.Docking
             }
         }
 
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            DockToolWindowSelector selector = GetSelectorAtXY(e.X, e.Y);
+            if (selector != null)
+                ActivateWindow(selector);
+            base.OnMouseDown(e);
+            dragging = true;
+        }
         protected override void OnMouseUp(MouseEventArgs e)
         {
             dragging = false;
@@ -215,7 +223,7 @@ namespace Pelmero.Windows.Forms.Docking
 
         private int ComputeStringWidth(DockToolWindowSelector sel, Graphics g)
         {
-            StringFormat format = StringFormat.GenericTypographic;
+            StringFormat format = (StringFormat)StringFormat.GenericTypographic.Clone();
             format.FormatFlags |= StringFormatFlags.NoClip;
             // The 8 pixels add padding around the measured text, and the 999999 width keeps the
             // text from wrapping.

@@ -129,7 +129,7 @@ namespace Pelmero.Windows.Forms.Docking
 			Font fn;
 			// The format keeps the name on a single line and centres it vertically; TextAlignment
 			// only sets the horizontal placement.
-			System.Drawing.StringFormat sf = System.Drawing.StringFormat.GenericTypographic;
+			System.Drawing.StringFormat sf = (System.Drawing.StringFormat)System.Drawing.StringFormat.GenericTypographic.Clone();
 			sf.Alignment= textAlignment; 
 			sf.FormatFlags |= StringFormatFlags.NoWrap;
 			sf.LineAlignment = StringAlignment.Center;

@@ -53,9 +53,7 @@ namespace Pelmero.Windows.Forms.Docking
       g.SetClip(Bounds);
 
       Brush br, tbr; Font f;
-      // GenericTypographic is a shared instance, so the alignment and flags set here carry over to
-      // later users of it.
-      StringFormat sfCenter = StringFormat.GenericTypographic;
+      StringFormat sfCenter = (StringFormat)StringFormat.GenericTypographic.Clone();
       sfCenter.Alignment = StringAlignment.Near;
       sfCenter.FormatFlags |= StringFormatFlags.NoWrap;
       sfCenter.LineAlignment = StringAlignment.Center;

@@ -779,6 +779,7 @@ namespace Pelmero.PlusPad
 			
 			if(recentFiles.Count>0)
 			{
+				mRecent.Enabled=true;
 				for(int i=0;i<recentFiles.Count;i++)
 				{
 					item = new PlusMenuItem();
@@ -1859,6 +1860,7 @@ namespace Pelmero.PlusPad
 				sbpMain.Text = "PlusPad - " + pname;
 				p.ProgramName = pname;
 				this.programInfoPanel.tbProgramName.Text = pname;
+				productView.butRemoveProd.Enabled=true;
 				crtProject.Changed = true;
 				companyInfoPanel.cbCopy.Items.Clear();
 				foreach(ListViewItem l in productView.listProd.Items)
