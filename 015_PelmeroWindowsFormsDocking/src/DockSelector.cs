@@ -366,7 +366,7 @@ namespace Pelmero.Windows.Forms.Docking
 				}
 			}
 		}
-		public bool Active
+		public virtual bool Active
 		{
 			get { return active; }
 			set
@@ -454,7 +454,7 @@ namespace Pelmero.Windows.Forms.Docking
 		/// Fonts are compared with !=, which for Font compares references, so assigning a new but
 		/// identical Font still raises FontChanged.
 		/// </summary>
-		public System.Drawing.Font Font
+		public virtual System.Drawing.Font Font
 		{
 			get { return font; }
 			set
@@ -490,7 +490,7 @@ namespace Pelmero.Windows.Forms.Docking
 				}
 			}
 		}	
-		public StringAlignment TextAlignment
+		public virtual StringAlignment TextAlignment
 		{
 			get { return textAlignment; }
 			set

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Text;
 using System.Windows.Forms;
 
 using Pelmero.Drawing;
@@ -76,7 +77,7 @@ namespace Pelmero.Windows.Forms.Docking
 			InternalSetForeBrush(new BrushEx(SystemColors.ControlDark));
 		}
 
-        public DockDocumentSelector(DockPanelDocumentHeader parentHeader, string name, Image image) : base(name)
+        public DockDocumentSelector(DockPanelDocumentHeader parentHeader, string name, Image image) : base(name, image)
 		{
             if (parentHeader == null)
             {
