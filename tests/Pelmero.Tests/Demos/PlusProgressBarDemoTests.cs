@@ -29,9 +29,14 @@ namespace Pelmero.Tests.Demos
 
 				PlusInput.Key(start, Keys.Space);
 				Assert.Equal("Stop", start.Text);
-				Run(300);
-				// Maximum 60, step 10: it has turned at 60 and stays in range.
-				Assert.NotEqual(50, bar7.Value);
+				// Maximum 60, step 10: it moves and stays in range (it passes 50 again on its way).
+				bool moved = false;
+				for (int i = 0; i < 100 && !moved; i++)
+				{
+					Run(10);
+					moved = bar7.Value != 50;
+				}
+				Assert.True(moved);
 				Assert.InRange(bar7.Value, 0, 60);
 
 				PlusInput.Key(start, Keys.Space);
