@@ -637,7 +637,7 @@ namespace Pelmero.Windows.Forms
 			hotItem = item;
 			if (old != null) Raise(ItemMouseLeave, old);
 			if (item != null) Raise(ItemMouseEnter, item);
-			if (hotTrackItems) Invalidate();
+			Invalidate();
 		}
 
 		protected override void OnMouseMove(MouseEventArgs e)
@@ -803,11 +803,12 @@ namespace Pelmero.Windows.Forms
 			if (item.ShowCheckBox)
 			{
 				Rectangle box = new Rectangle(x, r.Y + (r.Height - GlyphSize) / 2, GlyphSize, GlyphSize);
-				ButtonState state = (item.Checked ? ButtonState.Checked : ButtonState.Normal) | (useXPTheme ? ButtonState.Flat : ButtonState.Normal);
+				ControlStyle style = useXPTheme ? ControlStyle.WinXP : ControlStyle.Standard;
+				ControlState state = item == hotItem ? ControlState.Hot : ControlState.Normal;
 				if (item.radioGroup != null)
-					ControlPaint.DrawRadioButton(g, box, state);
+					ControlStylePaint.DrawRadioButton(g, box, style, state, item.Checked);
 				else
-					ControlPaint.DrawCheckBox(g, box, state);
+					ControlStylePaint.DrawCheckBox(g, box, style, state, item.Checked ? CheckState.Checked : CheckState.Unchecked);
 				x += GlyphSlot;
 			}
 			if (item.sample is Color)
@@ -845,6 +846,7 @@ namespace Pelmero.Windows.Forms
 
 		private void PaintHeader(Graphics g, PlusListBoxColumn[] shown)
 		{
+			ControlStyle style = useXPTheme ? ControlStyle.WinXP : ControlStyle.Standard;
 			g.FillRectangle(SystemBrushes.Control, 0, 0, ClientSize.Width, headerHeight);
 			using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap))
 			{
@@ -855,8 +857,9 @@ namespace Pelmero.Windows.Forms
 				{
 					int width = j == shown.Length - 1 ? Math.Max(shown[j].width, ClientSize.Width - x) : shown[j].width;
 					Rectangle cell = new Rectangle(x, 0, width, headerHeight);
+					ControlStylePaint.FillBackground(g, cell, style, ControlState.Normal, SystemColors.Control);
+					ControlStylePaint.DrawFrame(g, cell, style, ControlState.Normal);
 					g.DrawString(shown[j].Header, Font, SystemBrushes.ControlText, Rectangle.Inflate(cell, -4, 0), format);
-					ShapePaint.DrawBorder3D(g, cell, Border3DStyle.RaisedInner);
 					x += width;
 				}
 			}
