@@ -416,8 +416,8 @@ namespace Pelmero.Windows.Forms
 			Point scroll = new Point(-AutoScrollPosition.X, -AutoScrollPosition.Y);
 			if (item.top - headerHeight < scroll.Y)
 				scroll.Y = item.top - headerHeight;
-			else if (item.top + item.rowHeight > scroll.Y + ClientSize.Height)
-				scroll.Y = item.top + item.rowHeight - ClientSize.Height;
+			else if (item.top + item.rowHeight > scroll.Y + ViewSize.Height)
+				scroll.Y = item.top + item.rowHeight - ViewSize.Height;
 			AutoScrollPosition = scroll;
 		}
 		#endregion
@@ -603,11 +603,23 @@ namespace Pelmero.Windows.Forms
 			}
 		}
 
+		/// <summary>The client area less the scroll bars, which Mono keeps inside it.</summary>
+		private Size ViewSize
+		{
+			get
+			{
+				Size size = ClientSize;
+				if (VerticalScroll.Visible && size.Width == Width) size.Width -= SystemInformation.VerticalScrollBarWidth;
+				if (HorizontalScroll.Visible && size.Height == Height) size.Height -= SystemInformation.HorizontalScrollBarHeight;
+				return size;
+			}
+		}
+
 		internal Rectangle GetItemRectangle(PlusListBoxItem item)
 		{
 			EnsureLayout();
 			Point scroll = AutoScrollPosition;
-			int width = allowHorizontalScroll ? Math.Max(contentWidth, ClientSize.Width) : ClientSize.Width;
+			int width = allowHorizontalScroll ? Math.Max(contentWidth, ViewSize.Width) : ViewSize.Width;
 			return new Rectangle(item.LeftMargin + scroll.X, item.top + scroll.Y, width - item.LeftMargin, item.rowHeight);
 		}
 
@@ -751,7 +763,7 @@ namespace Pelmero.Windows.Forms
 			EnsureLayout();
 			Graphics g = e.Graphics;
 			PlusListBoxColumn[] shown = ShownColumns();
-			g.SetClip(new Rectangle(0, headerHeight, ClientSize.Width, ClientSize.Height - headerHeight), System.Drawing.Drawing2D.CombineMode.Intersect);
+			g.SetClip(new Rectangle(0, headerHeight, ViewSize.Width, ViewSize.Height - headerHeight), System.Drawing.Drawing2D.CombineMode.Intersect);
 			for (int i = 0; i < items.Count; i++)
 			{
 				PlusListBoxItem item = items[i];
@@ -847,7 +859,7 @@ namespace Pelmero.Windows.Forms
 		private void PaintHeader(Graphics g, PlusListBoxColumn[] shown)
 		{
 			ControlStyle style = useXPTheme ? ControlStyle.WinXP : ControlStyle.Standard;
-			g.FillRectangle(SystemBrushes.Control, 0, 0, ClientSize.Width, headerHeight);
+			g.FillRectangle(SystemBrushes.Control, 0, 0, ViewSize.Width, headerHeight);
 			using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap))
 			{
 				format.LineAlignment = StringAlignment.Center;
@@ -855,7 +867,7 @@ namespace Pelmero.Windows.Forms
 				int x = AutoScrollPosition.X;
 				for (int j = 0; j < shown.Length; j++)
 				{
-					int width = j == shown.Length - 1 ? Math.Max(shown[j].width, ClientSize.Width - x) : shown[j].width;
+					int width = j == shown.Length - 1 ? Math.Max(shown[j].width, ViewSize.Width - x) : shown[j].width;
 					Rectangle cell = new Rectangle(x, 0, width, headerHeight);
 					ControlStylePaint.FillBackground(g, cell, style, ControlState.Normal, SystemColors.Control);
 					ControlStylePaint.DrawFrame(g, cell, style, ControlState.Normal);
