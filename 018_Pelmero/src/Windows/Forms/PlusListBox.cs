@@ -624,7 +624,7 @@ namespace Pelmero.Windows.Forms
 		}
 
 		/// <summary>The shown item in the row at <paramref name="p"/>, in client coordinates.</summary>
-		public PlusListBoxItem GetItemAt(Point p)
+		private PlusListBoxItem GetItemAt(Point p)
 		{
 			EnsureLayout();
 			if (p.Y < headerHeight) return null;

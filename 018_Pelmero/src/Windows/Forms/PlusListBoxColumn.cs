@@ -72,11 +72,6 @@ namespace Pelmero.Windows.Forms
 			return List.Add(column);
 		}
 
-		public void Remove(PlusListBoxColumn column)
-		{
-			List.Remove(column);
-		}
-
 		protected override void OnInsertComplete(int index, object value)
 		{
 			((PlusListBoxColumn)value).owner = owner;

@@ -42,19 +42,9 @@ namespace Pelmero.Windows.Forms
 				List.Add(item);
 		}
 
-		public void Insert(int index, PlusListBoxItem item)
-		{
-			List.Insert(index, item);
-		}
-
 		public int IndexOf(PlusListBoxItem item)
 		{
 			return List.IndexOf(item);
-		}
-
-		public bool Contains(PlusListBoxItem item)
-		{
-			return List.Contains(item);
 		}
 
 		public void Remove(PlusListBoxItem item)

@@ -44,10 +44,5 @@ namespace Pelmero.Windows.Forms
 		{
 			return List.Add(group);
 		}
-
-		public void Remove(PlusListBoxRadioGroup group)
-		{
-			List.Remove(group);
-		}
 	}
 }

@@ -224,7 +224,7 @@ namespace Pelmero.Windows.Forms
 		}
 
 		/// <summary>True when <paramref name="ancestor"/> is above this node.</summary>
-		public bool IsDescendantOf(PlusTreeNode ancestor)
+		internal bool IsDescendantOf(PlusTreeNode ancestor)
 		{
 			for (PlusTreeNode node = parent; node != null; node = node.parent)
 				if (node == ancestor) return true;

@@ -29,21 +29,6 @@ namespace Pelmero.Windows.Forms
 				List.Add(node);
 		}
 
-		public void Insert(int index, PlusTreeNode node)
-		{
-			List.Insert(index, node);
-		}
-
-		public int IndexOf(PlusTreeNode node)
-		{
-			return List.IndexOf(node);
-		}
-
-		public bool Contains(PlusTreeNode node)
-		{
-			return List.Contains(node);
-		}
-
 		public void Remove(PlusTreeNode node)
 		{
 			List.Remove(node);

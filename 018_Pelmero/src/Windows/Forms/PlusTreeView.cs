@@ -523,7 +523,7 @@ namespace Pelmero.Windows.Forms
 		}
 
 		/// <summary>The node in the row at <paramref name="y"/>, in client coordinates.</summary>
-		public PlusTreeNode GetNodeAt(int y)
+		private PlusTreeNode GetNodeAt(int y)
 		{
 			EnsureLayout();
 			int top = y - AutoScrollPosition.Y - BorderWidth;
