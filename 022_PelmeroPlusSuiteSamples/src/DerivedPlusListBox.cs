@@ -41,7 +41,8 @@ namespace Pelmero.PlusSuite.Samples
 			// is drawn.
 			if (index==10)
 			{
-				StringFormat sf=StringFormat.GenericTypographic;
+				// A copy: under Mono the shared typographic format would keep these settings for every later user.
+				StringFormat sf=(StringFormat)StringFormat.GenericTypographic.Clone();
 				sf.Alignment=StringAlignment.Center;
 		
 				if (item.Selected)
