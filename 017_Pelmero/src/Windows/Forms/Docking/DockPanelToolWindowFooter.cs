@@ -485,11 +485,11 @@ namespace Pelmero.Windows.Forms.Docking
 				}
 			}
 			
-			// Without an active tab, the themed brush is used even when the strip is not themed.
-			// In that case Theme is null.
+			// Without an active tab the strip's own selected-tab brush is used (the theme's when
+			// themed).
 			if(IsThemed || (ActiveSelector == null))
 			{
-				brsh = this.Theme.TabSelectedBackBrush.GetBrush(rectBottom);
+				brsh = (IsThemed ? this.Theme.TabSelectedBackBrush : this.TabSelectedBackBrush).GetBrush(rectBottom);
 			}
 			else
 			{

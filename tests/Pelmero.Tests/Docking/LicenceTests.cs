@@ -1,0 +1,98 @@
+extern alias PlusDock;
+
+using System;
+using System.ComponentModel;
+using System.Text;
+using System.Windows.Forms;
+using PlusDock::Pelmero.PlusDock;
+using PlusDock::Pelmero.Windows.Forms.Docking;
+using Xunit;
+
+namespace Pelmero.Tests.Docking
+{
+	/// <summary>The licence check of the docking library: no key exists, so every check refuses.</summary>
+	public class LicenceTests
+	{
+		[Fact]
+		public void WithoutAKeyTheModelShowsTheReasonThenRefusesToStart()
+		{
+			string shown = null;
+			int ticks = 0;
+			Timer closer = new Timer();
+			closer.Interval = 50;
+			// The dialog is modal: its own message loop runs this timer, which reads and closes it.
+			closer.Tick += delegate
+			{
+				ticks++;
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form is LicenseError || (ticks > 100 && form.Modal))
+					{
+						if (form is LicenseError)
+							shown = form.Controls[1].Text;
+						form.Close();
+						break;
+					}
+				}
+			};
+			closer.Start();
+			try
+			{
+				LicenseException refusal = Assert.Throws<LicenseException>(delegate { new DockModel(); });
+				string reason = new PelmeroLicenseException(PelmeroLicenseErrorCode.InvalidKeyLength).Message;
+				Assert.Equal(reason, shown);
+				Assert.Equal(typeof(DockModel), refusal.LicensedType);
+				Assert.Contains(reason, refusal.Message);
+				Assert.IsType<PelmeroLicenseException>(refusal.InnerException);
+			}
+			finally
+			{
+				closer.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// A serial of the given product prefix and version stamp whose 100 key bits are zero but
+		/// for the given positions (the maps of PelmeroLicenseManager), unrotated.
+		/// </summary>
+		private static string Serial(string stamp, params int[] bits)
+		{
+			int[] values = new int[20];
+			foreach (int bit in bits)
+				values[bit / 5] |= 1 << (4 - bit % 5);
+			StringBuilder serial = new StringBuilder(stamp);
+			foreach (int value in values)
+				serial.Append(PelmeroLicenseManager.charRepresentation[value]);
+			return serial.Append('0').ToString();
+		}
+
+		private static string Refusal(string serial)
+		{
+			return Assert.Throws<PelmeroLicenseException>(delegate { new PelmeroLicenseManager().ValidateSerialNumber(serial); }).Message;
+		}
+
+		private static string Reason(PelmeroLicenseErrorCode code)
+		{
+			return new PelmeroLicenseException(code).Message;
+		}
+
+		[Fact]
+		public void SerialNumbersAreRefusedForLengthProductVersionAndChecksum()
+		{
+			// Bits 10, 21 and 46 give product code 11 (PDK), the bits of origin Trial are 2, 13,
+			// 15, 24, 65 and 89, and bit 82 is the ninth bit of the checksum, so the checksum read
+			// is above 255 and never matches the computed byte: no serial here can pass.
+			int[] pdk = new int[] {10, 21, 46};
+			int[] trial = new int[] {10, 21, 46, 2, 13, 15, 24, 65, 89, 82};
+
+			Assert.Equal(Reason(PelmeroLicenseErrorCode.InvalidKeyLength), Refusal("PDK40-ABCDE-FGH"));
+			Assert.Equal(Reason(PelmeroLicenseErrorCode.InvalidKeyLength), Refusal(Serial("PDK00", pdk).Substring(0, 25) + "J"));
+			Assert.Equal(Reason(PelmeroLicenseErrorCode.InvalidProduct), Refusal(Serial("XYZ00", pdk)));
+			Assert.Equal(Reason(PelmeroLicenseErrorCode.InvalidProduct), Refusal(Serial("PDK00")));
+			Assert.Equal(Reason(PelmeroLicenseErrorCode.InvalidProductCode), Refusal(Serial("PSU00", pdk)));
+			Assert.Equal(Reason(PelmeroLicenseErrorCode.InvalidVersion), Refusal(Serial("PDK40", pdk)));
+			Assert.Equal(Reason(PelmeroLicenseErrorCode.InvalidOrigin), Refusal(Serial("PDK00", pdk)));
+			Assert.Equal(Reason(PelmeroLicenseErrorCode.CheckSumFailed), Refusal(Serial("PDK00", trial)));
+		}
+	}
+}
