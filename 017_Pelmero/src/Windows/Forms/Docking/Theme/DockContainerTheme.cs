@@ -157,7 +157,7 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 		/// <summary>
 		/// Returns a copy with its own brush, no dock theme and no subscribers.
 		/// </summary>
-		public object Clone()
+		public virtual object Clone()
 		{
 			return new DockContainerTheme(this);
 		}
