@@ -52,8 +52,8 @@ namespace Pelmero.Tests.Docking
 		}
 
 		/// <summary>
-		/// A serial of the given product prefix and version stamp whose 100 key bits are zero but
-		/// for the given positions (the maps of PelmeroLicenseManager), unrotated.
+		/// A serial of the right length: the stamp, then the given bits set. It serves only to
+		/// reach each refusal of the manager in turn.
 		/// </summary>
 		private static string Serial(string stamp, params int[] bits)
 		{
@@ -79,11 +79,10 @@ namespace Pelmero.Tests.Docking
 		[Fact]
 		public void SerialNumbersAreRefusedForLengthProductVersionAndChecksum()
 		{
-			// Bits 10, 21 and 46 give product code 11 (PDK), the bits of origin Trial are 2, 13,
-			// 15, 24, 65 and 89, and bit 82 is the ninth bit of the checksum, so the checksum read
-			// is above 255 and never matches the computed byte: no serial here can pass.
+			// Each set of bits gets one check further than the set before it. The last one gives
+			// a checksum wider than the byte the manager computes, so no serial here can pass.
 			int[] pdk = new int[] {10, 21, 46};
-			int[] trial = new int[] {10, 21, 46, 2, 13, 15, 24, 65, 89, 82};
+			int[] badChecksum = new int[] {10, 21, 46, 2, 13, 15, 24, 65, 89, 82};
 
 			Assert.Equal(Reason(PelmeroLicenseErrorCode.InvalidKeyLength), Refusal("PDK40-ABCDE-FGH"));
 			Assert.Equal(Reason(PelmeroLicenseErrorCode.InvalidKeyLength), Refusal(Serial("PDK00", pdk).Substring(0, 25) + "J"));
@@ -92,7 +91,7 @@ namespace Pelmero.Tests.Docking
 			Assert.Equal(Reason(PelmeroLicenseErrorCode.InvalidProductCode), Refusal(Serial("PSU00", pdk)));
 			Assert.Equal(Reason(PelmeroLicenseErrorCode.InvalidVersion), Refusal(Serial("PDK40", pdk)));
 			Assert.Equal(Reason(PelmeroLicenseErrorCode.InvalidOrigin), Refusal(Serial("PDK00", pdk)));
-			Assert.Equal(Reason(PelmeroLicenseErrorCode.CheckSumFailed), Refusal(Serial("PDK00", trial)));
+			Assert.Equal(Reason(PelmeroLicenseErrorCode.CheckSumFailed), Refusal(Serial("PDK00", badChecksum)));
 		}
 	}
 }

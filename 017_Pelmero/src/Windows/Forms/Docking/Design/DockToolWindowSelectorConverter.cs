@@ -7,7 +7,7 @@ namespace Pelmero.Windows.Forms.Docking.Design
 	/// <summary>
 	/// DockToolWindowSelectorConverter for the PropertyBrowser.
 	/// </summary>
-	public class DockToolWindowSelectorConverter : ExpandableObjectConverter
+	internal sealed class DockToolWindowSelectorConverter : ExpandableObjectConverter
 	{
 		/// <summary>
 		/// String conversion is always allowed so the PropertyBrowser can show a summary text.

@@ -8,7 +8,7 @@ namespace Pelmero.Windows.Forms.Docking.Design
 	/// Shows the footer of a tool window in the property grid with a summary text and only its
 	/// appearance properties.
 	/// </summary>
-	public class ToolWindowFooterConverter : ExpandableObjectConverter
+	internal sealed class ToolWindowFooterConverter : ExpandableObjectConverter
 	{
 		/// <summary>
 		/// The properties a tool window copies and resets with its footer, in the order shown.

@@ -8,7 +8,7 @@ namespace Pelmero.Windows.Forms.Docking.Design
 	/// Shows the header of a tool window in the property grid with a summary text and only its
 	/// appearance properties.
 	/// </summary>
-	public class ToolWindowHeaderConverter : ExpandableObjectConverter
+	internal sealed class ToolWindowHeaderConverter : ExpandableObjectConverter
 	{
 		/// <summary>
 		/// The properties a tool window copies and resets with its header, in the order shown.

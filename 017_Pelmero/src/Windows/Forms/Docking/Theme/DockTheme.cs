@@ -163,7 +163,7 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 		/// </summary>
 		public object[] SaveRestrictedProperties()
 		{
-			if (model == null || model.RefreshProtectedProperties == null)
+			if (model == null)
 				return new object[0];
 
 			ThemePartCollection parts = model.RefreshProtectedProperties;

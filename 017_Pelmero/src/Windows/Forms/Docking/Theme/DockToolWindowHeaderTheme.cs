@@ -79,16 +79,7 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 			toolBarBackBrush = DefaultToolBarBackBrush;
 			toolBarStyle = DefaultToolBarStyle;
 			toolButtonBackBrush = DefaultToolButtonBackBrush;
-			backBrush.NotifyItem = this;
-			foreBrush.NotifyItem = this;
-			buttonHotBrush.NotifyItem = this;
-			buttonPressedBrush.NotifyItem = this;
-			captionBackBrush.NotifyItem = this;
-			captionForeBrush.NotifyItem = this;
-			captionSelectedBackBrush.NotifyItem = this;
-			captionSelectedForeBrush.NotifyItem = this;
-			toolBarBackBrush.NotifyItem = this;
-			toolButtonBackBrush.NotifyItem = this;
+			AttachBrushes();
 		}
 
 		/// <summary>
@@ -123,6 +114,16 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 			toolBarBackBrush = new BrushEx(themeTemplate.ToolBarBackBrush);
 			toolBarStyle = themeTemplate.ToolBarStyle;
 			toolButtonBackBrush = new BrushEx(themeTemplate.ToolButtonBackBrush);
+			AttachBrushes();
+		}
+		#endregion
+
+		#region Methods
+		/// <summary>
+		/// Points every brush at this theme, so a change inside a brush requests a repaint.
+		/// </summary>
+		private void AttachBrushes()
+		{
 			backBrush.NotifyItem = this;
 			foreBrush.NotifyItem = this;
 			buttonHotBrush.NotifyItem = this;
@@ -134,9 +135,7 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 			toolBarBackBrush.NotifyItem = this;
 			toolButtonBackBrush.NotifyItem = this;
 		}
-		#endregion
 
-		#region Methods
 		/// <summary>
 		/// Until a theme is assigned, changes only reach the event subscribers.
 		/// </summary>

@@ -84,15 +84,7 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 			borderWidth = DefaultBorderWidth;
 			captionHeight = DefaultCaptionHeight;
 			hasHeaderSeparator = DefaultHasHeaderSeparator;
-			backBrush.NotifyItem = this;
-			captionBackBrush.NotifyItem = this;
-			captionSelectedBackBrush.NotifyItem = this;
-			buttonBackBrush.NotifyItem = this;
-			buttonHotBackBrush.NotifyItem = this;
-			buttonPressedBackBrush.NotifyItem = this;
-			buttonForeBrush.NotifyItem = this;
-			buttonHotForeBrush.NotifyItem = this;
-			buttonPressedForeBrush.NotifyItem = this;
+			AttachBrushes();
 		}
 
 		/// <summary>
@@ -130,6 +122,16 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 			borderWidth = themeTemplate.BorderWidth;
 			captionHeight = themeTemplate.CaptionHeight;
 			hasHeaderSeparator = themeTemplate.HasHeaderSeparator;
+			AttachBrushes();
+		}
+		#endregion
+
+		#region Methods
+		/// <summary>
+		/// Points every brush at this theme, so a change inside a brush requests a repaint.
+		/// </summary>
+		private void AttachBrushes()
+		{
 			backBrush.NotifyItem = this;
 			captionBackBrush.NotifyItem = this;
 			captionSelectedBackBrush.NotifyItem = this;
@@ -140,9 +142,7 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 			buttonHotForeBrush.NotifyItem = this;
 			buttonPressedForeBrush.NotifyItem = this;
 		}
-		#endregion
 
-		#region Methods
 		/// <summary>
 		/// Until a theme is assigned, changes only reach the event subscribers.
 		/// </summary>

@@ -11,17 +11,13 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 	public class ThemePartCollection : CollectionBase
 	{
 		/// <summary>
-		/// Gets or sets the part at the given index.
+		/// Gets the part at the given index.
 		/// </summary>
 		public ThemePart this[int index]
 		{
 			get
 			{
 				return (ThemePart)List[index];
-			}
-			set
-			{
-				List[index] = value;
 			}
 		}
 
@@ -32,22 +28,6 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 		public int Add(ThemePart part)
 		{
 			return List.Add(part);
-		}
-
-		/// <summary>
-		/// Determines whether the list holds the given part.
-		/// </summary>
-		public bool Contains(ThemePart part)
-		{
-			return List.Contains(part);
-		}
-
-		/// <summary>
-		/// Removes a part from the list.
-		/// </summary>
-		public void Remove(ThemePart part)
-		{
-			List.Remove(part);
 		}
 	}
 }
