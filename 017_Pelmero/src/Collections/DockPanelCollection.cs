@@ -25,20 +25,5 @@ namespace Pelmero.Collections
 		{
 			get { return (DockPanel)this.InnerList[index]; }
 		}
-
-		public bool Contains(DockPanel panel)
-		{
-			return this.InnerList.Contains(panel);
-		}
-
-		public int IndexOf(DockPanel panel)
-		{
-			return this.InnerList.IndexOf(panel);
-		}
-
-		public void CopyTo(DockPanel[] array, int index)
-		{
-			((ICollection)this).CopyTo(array, index);
-		}
 	}
 }

@@ -31,11 +31,6 @@ namespace Pelmero.Collections
 			RefreshOwner();
 		}
 
-		public DockPanelToolBar Owner
-		{
-			get { return this.owner; }
-		}
-
 		public int Add(DockPanelToolButton button)
 		{
 			return this.List.Add(button);
@@ -49,30 +44,9 @@ namespace Pelmero.Collections
 			}
 		}
 
-		public void Insert(int index, DockPanelToolButton button)
-		{
-			this.List.Insert(index, button);
-		}
-
-		public void Remove(DockPanelToolButton button)
-		{
-			this.List.Remove(button);
-		}
-
-		public bool Contains(DockPanelToolButton button)
-		{
-			return this.List.Contains(button);
-		}
-
-		public int IndexOf(DockPanelToolButton button)
-		{
-			return this.List.IndexOf(button);
-		}
-
 		public DockPanelToolButton this[int index]
 		{
 			get { return (DockPanelToolButton)this.List[index]; }
-			set { this.List[index] = value; }
 		}
 
 		protected override void OnInsertComplete(int index, object value)

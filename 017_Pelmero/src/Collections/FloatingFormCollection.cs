@@ -10,10 +10,6 @@ namespace Pelmero.Collections
 	/// </summary>
 	public class FloatingFormCollection : CollectionBase
 	{
-		public FloatingFormCollection()
-		{
-		}
-
 		public int Add(FloatingForm form)
 		{
 			return this.InnerList.Add(form);
@@ -28,11 +24,6 @@ namespace Pelmero.Collections
 		public bool Contains(FloatingForm form)
 		{
 			return this.InnerList.Contains(form);
-		}
-
-		public int IndexOf(FloatingForm form)
-		{
-			return this.InnerList.IndexOf(form);
 		}
 
 		public void CopyTo(FloatingForm[] array, int index)

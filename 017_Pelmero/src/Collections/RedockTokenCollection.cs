@@ -10,10 +10,6 @@ namespace Pelmero.Collections
 	/// </summary>
 	public class RedockTokenCollection : CollectionBase
 	{
-		public RedockTokenCollection()
-		{
-		}
-
 		public int Add(RedockToken token)
 		{
 			return this.List.Add(token);
@@ -27,30 +23,9 @@ namespace Pelmero.Collections
 			}
 		}
 
-		public void Insert(int index, RedockToken token)
-		{
-			this.List.Insert(index, token);
-		}
-
-		public void Remove(RedockToken token)
-		{
-			this.List.Remove(token);
-		}
-
-		public bool Contains(RedockToken token)
-		{
-			return this.List.Contains(token);
-		}
-
-		public int IndexOf(RedockToken token)
-		{
-			return this.List.IndexOf(token);
-		}
-
 		public RedockToken this[int index]
 		{
 			get { return (RedockToken)this.List[index]; }
-			set { this.List[index] = value; }
 		}
 	}
 }

@@ -198,14 +198,6 @@ namespace Pelmero.Collections
 
 		public event ToolWindowPageEventHandler RemoveCompleted;
 
-		public DockPanelToolWindow Owner
-		{
-			get
-			{
-				return this.owner;
-			}
-		}
-
 		/// <summary>
 		/// Replacing a page while events are suspended only reorders the list, as a tab drag
 		/// does; otherwise the old page's body leaves the window and the new one's joins it.

@@ -422,11 +422,11 @@ namespace Pelmero.Windows.Forms.Docking
 		/// </summary>
 		private static void ApplyFloatingBounds(DockPanelToolWindow w)
 		{
-			if (!w.RememberFloatingBounds || w.PreviousFloatLocation.IsEmpty)
+			if (!w.RememberFloatingBounds || w.PreviousFloatLocation == Point.Empty)
 			{
 				w.PreviousFloatLocation = w.PreferredFloatingLocation;
 			}
-			if (!w.RememberFloatingBounds || w.PreviousFloatSize.IsEmpty)
+			if (!w.RememberFloatingBounds || w.PreviousFloatSize == Size.Empty)
 			{
 				w.PreviousFloatSize = w.PreferredFloatingSize;
 			}

@@ -12,14 +12,13 @@ namespace Pelmero.Windows.Forms.Docking {
 	[System.ComponentModel.DesignTimeVisible(false)]
 	[System.ComponentModel.DefaultEvent("")]
 	[System.ComponentModel.DefaultProperty("Text")]
-	public class DockPanelDocumentPage : Component, IDockPage, System.ComponentModel.ISupportInitialize {
+	public class DockPanelDocumentPage : Component, IDockPage {
 
 		//Fields
 		private string selectorText;
 		[NonSerialized] private DockPanelDocumentBody body;
 		private DockDocumentSelector selector;
 		[NonSerialized] private DockPanelDocument parent;
-		private object tag;
 		private string restoreTag;
 		private bool documentChanged = false;
 		private bool raiseChangeEvents = true;
@@ -146,13 +145,6 @@ namespace Pelmero.Windows.Forms.Docking {
 			set { restoreTag = value; }
 		}
 
-		[DefaultValue(null), TypeConverter(typeof(System.ComponentModel.StringConverter)), Bindable(true)]
-		[Category("Appearance"), Browsable(true), Localizable(false), Description("Tag Object.")]
-		public object Tag {
-			get { return tag; }
-			set { tag = value; }
-		}
-
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public DockPanelDocument Parent {
@@ -234,16 +226,6 @@ namespace Pelmero.Windows.Forms.Docking {
 		internal bool SelectedInternal {
 			get { return selector.Active; }
 			set { selector.Active = value; }
-		}
-
-		#endregion
-
-		#region ISupportInitialize
-
-		public void BeginInit() {
-		}
-
-		public void EndInit() {
 		}
 
 		#endregion

@@ -26,7 +26,6 @@ namespace Pelmero.Windows.Forms.Docking
 		private bool selected;
 		private bool enabled = true;
 		private bool visible = true;
-		private object tag;
 		private Rectangle bounds = Rectangle.Empty;
 		[NonSerialized] private DockPanelToolBar owner;
 		private ISite site;
@@ -160,16 +159,6 @@ namespace Pelmero.Windows.Forms.Docking
 		}
 
 		/// <summary>
-		/// Data of the application.
-		/// </summary>
-		[Category("Data"), DefaultValue(null), TypeConverter(typeof(StringConverter))]
-		public object Tag
-		{
-			get { return tag; }
-			set { tag = value; }
-		}
-
-		/// <summary>
 		/// Where the tool bar placed the button; empty while it is hidden.
 		/// </summary>
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -186,15 +175,6 @@ namespace Pelmero.Windows.Forms.Docking
 		{
 			get { return bounds; }
 			set { bounds = value; }
-		}
-
-		/// <summary>
-		/// The tool bar that shows the button.
-		/// </summary>
-		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public DockPanelToolBar ToolBar
-		{
-			get { return owner; }
 		}
 		#endregion
 

@@ -144,7 +144,7 @@ namespace Pelmero.Windows.Forms.Docking
 			{
 				Rectangle r = base.DisplayRectangle;
 				Border3DSide side = Border3DSide;
-				int width = GetBorderWidth(Border3DStyle);
+				int width = ControlStylePaint.GetBorderWidth(Border3DStyle, 0);
 				if ((side & Border3DSide.Left) == Border3DSide.Left)
 				{
 					r.X += width;
@@ -322,51 +322,10 @@ namespace Pelmero.Windows.Forms.Docking
 
 		private void DrawBorder(Graphics g)
 		{
-			Rectangle r = ClientRectangle;
-			Border3DSide side = Border3DSide;
-			Border3DStyle style = Border3DStyle;
-			if (style != Border3DStyle.Flat)
-			{
-				ShapePaint.DrawBorder3D(g, r, style, side);
-				return;
-			}
-
-			Color color = FlatBorderColor;
-			if (color.IsEmpty || color == Color.Transparent)
-				return;
-			using (Pen pen = new Pen(color))
-			{
-				int right = r.Right - 1;
-				int bottom = r.Bottom - 1;
-				if ((side & Border3DSide.Left) == Border3DSide.Left)
-					g.DrawLine(pen, r.X, r.Y, r.X, bottom);
-				if ((side & Border3DSide.Top) == Border3DSide.Top)
-					g.DrawLine(pen, r.X, r.Y, right, r.Y);
-				if ((side & Border3DSide.Right) == Border3DSide.Right)
-					g.DrawLine(pen, right, r.Y, right, bottom);
-				if ((side & Border3DSide.Bottom) == Border3DSide.Bottom)
-					g.DrawLine(pen, r.X, bottom, right, bottom);
-			}
-		}
-
-		/// <summary>
-		/// The width of one side of a border of the given style.
-		/// </summary>
-		private static int GetBorderWidth(Border3DStyle style)
-		{
-			switch (style)
-			{
-				case Border3DStyle.Adjust:
-					return 0;
-				case Border3DStyle.Flat:
-				case Border3DStyle.RaisedInner:
-				case Border3DStyle.RaisedOuter:
-				case Border3DStyle.SunkenInner:
-				case Border3DStyle.SunkenOuter:
-					return 1;
-				default:
-					return 2;
-			}
+			if (Border3DStyle == Border3DStyle.Flat)
+				PaintManager.DrawRectangle(g, ClientRectangle, FlatBorderColor, Border3DSide, true);
+			else
+				ShapePaint.DrawBorder3D(g, ClientRectangle, Border3DStyle, Border3DSide);
 		}
 		#endregion
 	}

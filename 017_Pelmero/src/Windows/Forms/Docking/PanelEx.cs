@@ -60,11 +60,12 @@ namespace Pelmero.Windows.Forms.Docking
 		}
 
 		/// <summary>
-		/// Whether BackBrush differs from its default.
+		/// Whether the panel's own brush differs from its default; a brush a derived class shows
+		/// in its place (a theme's) is not the panel's to write out.
 		/// </summary>
 		protected virtual bool ShouldSerializeBackBrush()
 		{
-			return !BackBrush.Equals(DefaultBackBrush);
+			return !DefaultBackBrush.Equals(backBrush);
 		}
 		#endregion
 
