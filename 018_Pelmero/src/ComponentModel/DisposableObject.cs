@@ -3,8 +3,7 @@ using System;
 namespace Pelmero.ComponentModel
 {
 	/// <summary>
-	/// Base of the objects that hold handles or subscriptions: Dispose releases them once, and the
-	/// finalizer releases the unmanaged part of what was never disposed.
+	/// Base of the objects that hold handles or subscriptions: Dispose releases them once.
 	/// </summary>
 	public class DisposableObject : IDisposable
 	{
@@ -18,21 +17,13 @@ namespace Pelmero.ComponentModel
 				disposed = true;
 				Dispose(true);
 			}
-			GC.SuppressFinalize(this);
 		}
 
 		/// <summary>
-		/// Releases the object's resources; disposing is false when called from the finalizer,
-		/// where other managed objects must not be touched.
+		/// Releases the object's resources; derived classes release their own parts and call this.
 		/// </summary>
 		protected virtual void Dispose(bool disposing)
 		{
-		}
-
-		/// <summary>Finalizer.</summary>
-		~DisposableObject()
-		{
-			Dispose(false);
 		}
 	}
 }

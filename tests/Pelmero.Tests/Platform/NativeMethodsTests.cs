@@ -35,8 +35,10 @@ namespace Pelmero.Tests.Platform
 				Assert.Equal(panel.Handle.ToInt32(), NativeMethods.WindowFromPoint(onDisabled.X, onDisabled.Y));
 				Assert.Equal(panel.Handle.ToInt32(), NativeMethods.GetParent(button.Handle));
 				Assert.Equal(button.Handle.ToInt32(), NativeMethods.GetWindow(panel.Handle, NativeMethods.GW_CHILD));
-				Assert.Equal(disabled.Handle.ToInt32(), NativeMethods.GetWindow(button.Handle, NativeMethods.GW_HWNDNEXT));
-				Assert.Equal(0, NativeMethods.GetWindow(disabled.Handle, NativeMethods.GW_HWNDNEXT));
+				// The MDI container walks the children from the last one up.
+				Assert.Equal(disabled.Handle.ToInt32(), NativeMethods.GetWindow(button.Handle, NativeMethods.GW_HWNDLAST));
+				Assert.Equal(button.Handle.ToInt32(), NativeMethods.GetWindow(disabled.Handle, NativeMethods.GW_HWNDPREV));
+				Assert.Equal(0, NativeMethods.GetWindow(button.Handle, NativeMethods.GW_HWNDPREV));
 
 				form.Hide();
 				Application.DoEvents();

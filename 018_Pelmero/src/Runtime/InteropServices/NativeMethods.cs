@@ -21,16 +21,10 @@ namespace Pelmero.Runtime.InteropServices
 		/// <summary>GetWindowLong index of the owner window.</summary>
 		public const int GWL_HWNDPARENT = -8;
 
-		/// <summary>GetWindow: the first sibling.</summary>
-		public const int GW_HWNDFIRST = 0;
 		/// <summary>GetWindow: the last sibling.</summary>
 		public const int GW_HWNDLAST = 1;
-		/// <summary>GetWindow: the sibling below.</summary>
-		public const int GW_HWNDNEXT = 2;
 		/// <summary>GetWindow: the sibling above.</summary>
 		public const int GW_HWNDPREV = 3;
-		/// <summary>GetWindow: the owner.</summary>
-		public const int GW_OWNER = 4;
 		/// <summary>GetWindow: the topmost child.</summary>
 		public const int GW_CHILD = 5;
 
@@ -62,16 +56,8 @@ namespace Pelmero.Runtime.InteropServices
 		/// <summary>RedrawWindow: the frame too.</summary>
 		public const int RDW_FRAME = 0x400;
 
-		/// <summary>SetWindowPos: keep the size.</summary>
-		public const int SWP_NOSIZE = 0x1;
-		/// <summary>SetWindowPos: keep the location.</summary>
-		public const int SWP_NOMOVE = 0x2;
-
 		/// <summary>System command: maximize.</summary>
 		public const int SC_MAXIMIZE = 0xF030;
-
-		/// <summary>Escape virtual key.</summary>
-		public const int VK_ESCAPE = 0x1B;
 
 		/// <summary>Message.</summary>
 		public const int WM_CLOSE = 0x10;
@@ -192,8 +178,6 @@ namespace Pelmero.Runtime.InteropServices
 				return 0;
 			if (cmd == GW_CHILD)
 				return c.Controls.Count > 0 ? HandleOf(c.Controls[0]) : 0;
-			if (cmd == GW_OWNER)
-				return c is Form ? HandleOf(((Form)c).Owner) : 0;
 			if (c.Parent == null)
 				return 0;
 			// Siblings in z-order: the first control of the collection is on top.
@@ -201,12 +185,8 @@ namespace Pelmero.Runtime.InteropServices
 			int index = siblings.IndexOf(c);
 			switch (cmd)
 			{
-				case GW_HWNDFIRST:
-					return HandleOf(siblings[0]);
 				case GW_HWNDLAST:
 					return HandleOf(siblings[siblings.Count - 1]);
-				case GW_HWNDNEXT:
-					return index + 1 < siblings.Count ? HandleOf(siblings[index + 1]) : 0;
 				case GW_HWNDPREV:
 					return index > 0 ? HandleOf(siblings[index - 1]) : 0;
 			}

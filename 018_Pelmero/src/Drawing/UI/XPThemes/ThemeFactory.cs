@@ -82,7 +82,7 @@ namespace Pelmero.Drawing.UI.XPThemes
 		#region Colors
 		/// <summary>The window background.</summary>
 		public Color SysMetricsWindow { get { return SystemColors.Window; } }
-		/// <summary>The background of dialogs and tool panes, between shades 2 and 3.</summary>
+		/// <summary>The background of dialogs and tool panes, between shades 3 and 4.</summary>
 		public Color DialogFillColor { get { return Shade(light, dark, 3, 20); } }
 		/// <summary>Accent shade 1.</summary>
 		public Color Accent1 { get { return Accent(1); } }
