@@ -16,18 +16,6 @@ namespace Pelmero.Drawing
 			this.colors = (Color[])colors.Clone();
 		}
 
-		/// <summary>The number of colors.</summary>
-		public int Count
-		{
-			get { return colors.Length; }
-		}
-
-		/// <summary>The color at the given position.</summary>
-		public Color this[int index]
-		{
-			get { return colors[index]; }
-		}
-
 		/// <summary>A copy of the colors.</summary>
 		public Color[] ToArray()
 		{

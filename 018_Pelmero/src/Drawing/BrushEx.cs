@@ -61,12 +61,6 @@ namespace Pelmero.Drawing
 			this.triangularBlendScale = source.triangularBlendScale;
 		}
 
-		/// <summary>A two-color gradient.</summary>
-		public BrushEx(Color color1, Color color2, Pelmero.Drawing.GradientMode mode)
-			: this(mode == Pelmero.Drawing.GradientMode.Horz ? BrushGradientMode.LeftToRight : BrushGradientMode.TopToBottom, new Color[] {color1, color2})
-		{
-		}
-
 		/// <summary>A hatch in a fore color over a back color.</summary>
 		public BrushEx(HatchStyle hatchStyle, Color foreColor, Color backColor)
 		{
@@ -345,7 +339,8 @@ namespace Pelmero.Drawing
 			return path;
 		}
 
-		private static ColorBlend Spread(Color[] gradient)
+		/// <summary>The colors at even steps from 0 to 1; at least two.</summary>
+		internal static ColorBlend Spread(Color[] gradient)
 		{
 			ColorBlend blend = new ColorBlend(gradient.Length);
 			float[] positions = new float[gradient.Length];

@@ -47,13 +47,4 @@ namespace Pelmero.Drawing
 		/// <summary>A hatch pattern in a fore and a back color.</summary>
 		Hatch
 	}
-
-	/// <summary>The direction of a two-color gradient.</summary>
-	public enum GradientMode
-	{
-		/// <summary>From the left edge to the right edge.</summary>
-		Horz,
-		/// <summary>From the top edge to the bottom edge.</summary>
-		Vert
-	}
 }

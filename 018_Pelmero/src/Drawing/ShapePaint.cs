@@ -355,7 +355,8 @@ namespace Pelmero.Drawing
 				grfx.FillPath(brush , polygon);
 			}
 		}
-			/// <summary>The pen of a line border style; null for a 3-D style and for None.</summary>
+
+		/// <summary>The pen of a line border style; null for a 3-D style and for None.</summary>
 		public static Pen GetBorderStylePen(Pelmero.Windows.Forms.PlusBorderStyle style , Color color)
 		{
 			switch (style)
@@ -445,7 +446,8 @@ namespace Pelmero.Drawing
 			DrawNotchedRing(g , r , side , notch , size , 1 , tlInner , brInner);
 		}
 
-		// One ring of a notched border, inset by the given offset.
+		// One ring of a notched border, inset by the given offset. An Empty color is transparent:
+		// its lines draw nothing.
 		private static void DrawNotchedRing(Graphics g , Rectangle r , Border3DSide side , BorderNotch notch , int size , int offset , Color topLeft , Color bottomRight)
 		{
 			if (topLeft.IsEmpty && bottomRight.IsEmpty) return;
@@ -463,20 +465,20 @@ namespace Pelmero.Drawing
 
 			int x0 = r.Left + offset , y0 = r.Top + offset , x1 = r.Right - offset , y1 = r.Bottom - offset;
 
-			using (Pen light = new Pen(topLeft.IsEmpty ? Color.Transparent : topLeft) , dark = new Pen(bottomRight.IsEmpty ? Color.Transparent : bottomRight))
+			using (Pen light = new Pen(topLeft) , dark = new Pen(bottomRight))
 			{
-				if (top && !topLeft.IsEmpty) g.DrawLine(light , x0 + tl , y0 , x1 - tr , y0);
-				if (left && !topLeft.IsEmpty) g.DrawLine(light , x0 , y0 + tl , x0 , y1 - bl);
-				if (bottom && !bottomRight.IsEmpty) g.DrawLine(dark , x0 + bl , y1 , x1 - br , y1);
-				if (right && !bottomRight.IsEmpty) g.DrawLine(dark , x1 , y0 + tr , x1 , y1 - br);
+				if (top) g.DrawLine(light , x0 + tl , y0 , x1 - tr , y0);
+				if (left) g.DrawLine(light , x0 , y0 + tl , x0 , y1 - bl);
+				if (bottom) g.DrawLine(dark , x0 + bl , y1 , x1 - br , y1);
+				if (right) g.DrawLine(dark , x1 , y0 + tr , x1 , y1 - br);
 
 				// A cut corner takes the color of the side it starts from.
-				if (tl > 0 && (top || left) && !topLeft.IsEmpty) g.DrawLine(light , x0 , y0 + tl , x0 + tl , y0);
-				if (tr > 0 && top && !topLeft.IsEmpty) g.DrawLine(light , x1 - tr , y0 , x1 , y0 + tr);
-				else if (tr > 0 && right && !bottomRight.IsEmpty) g.DrawLine(dark , x1 - tr , y0 , x1 , y0 + tr);
-				if (bl > 0 && left && !topLeft.IsEmpty) g.DrawLine(light , x0 , y1 - bl , x0 + bl , y1);
-				else if (bl > 0 && bottom && !bottomRight.IsEmpty) g.DrawLine(dark , x0 , y1 - bl , x0 + bl , y1);
-				if (br > 0 && (bottom || right) && !bottomRight.IsEmpty) g.DrawLine(dark , x1 - br , y1 , x1 , y1 - br);
+				if (tl > 0 && (top || left)) g.DrawLine(light , x0 , y0 + tl , x0 + tl , y0);
+				if (tr > 0 && top) g.DrawLine(light , x1 - tr , y0 , x1 , y0 + tr);
+				else if (tr > 0 && right) g.DrawLine(dark , x1 - tr , y0 , x1 , y0 + tr);
+				if (bl > 0 && left) g.DrawLine(light , x0 , y1 - bl , x0 + bl , y1);
+				else if (bl > 0 && bottom) g.DrawLine(dark , x0 , y1 - bl , x0 + bl , y1);
+				if (br > 0 && (bottom || right)) g.DrawLine(dark , x1 - br , y1 , x1 , y1 - br);
 			}
 		}
 	}

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Xunit;
+using static Pelmero.Tests.Demos.DemoDriver;
 
 namespace Pelmero.Tests.Demos
 {
@@ -33,7 +34,7 @@ namespace Pelmero.Tests.Demos
 				PlusInput.Enter(twoState);
 				PlusInput.Down(twoState);
 				PlusInput.Leave(twoState);
-				PlusInput.Raise(twoState, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, -5, -5, 0));
+				Raise(twoState, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, -5, -5, 0));
 				Assert.True(twoState.Checked);
 
 				// "U&nchecked": Alt+N.

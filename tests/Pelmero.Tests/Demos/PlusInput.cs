@@ -1,11 +1,11 @@
 using System;
-using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using static Pelmero.Tests.Demos.DemoDriver;
 
 namespace Pelmero.Tests.Demos
 {
-	/// <summary>Mouse and keyboard as a control receives them, and pictures of controls.</summary>
+	/// <summary>Mouse and keyboard as a control of the suite receives them.</summary>
 	internal static class PlusInput
 	{
 		public static T Find<T>(Control form, string name) where T : Control
@@ -26,14 +26,6 @@ namespace Pelmero.Tests.Demos
 			Up(c);
 		}
 
-		/// <summary>Presses and releases the left button at a point of the control.</summary>
-		public static void ClickAt(Control c, int x, int y)
-		{
-			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
-			Raise(c, "OnMouseDown", e);
-			Raise(c, "OnMouseUp", e);
-		}
-
 		public static void Key(Control c, Keys key)
 		{
 			Raise(c, "OnKeyDown", new KeyEventArgs(key));
@@ -41,7 +33,6 @@ namespace Pelmero.Tests.Demos
 		}
 
 		public static void KeyDown(Control c, Keys key) { Raise(c, "OnKeyDown", new KeyEventArgs(key)); }
-		public static void KeyUp(Control c, Keys key) { Raise(c, "OnKeyUp", new KeyEventArgs(key)); }
 
 		/// <summary>Types the characters as key presses.</summary>
 		public static void Type(Control c, string text)
@@ -51,34 +42,13 @@ namespace Pelmero.Tests.Demos
 
 		public static bool Mnemonic(Control c, char ch)
 		{
-			return (bool)Method(c, "ProcessMnemonic").Invoke(c, new object[] { ch });
-		}
-
-		public static Bitmap Snapshot(Control c)
-		{
-			Bitmap bitmap = new Bitmap(c.Width, c.Height);
-			c.DrawToBitmap(bitmap, new Rectangle(0, 0, c.Width, c.Height));
-			return bitmap;
+			MethodInfo method = typeof(Control).GetMethod("ProcessMnemonic", BindingFlags.Instance | BindingFlags.NonPublic);
+			return (bool)method.Invoke(c, new object[] { ch });
 		}
 
 		private static MouseEventArgs Mouse(Control c)
 		{
 			return new MouseEventArgs(MouseButtons.Left, 1, c.Width / 2, c.Height / 2, 0);
-		}
-
-		public static void Raise(Control c, string name, EventArgs e)
-		{
-			Method(c, name).Invoke(c, new object[] { e });
-		}
-
-		private static MethodInfo Method(Control c, string name)
-		{
-			for (Type type = c.GetType(); type != null; type = type.BaseType)
-			{
-				MethodInfo method = type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-				if (method != null) return method;
-			}
-			throw new MissingMethodException(c.GetType().Name, name);
 		}
 	}
 }

@@ -2,6 +2,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using Pelmero.Windows.Forms;
 using Xunit;
+using static Pelmero.Tests.Demos.DemoDriver;
 
 namespace Pelmero.Tests.Demos
 {
@@ -18,9 +19,9 @@ namespace Pelmero.Tests.Demos
 				// #5: 0..10 by 2 from 5, wrapping; its buttons stand at the right, up above down.
 				PlusNumericUpDown wrap = PlusInput.Find<PlusNumericUpDown>(form, "plusNumericUpDown5");
 				int x = wrap.Width - 5;
-				for (int i = 0; i < 3; i++) PlusInput.ClickAt(wrap, x, 3);
+				for (int i = 0; i < 3; i++) Click(wrap, x, 3);
 				Assert.Equal(0D, wrap.Value);
-				PlusInput.ClickAt(wrap, x, wrap.Height - 3);
+				Click(wrap, x, wrap.Height - 3);
 				Assert.Equal(10D, wrap.Value);
 
 				// #2: two decimals, step 0.5; typing is taken on Enter and rounded.

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Pelmero.Windows.Forms;
 using Xunit;
+using static Pelmero.Tests.Demos.DemoDriver;
 
 namespace Pelmero.Tests.Demos
 {
@@ -30,13 +31,7 @@ namespace Pelmero.Tests.Demos
 				PlusInput.Key(start, Keys.Space);
 				Assert.Equal("Stop", start.Text);
 				// Maximum 60, step 10: it moves and stays in range (it passes 50 again on its way).
-				bool moved = false;
-				for (int i = 0; i < 100 && !moved; i++)
-				{
-					Run(10);
-					moved = bar7.Value != 50;
-				}
-				Assert.True(moved);
+				Assert.True(Pump(() => bar7.Value != 50));
 				Assert.InRange(bar7.Value, 0, 60);
 
 				PlusInput.Key(start, Keys.Space);

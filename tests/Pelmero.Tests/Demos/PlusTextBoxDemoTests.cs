@@ -20,10 +20,7 @@ namespace Pelmero.Tests.Demos
 
 		private static bool Contains(Bitmap bitmap, Color color)
 		{
-			for (int x = 0; x < bitmap.Width; x++)
-				for (int y = 0; y < bitmap.Height; y++)
-					if (bitmap.GetPixel(x, y).ToArgb() == color.ToArgb()) return true;
-			return false;
+			return DemoDriver.Contains(bitmap, c => c.ToArgb() == color.ToArgb());
 		}
 
 		[Fact]

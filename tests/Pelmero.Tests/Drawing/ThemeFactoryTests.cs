@@ -9,7 +9,7 @@ namespace Pelmero.Tests.Drawing
 		private enum Requested { None, Blue }
 
 		[Fact]
-		public void ThemesLoadTheSchemeOfTheirNameOrTheSystemOne()
+		public void EveryThemeLoadsTheSystemScheme()
 		{
 			ThemeFactory blue = new ThemeFactory();
 			blue.LoadTheme(Requested.Blue);
@@ -18,12 +18,12 @@ namespace Pelmero.Tests.Drawing
 			ThemeFactory classic = new ThemeFactory();
 			classic.LoadTheme(ThemeColorScheme.Classic);
 
-			Assert.True(blue.Gradient5.B > blue.Gradient5.R);
 			Assert.Equal(classic.Gradient13.ToArgb(), none.Gradient13.ToArgb());
+			Assert.Equal(classic.Accent5.ToArgb(), blue.Accent5.ToArgb());
 			Assert.Equal(ThemeColorManager.Gradient5.ToArgb(), classic.Gradient5.ToArgb());
 			// Shades darken from 1 to 16.
-			Assert.True(blue.Gradient1.GetBrightness() > blue.Gradient5.GetBrightness());
-			Assert.True(blue.Gradient5.GetBrightness() > blue.Gradient13.GetBrightness());
+			Assert.True(classic.Gradient1.GetBrightness() > classic.Gradient5.GetBrightness());
+			Assert.True(classic.Gradient5.GetBrightness() > classic.Gradient13.GetBrightness());
 			Assert.False(ThemeColorManager.IsSystemTheme);
 		}
 	}

@@ -102,10 +102,10 @@ namespace Pelmero.Windows.Forms
 				using (SolidBrush back = new SolidBrush(BackColor))
 					g.FillRectangle(back, r);
 
-			using (StringFormat format = new StringFormat())
+			using (StringFormat format = ContentLayout.TextFormat(textAlignment))
 			{
-				format.Alignment = Horizontal(textAlignment);
-				format.LineAlignment = Vertical(textAlignment);
+				// A label shows '&' as it is.
+				format.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.None;
 				Rectangle textRect = Rectangle.Inflate(r, -3, -2);
 				if (foreBrush != null)
 					g.DrawString(Text, Font, foreBrush.GetBrush(textRect), textRect, format);
@@ -114,27 +114,8 @@ namespace Pelmero.Windows.Forms
 						g.DrawString(Text, Font, fore, textRect, format);
 			}
 
-			if (border3DStyle == Border3DStyle.Flat)
-				using (Pen pen = new Pen(flatBorderColor))
-					g.DrawRectangle(pen, r.X, r.Y, r.Width - 1, r.Height - 1);
-			else
-				ShapePaint.DrawBorder3D(g, r, border3DStyle);
-
+			ControlStylePaint.DrawBorder(g, r, border3DStyle, flatBorderColor, 0);
 			base.OnPaint(e);
-		}
-
-		private static StringAlignment Horizontal(ContentAlignment alignment)
-		{
-			if ((alignment & (ContentAlignment.TopCenter | ContentAlignment.MiddleCenter | ContentAlignment.BottomCenter)) != 0) return StringAlignment.Center;
-			if ((alignment & (ContentAlignment.TopRight | ContentAlignment.MiddleRight | ContentAlignment.BottomRight)) != 0) return StringAlignment.Far;
-			return StringAlignment.Near;
-		}
-
-		private static StringAlignment Vertical(ContentAlignment alignment)
-		{
-			if ((alignment & (ContentAlignment.MiddleLeft | ContentAlignment.MiddleCenter | ContentAlignment.MiddleRight)) != 0) return StringAlignment.Center;
-			if ((alignment & (ContentAlignment.BottomLeft | ContentAlignment.BottomCenter | ContentAlignment.BottomRight)) != 0) return StringAlignment.Far;
-			return StringAlignment.Near;
 		}
 	}
 }

@@ -12,6 +12,7 @@ namespace Pelmero.Windows.Forms
 		private int right;
 		private int bottom;
 
+		/// <summary>Room of the given size at each edge.</summary>
 		public Padding(int left, int top, int right, int bottom)
 		{
 			this.left = left;
@@ -20,9 +21,13 @@ namespace Pelmero.Windows.Forms
 			this.bottom = bottom;
 		}
 
+		/// <summary>The room at the left edge.</summary>
 		public int Left { get { return left; } set { left = value; } }
+		/// <summary>The room at the top edge.</summary>
 		public int Top { get { return top; } set { top = value; } }
+		/// <summary>The room at the right edge.</summary>
 		public int Right { get { return right; } set { right = value; } }
+		/// <summary>The room at the bottom edge.</summary>
 		public int Bottom { get { return bottom; } set { bottom = value; } }
 
 		public override string ToString()

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using Pelmero.Drawing;
 
 namespace Pelmero.Windows.Forms
 {
@@ -380,13 +381,7 @@ namespace Pelmero.Windows.Forms
 			else if (orientation == Orientation.Vertical && direction == LinearGradientMode.Horizontal) direction = LinearGradientMode.Vertical;
 			using (LinearGradientBrush brush = new LinearGradientBrush(area, colors[0], colors[colors.Length - 1], direction))
 			{
-				ColorBlend blend = new ColorBlend(colors.Length);
-				for (int i = 0; i < colors.Length; i++)
-				{
-					blend.Colors[i] = colors[i];
-					blend.Positions[i] = (float)i / (colors.Length - 1);
-				}
-				brush.InterpolationColors = blend;
+				brush.InterpolationColors = BrushEx.Spread(colors);
 				g.FillRectangle(brush, part);
 			}
 		}

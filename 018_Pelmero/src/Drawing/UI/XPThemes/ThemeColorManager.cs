@@ -5,7 +5,7 @@ namespace Pelmero.Drawing.UI.XPThemes
 	/// <summary>
 	/// The colors of the system's current scheme, read fresh on each call so they follow a change
 	/// of the system colors: the gradient shades run from light (1) to dark (16), the accents, the
-	/// orange of hot and pressed items, from light (1) to strong (9).
+	/// color of hot and pressed items, from light (1) to strong (9).
 	/// </summary>
 	public sealed class ThemeColorManager
 	{

@@ -4,9 +4,9 @@ using System.Drawing;
 namespace Pelmero.Drawing.UI.XPThemes
 {
 	/// <summary>
-	/// The colors of one scheme. Gradient shades run evenly from the scheme's lightest (1) to its
-	/// darkest (16) tone; accents, the orange of hot and pressed items, from light (1) to strong
-	/// (9). Classic derives both from the system colors.
+	/// The colors of the current system scheme. Gradient shades run evenly from its lightest (1)
+	/// to its darkest (16) tone, accents, the color of hot and pressed items, from light (1) to
+	/// strong (9); both derive from the system colors, read when the factory loads.
 	/// </summary>
 	public class ThemeFactory
 	{
@@ -18,47 +18,25 @@ namespace Pelmero.Drawing.UI.XPThemes
 		/// <summary>A factory with the colors of the current system scheme.</summary>
 		public ThemeFactory()
 		{
-			LoadScheme(ThemeColorManager.SystemTheme);
+			LoadScheme();
 		}
 
 		/// <summary>
-		/// Loads the scheme named like the given value (Blue, OliveGreen, Silver, Classic); any
-		/// other value, such as a theme that names no scheme, loads the current system scheme.
+		/// Loads the colors of <paramref name="theme"/>. Every theme takes those of the current
+		/// system scheme: with no visual style active, <see cref="ThemeColorScheme.Classic"/> is the
+		/// only one.
 		/// </summary>
 		public void LoadTheme(Enum theme)
 		{
-			string name = theme.ToString();
-			if (Enum.IsDefined(typeof(ThemeColorScheme), name))
-				LoadScheme((ThemeColorScheme)Enum.Parse(typeof(ThemeColorScheme), name));
-			else
-				LoadScheme(ThemeColorManager.SystemTheme);
+			LoadScheme();
 		}
 
-		private void LoadScheme(ThemeColorScheme scheme)
+		private void LoadScheme()
 		{
-			accentLight = Color.FromArgb(255, 244, 204);
-			accentDark = Color.FromArgb(254, 128, 62);
-			switch (scheme)
-			{
-				case ThemeColorScheme.Blue:
-					light = Color.FromArgb(227, 239, 255);
-					dark = Color.FromArgb(0, 45, 150);
-					break;
-				case ThemeColorScheme.OliveGreen:
-					light = Color.FromArgb(243, 244, 228);
-					dark = Color.FromArgb(63, 93, 56);
-					break;
-				case ThemeColorScheme.Silver:
-					light = Color.FromArgb(243, 244, 250);
-					dark = Color.FromArgb(84, 84, 117);
-					break;
-				default:
-					light = SystemColors.ControlLightLight;
-					dark = SystemColors.ControlDarkDark;
-					accentLight = Colors.WeightedColor(SystemColors.Highlight, 15, SystemColors.Window);
-					accentDark = Colors.WeightedColor(SystemColors.Highlight, 60, SystemColors.Window);
-					break;
-			}
+			light = SystemColors.ControlLightLight;
+			dark = SystemColors.ControlDarkDark;
+			accentLight = Colors.WeightedColor(SystemColors.Highlight, 15, SystemColors.Window);
+			accentDark = Colors.WeightedColor(SystemColors.Highlight, 60, SystemColors.Window);
 		}
 
 		private static Color Shade(Color from, Color to, int step, int steps)
