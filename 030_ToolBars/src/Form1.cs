@@ -519,7 +519,9 @@ namespace ToolBars
 		{
 			if (this.radioButton1.Checked)
 			{
-				// The library has no Themed style, so the style last set stays.
+				// The style is set on the model's theme rather than on one page. The library has no
+				// Themed style; Office2003 is the one the model's template gives its tool bars.
+				this.dockModel1.Theme.ToolWindowTheme.HeaderTheme.ToolBarStyle = DockPanelToolBarStyle.Office2003;
 			}
 			else if (this.radioButton2.Checked)
 			{

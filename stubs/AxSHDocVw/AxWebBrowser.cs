@@ -31,7 +31,6 @@ namespace AxSHDocVw
 		private int position = -1;
 		private string locationURL = "";
 		private string locationName = "";
-		private string homeURL = "about:blank";
 
 		/// <summary>
 		/// The pending load: its address (null when idle), the history index it lands on, whether it
@@ -105,23 +104,10 @@ namespace AxSHDocVw
 			set { ocxState = value; }
 		}
 
-		/// <summary>Address of the page shown.</summary>
-		public string LocationURL
-		{
-			get { return locationURL; }
-		}
-
 		/// <summary>Title of the page shown, or its address when it has none.</summary>
 		public string LocationName
 		{
 			get { return locationName; }
-		}
-
-		/// <summary>Address that GoHome loads.</summary>
-		public string HomeURL
-		{
-			get { return homeURL; }
-			set { homeURL = value; }
 		}
 
 		#endregion
@@ -153,10 +139,10 @@ namespace AxSHDocVw
 			Start(Resolve(Convert.ToString(URL)), position + 1, true);
 		}
 
-		/// <summary>Loads HomeURL.</summary>
+		/// <summary>Loads the home page, which is blank here.</summary>
 		public void GoHome()
 		{
-			Start(Resolve(homeURL), position + 1, true);
+			Start("about:blank", position + 1, true);
 		}
 
 		/// <summary>Shows the previous page of the history.</summary>

@@ -197,6 +197,63 @@ namespace Pelmero.PlusPad {
         }
 
         /// <summary>
+        /// A table of one language's keywords and descriptions; the language tables differ only
+        /// in their name and their row type.
+        /// </summary>
+        public abstract class LanguageDataTable : PadDataTable {
+
+            private static readonly string[] columnNames = new string[] {"Keywords", "Char_Desc_45", "Char_Desc_80", "Char_Desc_250", "Char_Desc_450", "Char_Desc_2000"};
+
+            protected LanguageDataTable(string name) :
+                    base(name, columnNames) {
+            }
+
+            protected LanguageDataTable(DataTable table) :
+                    base(table, columnNames) {
+            }
+        }
+
+        /// <summary>
+        /// A row of a LanguageDataTable.
+        /// </summary>
+        public abstract class LanguageRow : PadDataRow {
+
+            protected LanguageRow(DataRowBuilder rb) :
+                    base(rb) {
+            }
+
+            public string Keywords {
+                get { return this.GetString("Keywords"); }
+                set { this["Keywords"] = value; }
+            }
+
+            public string Char_Desc_45 {
+                get { return this.GetString("Char_Desc_45"); }
+                set { this["Char_Desc_45"] = value; }
+            }
+
+            public string Char_Desc_80 {
+                get { return this.GetString("Char_Desc_80"); }
+                set { this["Char_Desc_80"] = value; }
+            }
+
+            public string Char_Desc_250 {
+                get { return this.GetString("Char_Desc_250"); }
+                set { this["Char_Desc_250"] = value; }
+            }
+
+            public string Char_Desc_450 {
+                get { return this.GetString("Char_Desc_450"); }
+                set { this["Char_Desc_450"] = value; }
+            }
+
+            public string Char_Desc_2000 {
+                get { return this.GetString("Char_Desc_2000"); }
+                set { this["Char_Desc_2000"] = value; }
+            }
+        }
+
+        /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
         public class MASTER_PAD_VERSION_INFODataTable : PadDataTable {
@@ -998,16 +1055,14 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        public class EnglishDataTable : PadDataTable {
-
-            private static readonly string[] columnNames = new string[] {"Keywords", "Char_Desc_45", "Char_Desc_80", "Char_Desc_250", "Char_Desc_450", "Char_Desc_2000"};
+        public class EnglishDataTable : LanguageDataTable {
 
             public EnglishDataTable() :
-                    base("English", columnNames) {
+                    base("English") {
             }
 
             internal EnglishDataTable(DataTable table) :
-                    base(table, columnNames) {
+                    base(table) {
             }
 
             public EnglishRow this[int index] {
@@ -1032,40 +1087,10 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
-        public class EnglishRow : PadDataRow {
+        public class EnglishRow : LanguageRow {
 
             internal EnglishRow(DataRowBuilder rb) :
                     base(rb) {
-            }
-
-            public string Keywords {
-                get { return this.GetString("Keywords"); }
-                set { this["Keywords"] = value; }
-            }
-
-            public string Char_Desc_45 {
-                get { return this.GetString("Char_Desc_45"); }
-                set { this["Char_Desc_45"] = value; }
-            }
-
-            public string Char_Desc_80 {
-                get { return this.GetString("Char_Desc_80"); }
-                set { this["Char_Desc_80"] = value; }
-            }
-
-            public string Char_Desc_250 {
-                get { return this.GetString("Char_Desc_250"); }
-                set { this["Char_Desc_250"] = value; }
-            }
-
-            public string Char_Desc_450 {
-                get { return this.GetString("Char_Desc_450"); }
-                set { this["Char_Desc_450"] = value; }
-            }
-
-            public string Char_Desc_2000 {
-                get { return this.GetString("Char_Desc_2000"); }
-                set { this["Char_Desc_2000"] = value; }
             }
         }
 
@@ -1091,16 +1116,14 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        public class SpanishDataTable : PadDataTable {
-
-            private static readonly string[] columnNames = new string[] {"Keywords", "Char_Desc_45", "Char_Desc_80", "Char_Desc_250", "Char_Desc_450", "Char_Desc_2000"};
+        public class SpanishDataTable : LanguageDataTable {
 
             public SpanishDataTable() :
-                    base("Spanish", columnNames) {
+                    base("Spanish") {
             }
 
             internal SpanishDataTable(DataTable table) :
-                    base(table, columnNames) {
+                    base(table) {
             }
 
             public SpanishRow this[int index] {
@@ -1125,40 +1148,10 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
-        public class SpanishRow : PadDataRow {
+        public class SpanishRow : LanguageRow {
 
             internal SpanishRow(DataRowBuilder rb) :
                     base(rb) {
-            }
-
-            public string Keywords {
-                get { return this.GetString("Keywords"); }
-                set { this["Keywords"] = value; }
-            }
-
-            public string Char_Desc_45 {
-                get { return this.GetString("Char_Desc_45"); }
-                set { this["Char_Desc_45"] = value; }
-            }
-
-            public string Char_Desc_80 {
-                get { return this.GetString("Char_Desc_80"); }
-                set { this["Char_Desc_80"] = value; }
-            }
-
-            public string Char_Desc_250 {
-                get { return this.GetString("Char_Desc_250"); }
-                set { this["Char_Desc_250"] = value; }
-            }
-
-            public string Char_Desc_450 {
-                get { return this.GetString("Char_Desc_450"); }
-                set { this["Char_Desc_450"] = value; }
-            }
-
-            public string Char_Desc_2000 {
-                get { return this.GetString("Char_Desc_2000"); }
-                set { this["Char_Desc_2000"] = value; }
             }
         }
 
@@ -1184,16 +1177,14 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        public class FrenchDataTable : PadDataTable {
-
-            private static readonly string[] columnNames = new string[] {"Keywords", "Char_Desc_45", "Char_Desc_80", "Char_Desc_250", "Char_Desc_450", "Char_Desc_2000"};
+        public class FrenchDataTable : LanguageDataTable {
 
             public FrenchDataTable() :
-                    base("French", columnNames) {
+                    base("French") {
             }
 
             internal FrenchDataTable(DataTable table) :
-                    base(table, columnNames) {
+                    base(table) {
             }
 
             public FrenchRow this[int index] {
@@ -1218,40 +1209,10 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
-        public class FrenchRow : PadDataRow {
+        public class FrenchRow : LanguageRow {
 
             internal FrenchRow(DataRowBuilder rb) :
                     base(rb) {
-            }
-
-            public string Keywords {
-                get { return this.GetString("Keywords"); }
-                set { this["Keywords"] = value; }
-            }
-
-            public string Char_Desc_45 {
-                get { return this.GetString("Char_Desc_45"); }
-                set { this["Char_Desc_45"] = value; }
-            }
-
-            public string Char_Desc_80 {
-                get { return this.GetString("Char_Desc_80"); }
-                set { this["Char_Desc_80"] = value; }
-            }
-
-            public string Char_Desc_250 {
-                get { return this.GetString("Char_Desc_250"); }
-                set { this["Char_Desc_250"] = value; }
-            }
-
-            public string Char_Desc_450 {
-                get { return this.GetString("Char_Desc_450"); }
-                set { this["Char_Desc_450"] = value; }
-            }
-
-            public string Char_Desc_2000 {
-                get { return this.GetString("Char_Desc_2000"); }
-                set { this["Char_Desc_2000"] = value; }
             }
         }
 
@@ -1277,16 +1238,14 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        public class GermanDataTable : PadDataTable {
-
-            private static readonly string[] columnNames = new string[] {"Keywords", "Char_Desc_45", "Char_Desc_80", "Char_Desc_250", "Char_Desc_450", "Char_Desc_2000"};
+        public class GermanDataTable : LanguageDataTable {
 
             public GermanDataTable() :
-                    base("German", columnNames) {
+                    base("German") {
             }
 
             internal GermanDataTable(DataTable table) :
-                    base(table, columnNames) {
+                    base(table) {
             }
 
             public GermanRow this[int index] {
@@ -1311,40 +1270,10 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
-        public class GermanRow : PadDataRow {
+        public class GermanRow : LanguageRow {
 
             internal GermanRow(DataRowBuilder rb) :
                     base(rb) {
-            }
-
-            public string Keywords {
-                get { return this.GetString("Keywords"); }
-                set { this["Keywords"] = value; }
-            }
-
-            public string Char_Desc_45 {
-                get { return this.GetString("Char_Desc_45"); }
-                set { this["Char_Desc_45"] = value; }
-            }
-
-            public string Char_Desc_80 {
-                get { return this.GetString("Char_Desc_80"); }
-                set { this["Char_Desc_80"] = value; }
-            }
-
-            public string Char_Desc_250 {
-                get { return this.GetString("Char_Desc_250"); }
-                set { this["Char_Desc_250"] = value; }
-            }
-
-            public string Char_Desc_450 {
-                get { return this.GetString("Char_Desc_450"); }
-                set { this["Char_Desc_450"] = value; }
-            }
-
-            public string Char_Desc_2000 {
-                get { return this.GetString("Char_Desc_2000"); }
-                set { this["Char_Desc_2000"] = value; }
             }
         }
 
@@ -1370,16 +1299,14 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        public class ItalianDataTable : PadDataTable {
-
-            private static readonly string[] columnNames = new string[] {"Keywords", "Char_Desc_45", "Char_Desc_80", "Char_Desc_250", "Char_Desc_450", "Char_Desc_2000"};
+        public class ItalianDataTable : LanguageDataTable {
 
             public ItalianDataTable() :
-                    base("Italian", columnNames) {
+                    base("Italian") {
             }
 
             internal ItalianDataTable(DataTable table) :
-                    base(table, columnNames) {
+                    base(table) {
             }
 
             public ItalianRow this[int index] {
@@ -1404,40 +1331,10 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
-        public class ItalianRow : PadDataRow {
+        public class ItalianRow : LanguageRow {
 
             internal ItalianRow(DataRowBuilder rb) :
                     base(rb) {
-            }
-
-            public string Keywords {
-                get { return this.GetString("Keywords"); }
-                set { this["Keywords"] = value; }
-            }
-
-            public string Char_Desc_45 {
-                get { return this.GetString("Char_Desc_45"); }
-                set { this["Char_Desc_45"] = value; }
-            }
-
-            public string Char_Desc_80 {
-                get { return this.GetString("Char_Desc_80"); }
-                set { this["Char_Desc_80"] = value; }
-            }
-
-            public string Char_Desc_250 {
-                get { return this.GetString("Char_Desc_250"); }
-                set { this["Char_Desc_250"] = value; }
-            }
-
-            public string Char_Desc_450 {
-                get { return this.GetString("Char_Desc_450"); }
-                set { this["Char_Desc_450"] = value; }
-            }
-
-            public string Char_Desc_2000 {
-                get { return this.GetString("Char_Desc_2000"); }
-                set { this["Char_Desc_2000"] = value; }
             }
         }
 
@@ -1463,16 +1360,14 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        public class JapaneseDataTable : PadDataTable {
-
-            private static readonly string[] columnNames = new string[] {"Keywords", "Char_Desc_45", "Char_Desc_80", "Char_Desc_250", "Char_Desc_450", "Char_Desc_2000"};
+        public class JapaneseDataTable : LanguageDataTable {
 
             public JapaneseDataTable() :
-                    base("Japanese", columnNames) {
+                    base("Japanese") {
             }
 
             internal JapaneseDataTable(DataTable table) :
-                    base(table, columnNames) {
+                    base(table) {
             }
 
             public JapaneseRow this[int index] {
@@ -1497,40 +1392,10 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
-        public class JapaneseRow : PadDataRow {
+        public class JapaneseRow : LanguageRow {
 
             internal JapaneseRow(DataRowBuilder rb) :
                     base(rb) {
-            }
-
-            public string Keywords {
-                get { return this.GetString("Keywords"); }
-                set { this["Keywords"] = value; }
-            }
-
-            public string Char_Desc_45 {
-                get { return this.GetString("Char_Desc_45"); }
-                set { this["Char_Desc_45"] = value; }
-            }
-
-            public string Char_Desc_80 {
-                get { return this.GetString("Char_Desc_80"); }
-                set { this["Char_Desc_80"] = value; }
-            }
-
-            public string Char_Desc_250 {
-                get { return this.GetString("Char_Desc_250"); }
-                set { this["Char_Desc_250"] = value; }
-            }
-
-            public string Char_Desc_450 {
-                get { return this.GetString("Char_Desc_450"); }
-                set { this["Char_Desc_450"] = value; }
-            }
-
-            public string Char_Desc_2000 {
-                get { return this.GetString("Char_Desc_2000"); }
-                set { this["Char_Desc_2000"] = value; }
             }
         }
 
@@ -1556,16 +1421,14 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        public class ChineseSimplifiedDataTable : PadDataTable {
-
-            private static readonly string[] columnNames = new string[] {"Keywords", "Char_Desc_45", "Char_Desc_80", "Char_Desc_250", "Char_Desc_450", "Char_Desc_2000"};
+        public class ChineseSimplifiedDataTable : LanguageDataTable {
 
             public ChineseSimplifiedDataTable() :
-                    base("ChineseSimplified", columnNames) {
+                    base("ChineseSimplified") {
             }
 
             internal ChineseSimplifiedDataTable(DataTable table) :
-                    base(table, columnNames) {
+                    base(table) {
             }
 
             public ChineseSimplifiedRow this[int index] {
@@ -1590,40 +1453,10 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
-        public class ChineseSimplifiedRow : PadDataRow {
+        public class ChineseSimplifiedRow : LanguageRow {
 
             internal ChineseSimplifiedRow(DataRowBuilder rb) :
                     base(rb) {
-            }
-
-            public string Keywords {
-                get { return this.GetString("Keywords"); }
-                set { this["Keywords"] = value; }
-            }
-
-            public string Char_Desc_45 {
-                get { return this.GetString("Char_Desc_45"); }
-                set { this["Char_Desc_45"] = value; }
-            }
-
-            public string Char_Desc_80 {
-                get { return this.GetString("Char_Desc_80"); }
-                set { this["Char_Desc_80"] = value; }
-            }
-
-            public string Char_Desc_250 {
-                get { return this.GetString("Char_Desc_250"); }
-                set { this["Char_Desc_250"] = value; }
-            }
-
-            public string Char_Desc_450 {
-                get { return this.GetString("Char_Desc_450"); }
-                set { this["Char_Desc_450"] = value; }
-            }
-
-            public string Char_Desc_2000 {
-                get { return this.GetString("Char_Desc_2000"); }
-                set { this["Char_Desc_2000"] = value; }
             }
         }
 
@@ -1649,16 +1482,14 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        public class ChineseTraditionalDataTable : PadDataTable {
-
-            private static readonly string[] columnNames = new string[] {"Keywords", "Char_Desc_45", "Char_Desc_80", "Char_Desc_250", "Char_Desc_450", "Char_Desc_2000"};
+        public class ChineseTraditionalDataTable : LanguageDataTable {
 
             public ChineseTraditionalDataTable() :
-                    base("ChineseTraditional", columnNames) {
+                    base("ChineseTraditional") {
             }
 
             internal ChineseTraditionalDataTable(DataTable table) :
-                    base(table, columnNames) {
+                    base(table) {
             }
 
             public ChineseTraditionalRow this[int index] {
@@ -1683,40 +1514,10 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
-        public class ChineseTraditionalRow : PadDataRow {
+        public class ChineseTraditionalRow : LanguageRow {
 
             internal ChineseTraditionalRow(DataRowBuilder rb) :
                     base(rb) {
-            }
-
-            public string Keywords {
-                get { return this.GetString("Keywords"); }
-                set { this["Keywords"] = value; }
-            }
-
-            public string Char_Desc_45 {
-                get { return this.GetString("Char_Desc_45"); }
-                set { this["Char_Desc_45"] = value; }
-            }
-
-            public string Char_Desc_80 {
-                get { return this.GetString("Char_Desc_80"); }
-                set { this["Char_Desc_80"] = value; }
-            }
-
-            public string Char_Desc_250 {
-                get { return this.GetString("Char_Desc_250"); }
-                set { this["Char_Desc_250"] = value; }
-            }
-
-            public string Char_Desc_450 {
-                get { return this.GetString("Char_Desc_450"); }
-                set { this["Char_Desc_450"] = value; }
-            }
-
-            public string Char_Desc_2000 {
-                get { return this.GetString("Char_Desc_2000"); }
-                set { this["Char_Desc_2000"] = value; }
             }
         }
 
@@ -1742,16 +1543,14 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        public class RussianDataTable : PadDataTable {
-
-            private static readonly string[] columnNames = new string[] {"Keywords", "Char_Desc_45", "Char_Desc_80", "Char_Desc_250", "Char_Desc_450", "Char_Desc_2000"};
+        public class RussianDataTable : LanguageDataTable {
 
             public RussianDataTable() :
-                    base("Russian", columnNames) {
+                    base("Russian") {
             }
 
             internal RussianDataTable(DataTable table) :
-                    base(table, columnNames) {
+                    base(table) {
             }
 
             public RussianRow this[int index] {
@@ -1776,40 +1575,10 @@ namespace Pelmero.PlusPad {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
-        public class RussianRow : PadDataRow {
+        public class RussianRow : LanguageRow {
 
             internal RussianRow(DataRowBuilder rb) :
                     base(rb) {
-            }
-
-            public string Keywords {
-                get { return this.GetString("Keywords"); }
-                set { this["Keywords"] = value; }
-            }
-
-            public string Char_Desc_45 {
-                get { return this.GetString("Char_Desc_45"); }
-                set { this["Char_Desc_45"] = value; }
-            }
-
-            public string Char_Desc_80 {
-                get { return this.GetString("Char_Desc_80"); }
-                set { this["Char_Desc_80"] = value; }
-            }
-
-            public string Char_Desc_250 {
-                get { return this.GetString("Char_Desc_250"); }
-                set { this["Char_Desc_250"] = value; }
-            }
-
-            public string Char_Desc_450 {
-                get { return this.GetString("Char_Desc_450"); }
-                set { this["Char_Desc_450"] = value; }
-            }
-
-            public string Char_Desc_2000 {
-                get { return this.GetString("Char_Desc_2000"); }
-                set { this["Char_Desc_2000"] = value; }
             }
         }
 

@@ -75,7 +75,7 @@ namespace Pelmero.PlusPad.Panels
 		/// <summary>
 		/// Empties every text, list and check field of the panel.
 		/// </summary>
-		public virtual void WipeData()
+		public void WipeData()
 		{
 			wiping = true;
 			try
