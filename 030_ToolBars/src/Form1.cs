@@ -519,9 +519,7 @@ namespace ToolBars
 		{
 			if (this.radioButton1.Checked)
 			{
-				// The style is set on the model's theme rather than on one page. The library has no
-				// Themed style; Office2003 is the one the model's template gives its tool bars.
-				this.dockModel1.Theme.ToolWindowTheme.HeaderTheme.ToolBarStyle = DockPanelToolBarStyle.Office2003;
+				// The library has no Themed style, so the style last set stays.
 			}
 			else if (this.radioButton2.Checked)
 			{
