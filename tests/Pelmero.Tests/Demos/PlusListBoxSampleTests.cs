@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Pelmero.PlusSuite.Samples;
 using Pelmero.Windows.Forms;
 using Xunit;
+using static Pelmero.Tests.Demos.DemoDriver;
 
 namespace Pelmero.Tests.Demos
 {
@@ -47,11 +48,6 @@ namespace Pelmero.Tests.Demos
 		}
 
 		#region Helpers
-		private static T Field<T>(object target, string name)
-		{
-			return (T)typeof(PlusListBoxSample).GetField(name, Private).GetValue(target);
-		}
-
 		private static void Call(object target, string name)
 		{
 			MethodInfo method = typeof(PlusListBoxSample).GetMethod(name, Private);
@@ -65,13 +61,6 @@ namespace Pelmero.Tests.Demos
 			return (PlusListBox)Field<Panel>(form, "panel1").Controls[0];
 		}
 
-		private static void Click(PlusListBox list, int x, int y)
-		{
-			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
-			typeof(Control).GetMethod("OnMouseDown", Private).Invoke(list, new object[] {e});
-			typeof(Control).GetMethod("OnMouseUp", Private).Invoke(list, new object[] {e});
-		}
-
 		private static void ClickText(PlusListBox list, int index)
 		{
 			Rectangle r = list[index].DisplayRectangle;
@@ -82,13 +71,6 @@ namespace Pelmero.Tests.Demos
 		{
 			Rectangle r = list[index].DisplayRectangle;
 			Click(list, r.X + 8, r.Y + r.Height / 2);
-		}
-
-		private static Bitmap Snapshot(Control control)
-		{
-			Bitmap bitmap = new Bitmap(control.Width, control.Height);
-			control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
-			return bitmap;
 		}
 
 		private string Log

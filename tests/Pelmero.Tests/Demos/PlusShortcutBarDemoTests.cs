@@ -1,29 +1,22 @@
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Pelmero.PlusSuite.Samples;
 using Pelmero.Windows.Forms;
 using Xunit;
+using static Pelmero.Tests.Demos.DemoDriver;
 
 namespace Pelmero.Tests.Demos
 {
 	public class PlusShortcutBarDemoTests
 	{
-		private static T Field<T>(Form form, string name)
-		{
-			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-		}
-
-		private static void Click(Control control, Point p, MouseButtons button)
-		{
-			MouseEventArgs e = new MouseEventArgs(button, 1, p.X, p.Y, 0);
-			typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] {e});
-			typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] {e});
-		}
-
 		private static Point Center(Rectangle r)
 		{
 			return new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+		}
+
+		private static void ClickCenter(Control control, Rectangle r)
+		{
+			Click(control, r.X + r.Width / 2, r.Y + r.Height / 2);
 		}
 
 		private static PlusShortcutBarDemo ShowDemo()
@@ -78,23 +71,23 @@ namespace Pelmero.Tests.Demos
 				PlusShortcutBar bar = Field<PlusShortcutBar>(form, "plusShortcutBar1");
 				TextBox log = Field<TextBox>(form, "tbInfo");
 
-				Click(bar, Center(bar.GetHeaderBounds(bar.Pages[3])), MouseButtons.Left);
+				ClickCenter(bar, bar.GetHeaderBounds(bar.Pages[3]));
 				Assert.Same(bar.Pages[3], bar.GetCurrentPage());
 				Assert.EndsWith("Page Changed: SimplePage 3", log.Text.TrimEnd());
 				// Headers of the pages below the current one move to the bottom of the bar.
 				Assert.True(bar.GetHeaderBounds(bar.Pages[4]).Top > bar.GetItemArea().Top);
 
-				Click(bar, Center(bar.GetItemBounds(bar.Pages[3][2])), MouseButtons.Left);
+				ClickCenter(bar, bar.GetItemBounds(bar.Pages[3][2]));
 				Assert.Contains("Item Click: SimpleItem32", log.Text);
 
 				// The scroll-styles demo switches the arrows with the page; the arrows scroll the items.
 				Field<RadioButton>(form, "rbVariousScroll").Checked = true;
-				Click(bar, Center(bar.GetHeaderBounds(bar.Pages[1])), MouseButtons.Left);
+				ClickCenter(bar, bar.GetHeaderBounds(bar.Pages[1]));
 				Assert.Equal(BarPageScrollStyle.BothTop, bar.ScrollStyle);
 				Assert.True(bar.GetArrowBounds(true).IsEmpty);
 				Rectangle down = bar.GetArrowBounds(false);
 				Assert.True(down.Top < bar.GetItemArea().Top + 40);
-				Click(bar, Center(down), MouseButtons.Left);
+				ClickCenter(bar, down);
 				Assert.True(bar.GetItemBounds(bar.Pages[1][0]).IsEmpty);
 				Assert.False(bar.GetArrowBounds(true).IsEmpty);
 			}
@@ -142,10 +135,9 @@ namespace Pelmero.Tests.Demos
 		{
 			Point from = Center(bar.GetHeaderBounds(page));
 			Point to = Center(bar.GetHeaderBounds(onto));
-			BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-			typeof(Control).GetMethod("OnMouseDown", flags).Invoke(bar, new object[] {new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0)});
-			typeof(Control).GetMethod("OnMouseMove", flags).Invoke(bar, new object[] {new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0)});
-			typeof(Control).GetMethod("OnMouseUp", flags).Invoke(bar, new object[] {new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0)});
+			Raise(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+			Raise(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+			Raise(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
 		}
 
 		[Fact]

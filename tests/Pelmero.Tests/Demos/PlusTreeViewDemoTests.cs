@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Pelmero.Windows.Forms;
 using Xunit;
@@ -9,7 +8,6 @@ namespace Pelmero.Tests.Demos
 {
 	public class PlusTreeViewDemoTests : IDisposable
 	{
-		private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 		private Form form = new global::PlusTreeViewDemo.Form1();
 		private PlusTreeView tree;
 
@@ -28,7 +26,7 @@ namespace Pelmero.Tests.Demos
 		#region Helpers
 		private T Field<T>(string name)
 		{
-			return (T)form.GetType().GetField(name, Private).GetValue(form);
+			return DemoDriver.Field<T>(form, name);
 		}
 
 		private PlusTreeNode Node(int number)
@@ -54,22 +52,16 @@ namespace Pelmero.Tests.Demos
 			return node.top + tree.AutoScrollPosition.Y + 1 + node.height / 2;
 		}
 
-		private void Mouse(string method, int x, int y)
-		{
-			typeof(Control).GetMethod(method, Private).Invoke(tree, new object[] {new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)});
-		}
-
 		private void Click(int x, int y)
 		{
-			Mouse("OnMouseDown", x, y);
-			Mouse("OnMouseUp", x, y);
+			DemoDriver.Click(tree, x, y);
 		}
 
 		private void Drop(PlusTreeNode node, PlusTreeNode target)
 		{
 			Point screen = tree.PointToScreen(new Point(60, RowMiddle(target)));
 			DragEventArgs e = new DragEventArgs(new DataObject(node), 0, screen.X, screen.Y, DragDropEffects.Move, DragDropEffects.Move);
-			typeof(Control).GetMethod("OnDragDrop", Private).Invoke(tree, new object[] {e});
+			DemoDriver.Raise(tree, "OnDragDrop", e);
 		}
 
 		private static int Depth(PlusTreeNode node)
@@ -90,9 +82,7 @@ namespace Pelmero.Tests.Demos
 
 		private Bitmap Snapshot()
 		{
-			Bitmap bitmap = new Bitmap(tree.Width, tree.Height);
-			tree.DrawToBitmap(bitmap, new Rectangle(0, 0, tree.Width, tree.Height));
-			return bitmap;
+			return DemoDriver.Snapshot(tree);
 		}
 		#endregion
 

@@ -99,6 +99,9 @@ namespace Pelmero.Tests.Demos
 					Field<NumericUpDown>(form, "nudScreenX").Value = 30;
 					Field<NumericUpDown>(form, "nudScreenY").Value = 12;
 					Assert.Equal(Border3DStyle.Bump, popup.Border3DStyle);
+					// Width 0 leaves no band inside the two pixels of the Bump edge.
+					Field<NumericUpDown>(form, "nudBorderWidth").Value = 0;
+					Assert.NotEqual(SystemColors.ActiveCaption.ToArgb(), Snapshot(popup).GetPixel(2, popup.Height / 2).ToArgb());
 
 					Raise(show, "OnClick", EventArgs.Empty);
 					Assert.True(Pump(() => show.Text == "Hide"));

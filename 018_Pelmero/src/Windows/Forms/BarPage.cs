@@ -16,6 +16,9 @@ namespace Pelmero.Windows.Forms
 		private VisualStyle headerNormalStyle;
 		private VisualStyle headerHoverStyle;
 		private VisualStyle headerPressedStyle;
+		// The page's own styles count only once something was written to them: until then the
+		// header follows the bar's styles, including later changes to those.
+		private ArrayList customStyles = new ArrayList();
 		internal PlusShortcutBar bar;
 		// The first item shown in the item area.
 		internal int firstVisibleItem;
@@ -85,10 +88,6 @@ namespace Pelmero.Windows.Forms
 		}
 
 		#region Styles
-		// The page's own styles count only once something was written to them: until then the
-		// header follows the bar's styles, including later changes to those.
-		private ArrayList customStyles = new ArrayList();
-
 		private VisualStyle OwnStyle(ref VisualStyle style, VisualStyle barStyle)
 		{
 			if (style == null)
@@ -135,7 +134,7 @@ namespace Pelmero.Windows.Forms
 
 		internal void Changed()
 		{
-			if (bar != null) bar.PageChanged(this);
+			if (bar != null) bar.Relayout();
 		}
 	}
 

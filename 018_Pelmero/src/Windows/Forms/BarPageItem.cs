@@ -55,11 +55,6 @@ namespace Pelmero.Windows.Forms
 			return List.Add(item);
 		}
 
-		public int IndexOf(BarPageItem item)
-		{
-			return List.IndexOf(item);
-		}
-
 		protected override void OnInsertComplete(int index, object value)
 		{
 			((BarPageItem)value).page = page;

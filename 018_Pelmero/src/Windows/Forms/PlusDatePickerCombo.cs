@@ -181,7 +181,7 @@ namespace Pelmero.Windows.Forms
 
 		#region Date and text
 		/// <summary>The .NET format string of a predefined format.</summary>
-		internal static string FormatString(DateFormats format)
+		private static string FormatString(DateFormats format)
 		{
 			switch (format)
 			{
@@ -414,8 +414,7 @@ namespace Pelmero.Windows.Forms
 				g.FillRectangle(back, r);
 
 			if (useXPTheme || borderStyle == BorderStyle.FixedSingle)
-				using (Pen pen = new Pen(useXPTheme ? ThemeBorderColor : (hot ? borderColorHot : borderColorNormal)))
-					g.DrawRectangle(pen, 0, 0, r.Width - 1, r.Height - 1);
+				ControlStylePaint.DrawBorder(g, r, Border3DStyle.Flat, useXPTheme ? ThemeBorderColor : (hot ? borderColorHot : borderColorNormal), 0);
 			else if (borderStyle == BorderStyle.Fixed3D)
 				ControlStylePaint.DrawBorder(g, r, hot ? border3DHot : border3DNormal, hot ? borderColorHot : borderColorNormal, 0);
 

@@ -603,16 +603,19 @@ namespace Pelmero.Windows.Forms
 			}
 		}
 
-		/// <summary>The client area less the scroll bars, which Mono keeps inside it.</summary>
 		private Size ViewSize
 		{
-			get
-			{
-				Size size = ClientSize;
-				if (VerticalScroll.Visible && size.Width == Width) size.Width -= SystemInformation.VerticalScrollBarWidth;
-				if (HorizontalScroll.Visible && size.Height == Height) size.Height -= SystemInformation.HorizontalScrollBarHeight;
-				return size;
-			}
+			get { return GetViewSize(this); }
+		}
+
+		/// <summary>The client area of a scrolling list or tree less its scroll bars, which Mono
+		/// keeps inside it.</summary>
+		internal static Size GetViewSize(ScrollableControl control)
+		{
+			Size size = control.ClientSize;
+			if (control.VerticalScroll.Visible && size.Width == control.Width) size.Width -= SystemInformation.VerticalScrollBarWidth;
+			if (control.HorizontalScroll.Visible && size.Height == control.Height) size.Height -= SystemInformation.HorizontalScrollBarHeight;
+			return size;
 		}
 
 		internal Rectangle GetItemRectangle(PlusListBoxItem item)

@@ -64,7 +64,6 @@ namespace Pelmero.Windows.Forms
 		public PlusListBoxColumn this[int index]
 		{
 			get { return (PlusListBoxColumn)List[index]; }
-			set { List[index] = value; }
 		}
 
 		public int Add(PlusListBoxColumn column)
@@ -76,12 +75,6 @@ namespace Pelmero.Windows.Forms
 		{
 			((PlusListBoxColumn)value).owner = owner;
 			owner.ItemsChanged();
-		}
-
-		protected override void OnSetComplete(int index, object oldValue, object newValue)
-		{
-			((PlusListBoxColumn)oldValue).owner = null;
-			OnInsertComplete(index, newValue);
 		}
 
 		protected override void OnRemoveComplete(int index, object value)

@@ -34,7 +34,7 @@ namespace Pelmero.Windows.Forms
 		internal object dataItem;
 		// The sample of a special list: a Font or a Color.
 		internal object sample;
-		// Set by the list's layout, in scrolled content coordinates.
+		// Set by the list's layout, in content coordinates.
 		internal int top;
 		internal int rowHeight;
 		#endregion

@@ -21,7 +21,6 @@ namespace Pelmero.Windows.Forms
 		public PlusListBoxItem this[int index]
 		{
 			get { return (PlusListBoxItem)List[index]; }
-			set { List[index] = value; }
 		}
 
 		public int Add(PlusListBoxItem item)
@@ -61,12 +60,6 @@ namespace Pelmero.Windows.Forms
 		protected override void OnInsertComplete(int index, object value)
 		{
 			Attach((PlusListBoxItem)value);
-		}
-
-		protected override void OnSetComplete(int index, object oldValue, object newValue)
-		{
-			Detach((PlusListBoxItem)oldValue);
-			Attach((PlusListBoxItem)newValue);
 		}
 
 		protected override void OnRemoveComplete(int index, object value)

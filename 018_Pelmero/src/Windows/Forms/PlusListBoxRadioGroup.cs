@@ -37,7 +37,6 @@ namespace Pelmero.Windows.Forms
 		public PlusListBoxRadioGroup this[int index]
 		{
 			get { return (PlusListBoxRadioGroup)List[index]; }
-			set { List[index] = value; }
 		}
 
 		public int Add(PlusListBoxRadioGroup group)

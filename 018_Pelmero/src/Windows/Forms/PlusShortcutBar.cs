@@ -54,6 +54,8 @@ namespace Pelmero.Windows.Forms
 		private Point pressPoint;
 		private TextBox captionEditor;
 		private BarPage editedPage;
+		// The page the last menu was opened for.
+		private BarPage menuPage;
 		#endregion
 
 		#region Events
@@ -109,11 +111,11 @@ namespace Pelmero.Windows.Forms
 			set { preferredLargeImageSize = value; Relayout(); }
 		}
 
-		/// <summary>The size small images are drawn at; empty draws them at their own size.</summary>
+		/// <summary>The size for small images, kept for the designer: the bar's items show large images only.</summary>
 		public Size PreferredSmallImageSize
 		{
 			get { return preferredSmallImageSize; }
-			set { preferredSmallImageSize = value; Relayout(); }
+			set { preferredSmallImageSize = value; }
 		}
 
 		/// <summary>The height of the headers of pages that set none.</summary>
@@ -249,16 +251,11 @@ namespace Pelmero.Windows.Forms
 		}
 
 		/// <summary>Moves a page to another place.</summary>
-		internal void MovePage(BarPage page, int index)
+		private void MovePage(BarPage page, int index)
 		{
 			if (pages.IndexOf(page) < 0) return;
 			pages.Remove(page);
 			pages.Insert(Math.Max(0, Math.Min(index, pages.Count)), page);
-			Relayout();
-		}
-
-		internal void PageChanged(BarPage page)
-		{
 			Relayout();
 		}
 		#endregion
@@ -308,7 +305,8 @@ namespace Pelmero.Windows.Forms
 		#endregion
 
 		#region Layout
-		private void Relayout()
+		/// <summary>Follows a change of the pages, items or settings: moves the caption editor and repaints.</summary>
+		internal void Relayout()
 		{
 			if (captionEditor != null && editedPage != null)
 				captionEditor.Bounds = GetHeaderBounds(editedPage);
@@ -422,11 +420,19 @@ namespace Pelmero.Windows.Forms
 		}
 
 		/// <summary>Scrolls the current page's items by whole items.</summary>
-		internal void ScrollItems(int delta)
+		private void ScrollItems(int delta)
 		{
 			if (currentPage == null) return;
-			while (delta < 0 && CanScrollUp) { currentPage.firstVisibleItem--; delta++; }
-			while (delta > 0 && CanScrollDown) { currentPage.firstVisibleItem++; delta--; }
+			while (delta < 0 && CanScrollUp)
+			{
+				currentPage.firstVisibleItem--;
+				delta++;
+			}
+			while (delta > 0 && CanScrollDown)
+			{
+				currentPage.firstVisibleItem++;
+				delta--;
+			}
 			Invalidate();
 		}
 
@@ -498,8 +504,16 @@ namespace Pelmero.Windows.Forms
 		{
 			VisualStyle style = normalStyle;
 			ControlState state = ControlState.Normal;
-			if (item == pressedItem || (item == selectedItem && item != hotItem)) { style = selectedStyle; state = ControlState.Pressed; }
-			else if (item == hotItem) { style = hoverStyle; state = ControlState.Hot; }
+			if (item == pressedItem || (item == selectedItem && item != hotItem))
+			{
+				style = selectedStyle;
+				state = ControlState.Pressed;
+			}
+			else if (item == hotItem)
+			{
+				style = hoverStyle;
+				state = ControlState.Hot;
+			}
 			if (state != ControlState.Normal) ControlStylePaint.DrawVisualStyle(g, r, style, state);
 
 			Size image = ImageSizeOf(item);
@@ -537,8 +551,16 @@ namespace Pelmero.Windows.Forms
 			if (e.Button != MouseButtons.Left) return;
 			pressPoint = new Point(e.X, e.Y);
 			Point p = pressPoint;
-			if (GetArrowBounds(true).Contains(p)) { ScrollItems(-1); return; }
-			if (GetArrowBounds(false).Contains(p)) { ScrollItems(1); return; }
+			if (GetArrowBounds(true).Contains(p))
+			{
+				ScrollItems(-1);
+				return;
+			}
+			if (GetArrowBounds(false).Contains(p))
+			{
+				ScrollItems(1);
+				return;
+			}
 			pressedHeader = HeaderAt(p);
 			pressedItem = pressedHeader == null ? ItemAt(p) : null;
 			Invalidate();
@@ -633,9 +655,6 @@ namespace Pelmero.Windows.Forms
 			menuPage = page;
 			return menu;
 		}
-
-		// The page the last menu was opened for.
-		private BarPage menuPage;
 
 		private void ShowPageMenu(Point p)
 		{

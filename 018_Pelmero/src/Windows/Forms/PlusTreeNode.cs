@@ -22,7 +22,6 @@ namespace Pelmero.Windows.Forms
 		private int imageIndex = -1;
 		private bool showCheckBox;
 		private bool isChecked;
-		private object tag;
 
 		internal PlusTreeNode parent;
 		// Set on the invisible root node only.
@@ -162,14 +161,6 @@ namespace Pelmero.Windows.Forms
 		{
 			get { return isChecked; }
 			set { isChecked = value; Changed(false); }
-		}
-
-		/// <summary>Data of the program kept with the node.</summary>
-		[DefaultValue(null), TypeConverter(typeof(StringConverter))]
-		public object Tag
-		{
-			get { return tag; }
-			set { tag = value; }
 		}
 		#endregion
 

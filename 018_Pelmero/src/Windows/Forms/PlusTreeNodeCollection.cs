@@ -15,7 +15,6 @@ namespace Pelmero.Windows.Forms
 		public PlusTreeNode this[int index]
 		{
 			get { return (PlusTreeNode)List[index]; }
-			set { List[index] = value; }
 		}
 
 		public int Add(PlusTreeNode node)
@@ -45,17 +44,6 @@ namespace Pelmero.Windows.Forms
 		{
 			((PlusTreeNode)value).parent = owner;
 			Changed();
-		}
-
-		protected override void OnSet(int index, object oldValue, object newValue)
-		{
-			OnInsert(index, newValue);
-		}
-
-		protected override void OnSetComplete(int index, object oldValue, object newValue)
-		{
-			Detach((PlusTreeNode)oldValue, owner.TreeView);
-			OnInsertComplete(index, newValue);
 		}
 
 		protected override void OnRemoveComplete(int index, object value)

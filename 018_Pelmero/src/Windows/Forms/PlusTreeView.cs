@@ -498,16 +498,9 @@ namespace Pelmero.Windows.Forms
 			}
 		}
 
-		/// <summary>The client area less the scroll bars, which Mono keeps inside it.</summary>
 		private Size ViewSize
 		{
-			get
-			{
-				Size size = ClientSize;
-				if (VerticalScroll.Visible && size.Width == Width) size.Width -= SystemInformation.VerticalScrollBarWidth;
-				if (HorizontalScroll.Visible && size.Height == Height) size.Height -= SystemInformation.HorizontalScrollBarHeight;
-				return size;
-			}
+			get { return PlusListBox.GetViewSize(this); }
 		}
 
 		private Rectangle RowRectangle(PlusTreeNode node)

@@ -387,7 +387,8 @@ namespace Pelmero.Windows.Forms
 				edge.Inflate(-1, -1);
 			}
 			ControlStylePaint.DrawBorder(g, edge, border3DStyle, SystemColors.ControlDark, 0);
-			ControlStylePaint.DrawBorder(g, Rectangle.Inflate(r, borderWidth - frame, borderWidth - frame), Border3DStyle.Flat, SystemColors.ActiveCaption, borderWidth);
+			if (borderWidth > 0)
+				ControlStylePaint.DrawBorder(g, Rectangle.Inflate(r, borderWidth - frame, borderWidth - frame), Border3DStyle.Flat, SystemColors.ActiveCaption, borderWidth);
 
 			if (PaintContent != null) PaintContent(this, e);
 			base.OnPaint(e);
