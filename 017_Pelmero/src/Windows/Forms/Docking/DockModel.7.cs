@@ -682,7 +682,7 @@ namespace Pelmero.Windows.Forms.Docking
 		}
 
 
-		private ThemeTemplate themeTemplate = ThemeTemplate.Office2003;
+		private ThemeTemplate themeTemplate = ThemeTemplate.None;
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		[DefaultValue(typeof(ThemeTemplate), "Office2003")]

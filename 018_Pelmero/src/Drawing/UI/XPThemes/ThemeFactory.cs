@@ -23,8 +23,7 @@ namespace Pelmero.Drawing.UI.XPThemes
 
 		/// <summary>
 		/// Loads the colors of <paramref name="theme"/>. Every theme takes those of the current
-		/// system scheme: with no visual style active, <see cref="ThemeColorScheme.Classic"/> is the
-		/// only one.
+		/// system scheme, <see cref="ThemeColorScheme.Classic"/>, the only one the library knows.
 		/// </summary>
 		public void LoadTheme(Enum theme)
 		{

@@ -1,12 +1,12 @@
 using System;
+using System.Windows.Forms.VisualStyles;
 using Microsoft.Win32;
 
 namespace Pelmero.Drawing.UI.XPThemes
 {
 	/// <summary>
 	/// Tells whether the operating system's visual styles paint the controls, and when the
-	/// system's look changes. This build draws every themed part itself: no visual-style
-	/// renderer is wired in, so both questions answer false and callers take their drawn form.
+	/// system's look changes. The answers come from the framework's visual-style support.
 	/// </summary>
 	public sealed class ThemeManager
 	{
@@ -19,13 +19,13 @@ namespace Pelmero.Drawing.UI.XPThemes
 		/// <summary>True when the system supports visual styles for this library.</summary>
 		public static bool IsThemedOs
 		{
-			get { return false; }
+			get { return VisualStyleInformation.IsSupportedByOS; }
 		}
 
 		/// <summary>True when a visual style is active for this library.</summary>
 		public static bool IsThemeActive
 		{
-			get { return false; }
+			get { return VisualStyleRenderer.IsSupported; }
 		}
 
 		/// <summary>
