@@ -2817,6 +2817,7 @@ namespace Pelmero.PlusPad
 				UnlinkProject(true);
 				crtProject=null;
 				productView.listProd.Items.Clear();
+				DisableCommands();
 			}
 			saveFileDialog1.DefaultExt = "ppp";
 			saveFileDialog1.CheckPathExists = true;
@@ -2880,6 +2881,7 @@ namespace Pelmero.PlusPad
 				UnlinkProject(true);
 				crtProject=null;
 				productView.listProd.Items.Clear();
+				DisableCommands();
 			}
 
 			crtProject = PlusPadProject.RestoreProject(filename);
@@ -2982,6 +2984,7 @@ namespace Pelmero.PlusPad
 				UnlinkProject(true);
 				crtProject=null;
 				productView.listProd.Items.Clear();
+				DisableCommands();
 			}
 
 			openFileDialog1.AddExtension = true;
@@ -3114,6 +3117,7 @@ namespace Pelmero.PlusPad
               
 				if(folderBrowserDialog1.ShowDialog()==DialogResult.OK)
 				{
+					UpdatePadData();
 					string filepath = folderBrowserDialog1.SelectedPath;
                     if (!filepath.EndsWith("\\")) filepath = filepath + "\\";
 					int crnrLocs = 0;

@@ -233,6 +233,61 @@ namespace Pelmero.Tests.PlusPad
 			Assert.False(Menu("mProductAdd").Enabled);
 		}
 
+		/// <summary>
+		/// Runs <paramref name="action"/> and gives each dialog that opens over the window the next
+		/// of <paramref name="answers"/>.
+		/// </summary>
+		private void Answer(Action action, params DialogResult[] answers)
+		{
+			int next = 0;
+			Timer answerer = new Timer();
+			answerer.Interval = 100;
+			answerer.Tick += delegate
+			{
+				foreach (Form open in Application.OpenForms)
+				{
+					if (open != form && open.Visible && next < answers.Length)
+					{
+						open.DialogResult = answers[next++];
+						return;
+					}
+				}
+			};
+			answerer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				answerer.Dispose();
+			}
+			Assert.Equal(answers.Length, next);
+		}
+
+		[Fact]
+		public void GenerateAllWritesWhatIsTypedIntoTheCurrentProduct()
+		{
+			Start(new PlusPadProject());
+			Field<ProductView>("productView").butAddProd.PerformClick();
+			Field<CompanyInfo>("companyInfoPanel").tbCompanyName.Text = "B Soft Inc";
+			Field<FolderBrowserDialog>("folderBrowserDialog1").SelectedPath = dir;
+
+			Answer(Menu("mProductGenAll").PerformClick, DialogResult.Yes, DialogResult.OK, DialogResult.OK);
+			Assert.Contains("<Company_Name>B Soft Inc</Company_Name>", File.ReadAllText(Path.Combine(dir, "Product_1.xml")));
+		}
+
+		[Fact]
+		public void ACancelledNewLeavesTheProjectCommandsDisabled()
+		{
+			Start(new PlusPadProject());
+			Assert.True(Menu("mFileSaveAs").Enabled);
+
+			Answer(Menu("mFileNew").PerformClick, DialogResult.Cancel);
+			foreach (string command in new string[] {"mFileSaveAs", "mFileClose", "mFileImport", "mFileOpenWeb", "mProductGenAll"})
+				Assert.False(Menu(command).Enabled, command);
+		}
+
 		[Fact]
 		public void TheViewMenuHidesAndShowsAnEditTab()
 		{
