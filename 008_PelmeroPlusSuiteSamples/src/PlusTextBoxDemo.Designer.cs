@@ -1,7 +1,5 @@
-namespace Pelmero.PlusSuite.Samples
-{
-	public partial class PlusTextBoxDemo
-	{
+namespace Pelmero.PlusSuite.Samples {
+	public partial class PlusTextBoxDemo {
 		private System.Windows.Forms.CheckBox cbMouseMove;
 		private System.Windows.Forms.CheckBox cbSpecific;
 		private System.Windows.Forms.CheckBox cbOnlySub;

@@ -30,7 +30,6 @@ namespace AxSHDocVw
 		private ArrayList history = new ArrayList();
 		private int position = -1;
 		private string locationURL = "";
-		private string locationName = "";
 
 		/// <summary>
 		/// The pending load: its address (null when idle), the history index it lands on, whether it
@@ -102,12 +101,6 @@ namespace AxSHDocVw
 		{
 			get { return ocxState; }
 			set { ocxState = value; }
-		}
-
-		/// <summary>Title of the page shown, or its address when it has none.</summary>
-		public string LocationName
-		{
-			get { return locationName; }
 		}
 
 		#endregion
@@ -271,14 +264,9 @@ namespace AxSHDocVw
 			Cancel();
 
 			if (error == null)
-			{
-				locationName = Show(address, data);
-			}
+				Show(data);
 			else
-			{
-				locationName = "The page cannot be displayed";
-				view.Text = locationName + "\r\n\r\n" + address + "\r\n" + error.Message;
-			}
+				view.Text = "The page cannot be displayed\r\n\r\n" + address + "\r\n" + error.Message;
 			// A new document is shown from its top.
 			view.Select(0, 0);
 			view.ScrollToCaret();
@@ -320,22 +308,15 @@ namespace AxSHDocVw
 		}
 
 		/// <summary>
-		/// Shows an HTML page as its text and anything else (XML, plain text) as it is, and
-		/// returns the page's title.
+		/// Shows an HTML page as its text and anything else (XML, plain text) as it is.
 		/// </summary>
-		private string Show(string address, byte[] data)
+		private void Show(byte[] data)
 		{
 			string text = Regex.Replace(Decode(data), "\r?\n", "\r\n");
 			if (!Regex.IsMatch(text, @"<(html|body)\b", RegexOptions.IgnoreCase))
-			{
 				view.Text = text;
-				return address;
-			}
-			view.Text = PageText(text);
-			Match title = Regex.Match(text, @"<title[^>]*>(.*?)</title", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-			if (title.Success && title.Groups[1].Value.Trim().Length > 0)
-				return WebUtility.HtmlDecode(Regex.Replace(title.Groups[1].Value, @"\s+", " ")).Trim();
-			return address;
+			else
+				view.Text = PageText(text);
 		}
 
 		/// <summary>Reads the text in the encoding the document declares, else UTF-8 (or its byte order mark).</summary>

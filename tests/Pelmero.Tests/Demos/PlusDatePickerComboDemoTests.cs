@@ -12,6 +12,15 @@ namespace Pelmero.Tests.Demos
 {
 	public class PlusDatePickerComboDemoTests
 	{
+		/// <summary>The picker of the drop-down that the combo's button shows over the form, if any.</summary>
+		private static PlusDatePicker DroppedDown(Form form)
+		{
+			foreach (Form owned in form.OwnedForms)
+				if (owned.Visible)
+					return (PlusDatePicker)owned.Controls[0];
+			return null;
+		}
+
 		[Fact]
 		public void PickingADateWritesItInTheComboFormat()
 		{
@@ -20,8 +29,8 @@ namespace Pelmero.Tests.Demos
 				form.Show();
 				PlusDatePickerCombo combo = Field<PlusDatePickerCombo>(form, "plusDatePickerCombo7");
 				Click(combo, combo.Width - 4, combo.Height / 2);
-				PlusDatePicker picker = combo.DropDownPicker;
-				Assert.True(picker.FindForm().Visible, "the button drops the calendar down");
+				PlusDatePicker picker = DroppedDown(form);
+				Assert.NotNull(picker);
 
 				DateTime day = picker.FirstVisibleDate.AddDays(20);
 				RectangleF cell = picker.CellRectangle(20);
@@ -31,7 +40,7 @@ namespace Pelmero.Tests.Demos
 
 				PlusDatePickerCombo noButton = Field<PlusDatePickerCombo>(form, "plusDatePickerCombo2");
 				Click(noButton, noButton.Width - 4, noButton.Height / 2);
-				Assert.Null(noButton.DropDownPicker);
+				Assert.Null(DroppedDown(form));
 
 				PlusDatePickerCombo green = Field<PlusDatePickerCombo>(form, "plusDatePickerCombo4");
 				Assert.Equal(green.BorderColorNormal.ToArgb(), Snapshot(green).GetPixel(0, 5).ToArgb());
@@ -73,7 +82,7 @@ namespace Pelmero.Tests.Demos
 					Raise(combo.InputBox, "OnLeave", EventArgs.Empty);
 					Assert.Equal("12/24/99", combo.InputBox.Text);
 					Click(combo, combo.Width - 4, combo.Height / 2);
-					Assert.Equal(new DateTime(1999, 12, 24), combo.DropDownPicker.CurrentDate);
+					Assert.Equal(new DateTime(1999, 12, 24), DroppedDown(form).CurrentDate);
 				}
 			}
 			finally

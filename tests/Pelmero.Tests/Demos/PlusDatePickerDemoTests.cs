@@ -11,6 +11,13 @@ namespace Pelmero.Tests.Demos
 {
 	public class PlusDatePickerDemoTests
 	{
+		/// <summary>The month the picker shows: its grid's third week always lies in it.</summary>
+		private static DateTime Shown(PlusDatePicker picker)
+		{
+			DateTime day = picker.FirstVisibleDate.AddDays(14);
+			return new DateTime(day.Year, day.Month, 1);
+		}
+
 		[Fact]
 		public void CalendarsOpenOnTheDesignedDayAndBrowseAndPick()
 		{
@@ -20,16 +27,16 @@ namespace Pelmero.Tests.Demos
 				for (int i = 1; i <= 6; i++)
 				{
 					PlusDatePicker each = Field<PlusDatePicker>(form, "plusDatePicker" + i);
-					Assert.Equal(new DateTime(2004, 2, 1), each.DisplayMonth);
+					Assert.Equal(new DateTime(2004, 2, 1), Shown(each));
 					Assert.Equal(new DateTime(2004, 2, 17), each.CurrentDate);
 				}
 
 				PlusDatePicker picker = Field<PlusDatePicker>(form, "plusDatePicker1");
 				Click(picker, picker.Width - 5, 5);
-				Assert.Equal(new DateTime(2004, 3, 1), picker.DisplayMonth);
+				Assert.Equal(new DateTime(2004, 3, 1), Shown(picker));
 				Click(picker, 5, 5);
 				Click(picker, 5, 5);
-				Assert.Equal(new DateTime(2004, 1, 1), picker.DisplayMonth);
+				Assert.Equal(new DateTime(2004, 1, 1), Shown(picker));
 				Assert.Equal(new DateTime(2004, 2, 17), picker.CurrentDate);
 
 				// The last cell of January's grid is a February day: picking it shows February.
@@ -37,7 +44,7 @@ namespace Pelmero.Tests.Demos
 				DateTime day = picker.FirstVisibleDate.AddDays(41);
 				Click(picker, (int)(cell.X + cell.Width / 2), (int)(cell.Y + cell.Height / 2));
 				Assert.Equal(day, picker.CurrentDate);
-				Assert.Equal(new DateTime(2004, 2, 1), picker.DisplayMonth);
+				Assert.Equal(new DateTime(2004, 2, 1), Shown(picker));
 
 				PlusDatePicker red = Field<PlusDatePicker>(form, "plusDatePicker3");
 				RectangleF redCell = red.CellRectangle(10);

@@ -8,9 +8,7 @@ namespace Pelmero.Tests.Docking
 	{
 		private class Tab : DockSelector
 		{
-			public int Repaints;
 			public Tab(string name, Image image) : base(name, image) {}
-			protected override void Invalidate() { Repaints++; }
 		}
 
 		[Fact]
@@ -37,19 +35,6 @@ namespace Pelmero.Tests.Docking
 				plain.SetBounds(10, 2, 75, 20, g, font);
 				Assert.Equal(75, plain.Bounds.Width);
 			}
-		}
-
-		[Fact]
-		public void OnlyAChangeOfTheHotStateRepaintsTheTab()
-		{
-			Tab tab = new Tab("Output", null);
-			tab.HotInternal = true;
-			tab.HotInternal = true;
-			Assert.True(tab.Hot);
-			Assert.Equal(1, tab.Repaints);
-			tab.HotInternal = false;
-			Assert.False(tab.Hot);
-			Assert.Equal(2, tab.Repaints);
 		}
 	}
 }

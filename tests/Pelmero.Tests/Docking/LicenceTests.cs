@@ -1,11 +1,7 @@
 extern alias PlusDock;
 
-using System;
-using System.ComponentModel;
 using System.Text;
-using System.Windows.Forms;
 using PlusDock::Pelmero.PlusDock;
-using PlusDock::Pelmero.Windows.Forms.Docking;
 using Xunit;
 
 namespace Pelmero.Tests.Docking
@@ -13,44 +9,6 @@ namespace Pelmero.Tests.Docking
 	/// <summary>The licence check of the docking library: no key exists, so every check refuses.</summary>
 	public class LicenceTests
 	{
-		[Fact]
-		public void WithoutAKeyTheModelShowsTheReasonThenRefusesToStart()
-		{
-			string shown = null;
-			int ticks = 0;
-			Timer closer = new Timer();
-			closer.Interval = 50;
-			// The dialog is modal: its own message loop runs this timer, which reads and closes it.
-			closer.Tick += delegate
-			{
-				ticks++;
-				foreach (Form form in Application.OpenForms)
-				{
-					if (form is LicenseError || (ticks > 100 && form.Modal))
-					{
-						if (form is LicenseError)
-							shown = form.Controls[1].Text;
-						form.Close();
-						break;
-					}
-				}
-			};
-			closer.Start();
-			try
-			{
-				LicenseException refusal = Assert.Throws<LicenseException>(delegate { new DockModel(); });
-				string reason = new PelmeroLicenseException(PelmeroLicenseErrorCode.InvalidKeyLength).Message;
-				Assert.Equal(reason, shown);
-				Assert.Equal(typeof(DockModel), refusal.LicensedType);
-				Assert.Contains(reason, refusal.Message);
-				Assert.IsType<PelmeroLicenseException>(refusal.InnerException);
-			}
-			finally
-			{
-				closer.Dispose();
-			}
-		}
-
 		/// <summary>
 		/// A serial of the right length: the stamp, then the given bits set. It serves only to
 		/// reach each refusal of the manager in turn.

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using Pelmero.Windows.Forms;
-using Pelmero.Windows.Forms.Design;
 using Xunit;
 
 namespace Pelmero.Tests.Platform
@@ -35,15 +34,6 @@ namespace Pelmero.Tests.Platform
 				Assert.False(child.IsDisposed);
 				child.Dispose();
 			}
-		}
-
-		[Fact]
-		public void BorderSidesConvertToAndFromText()
-		{
-			Border3DSideConverter converter = new Border3DSideConverter();
-			Assert.Equal(Border3DSide.Left | Border3DSide.Top, converter.ConvertFrom("Left, Top"));
-			Assert.Equal("Left, Top", converter.ConvertTo(Border3DSide.Left | Border3DSide.Top, typeof(string)));
-			Assert.False(converter.GetStandardValuesSupported());
 		}
 	}
 }

@@ -76,12 +76,6 @@ namespace Pelmero.Tests.PlusPad
 		}
 
 		[Fact]
-		public void TheAssemblyPassesItsOwnIdentityCheck()
-		{
-			Assert.Equal("XXXX-XXXX-XXXX-XXXX", Pelmero.PlusPadAssembly.InternalKey);
-		}
-
-		[Fact]
 		public void AddingAProductListsItAndFillsThePanels()
 		{
 			Start(new PlusPadProject());

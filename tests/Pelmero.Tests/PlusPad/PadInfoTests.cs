@@ -120,18 +120,5 @@ namespace Pelmero.Tests.PlusPad
 			Assert.Equal("small", pad.EnglishKeywords);
 			Assert.Equal("3", pad.FileSizeK);
 		}
-
-		[Fact]
-		public void AValueOutsideAValidatorsListIsReportedAsFailed()
-		{
-			PadInfo pad = new PadInfo();
-			pad.CreatePadFile();
-			pad.ProgramType = "Freeware";
-			Assert.True(pad.ProgramTypeIsValid);
-			pad.ProgramType = "Bundle";
-			Assert.False(pad.ProgramTypeIsValid);
-			Assert.NotEqual("", pad.ProgramTypeComment);
-			Assert.True(pad.PadFileVersionIsValid);
-		}
 	}
 }

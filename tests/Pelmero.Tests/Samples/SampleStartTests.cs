@@ -1,6 +1,9 @@
+extern alias PlusDock;
+
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using PlusDock::Pelmero.PlusDock;
 using Xunit;
 
 namespace Pelmero.Tests.Samples
@@ -8,6 +11,7 @@ namespace Pelmero.Tests.Samples
 	public class SampleStartTests
 	{
 		private string dialogShown;
+		private string reasonShown;
 
 		[Fact]
 		public void ASampleStartShowsTheLicenceErrorAndIsRefused()
@@ -20,13 +24,16 @@ namespace Pelmero.Tests.Samples
 			closer.Start();
 			try
 			{
-				Assert.Throws<LicenseException>(new Action(StartSample));
+				LicenseException refusal = Assert.Throws<LicenseException>(new Action(StartSample));
+				Assert.IsType<PelmeroLicenseException>(refusal.InnerException);
+				Assert.Contains(refusal.InnerException.Message, refusal.Message);
 			}
 			finally
 			{
 				closer.Dispose();
 			}
 			Assert.Equal("LicenseError", dialogShown);
+			Assert.Equal(new PelmeroLicenseException(PelmeroLicenseErrorCode.InvalidKeyLength).Message, reasonShown);
 		}
 
 		private static void StartSample()
@@ -41,6 +48,7 @@ namespace Pelmero.Tests.Samples
 				if (form.GetType().Name == "LicenseError")
 				{
 					dialogShown = form.GetType().Name;
+					reasonShown = form.Controls[1].Text;
 					form.DialogResult = DialogResult.OK;
 					return;
 				}

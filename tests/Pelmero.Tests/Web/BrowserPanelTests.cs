@@ -72,7 +72,6 @@ namespace Pelmero.Tests.Web
 
 			WaitForDone();
 			Assert.Equal(new string[] {"started " + address, "ended " + address}, events.ToArray());
-			Assert.Equal("Page one", panel.Browser.AxBrowser.LocationName);
 			Assert.Contains("First page", panel.Browser.AxBrowser.Controls[0].Text);
 			// The toolbar and tab painted meanwhile; under Mono they share the typographic format
 			// with the page view, which would draw its lines centred on their left edge.
@@ -106,7 +105,7 @@ namespace Pelmero.Tests.Web
 			toolbar.ForwardButton.PerformClick();
 			WaitForDone();
 			Assert.EndsWith("/page2.htm", events[events.Count - 1]);
-			Assert.Equal("Page two", panel.Browser.AxBrowser.LocationName);
+			Assert.Contains("Second page", panel.Browser.AxBrowser.Controls[0].Text);
 			Assert.False(toolbar.ForwardButton.Enabled);
 		}
 
@@ -116,7 +115,7 @@ namespace Pelmero.Tests.Web
 			form.Show();
 			Open("missing.htm");
 			Assert.EndsWith("ended " + new Uri(Path.Combine(dir, "missing.htm")).AbsoluteUri, events[events.Count - 1]);
-			Assert.Equal("The page cannot be displayed", panel.Browser.AxBrowser.LocationName);
+			Assert.StartsWith("The page cannot be displayed", panel.Browser.AxBrowser.Controls[0].Text);
 			Assert.Equal(Cursors.Default, panel.Cursor);
 		}
 	}

@@ -101,12 +101,6 @@ namespace Pelmero.Windows.Forms
 			set { selectionForeColor = value; Invalidate(); }
 		}
 
-		/// <summary>The month shown.</summary>
-		internal DateTime DisplayMonth
-		{
-			get { return displayMonth; }
-		}
-
 		/// <summary>The day in the top left cell: the first day of the week the month starts in.</summary>
 		internal DateTime FirstVisibleDate
 		{

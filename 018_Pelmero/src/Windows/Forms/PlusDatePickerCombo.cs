@@ -155,12 +155,6 @@ namespace Pelmero.Windows.Forms
 			get { return textVerticalAlign; }
 			set { textVerticalAlign = value; PerformLayout(); }
 		}
-
-		/// <summary>The picker in the drop-down, made on the first drop-down.</summary>
-		internal PlusDatePicker DropDownPicker
-		{
-			get { return picker; }
-		}
 		#endregion
 
 		#region ISupportInitialize
