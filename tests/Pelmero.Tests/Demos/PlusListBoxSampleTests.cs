@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Pelmero.PlusSuite.Samples;
 using Pelmero.Windows.Forms;
@@ -16,30 +16,18 @@ namespace Pelmero.Tests.Demos
 		private PlusListBoxSample form = NewSample();
 
 		/// <summary>
-		/// Mono has no OLE DB: OleDbConnection's constructor throws, and OLE DB objects throw
-		/// again when finalized, so the form's designer part cannot run here. The test makes the
-		/// controls the demo code uses, fills the data set and starts the demos as Load does after
-		/// its Fill.
+		/// Makes the form and lets its Load fill the demos, as the program does when started from
+		/// bin/: the connection's Data Source, Database\Northwind.mdb, is relative to the working
+		/// directory.
 		/// </summary>
 		private static PlusListBoxSample NewSample()
 		{
-			PlusListBoxSample sample = (PlusListBoxSample)FormatterServices.GetUninitializedObject(typeof(PlusListBoxSample));
-			typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(sample, null);
-			foreach (FieldInfo field in typeof(PlusListBoxSample).GetFields(Private))
+			return InFolder(Path.GetDirectoryName(typeof(PlusListBoxSample).Assembly.Location), delegate
 			{
-				if (field.FieldType.Assembly != typeof(Form).Assembly || !typeof(Control).IsAssignableFrom(field.FieldType)) continue;
-				Control control = (Control)Activator.CreateInstance(field.FieldType);
-				field.SetValue(sample, control);
-				sample.Controls.Add(control);
-			}
-			Field<Panel>(sample, "panel1").Size = new Size(368, 344);
-			dataSet12 data = new dataSet12();
-			for (int i = 0; i < 40; i++)
-				data.Customers.Rows.Add(new object[] {"Street " + i, "City " + i, "Company " + i, "Contact " + i, "C" + i});
-			typeof(PlusListBoxSample).GetField("dataSet121", Private).SetValue(sample, data);
-			sample.CreateControl();
-			Call(sample, "InitializeDemo");
-			return sample;
+				PlusListBoxSample sample = new PlusListBoxSample();
+				sample.Show();
+				return sample;
+			});
 		}
 
 		public void Dispose()
@@ -48,6 +36,20 @@ namespace Pelmero.Tests.Demos
 		}
 
 		#region Helpers
+		private static T InFolder<T>(string folder, Func<T> run)
+		{
+			string current = Environment.CurrentDirectory;
+			Environment.CurrentDirectory = folder;
+			try
+			{
+				return run();
+			}
+			finally
+			{
+				Environment.CurrentDirectory = current;
+			}
+		}
+
 		private static void Call(object target, string name)
 		{
 			MethodInfo method = typeof(PlusListBoxSample).GetMethod(name, Private);
@@ -94,18 +96,18 @@ namespace Pelmero.Tests.Demos
 		public void DataboundSingleColumnShowsContactsAndKeepsCompanies()
 		{
 			PlusListBox list = Show(PlusListBoxSample.Demo.DataboundSingleColumn);
-			Assert.Equal(40, list.Items.Count);
-			Assert.Equal("Contact 7", list[7].GetText());
-			Assert.Equal("Company 7", list[7].Value);
+			Assert.Equal(20, list.Items.Count);
+			Assert.Equal("Declan Moyes", list[7].GetText());
+			Assert.Equal("Harbour Light Chandlery", list[7].Value);
 		}
 
 		[Fact]
 		public void DataboundMultipleColumnsShowsThreeColumnsUnderAHeader()
 		{
 			PlusListBox list = Show(PlusListBoxSample.Demo.DataboundMultipleColumns);
-			Assert.Equal(40, list.Items.Count);
-			Assert.Equal("Company 2", list[2].GetText(list.Columns[1], false));
-			Assert.Equal("City 2", list[2].GetText(list.Columns[2], false));
+			Assert.Equal(20, list.Items.Count);
+			Assert.Equal("Cauldron Street Bakery", list[2].GetText(list.Columns[1], false));
+			Assert.Equal("Portwick", list[2].GetText(list.Columns[2], false));
 			Assert.True(list[0].DisplayRectangle.Y > 0, "the header row stands above the first item");
 			Assert.True(list.AutoScrollMinSize.Width > 0, "the columns scroll sideways");
 		}
@@ -295,7 +297,6 @@ namespace Pelmero.Tests.Demos
 		[Fact]
 		public void SearchSelectsTheFirstMatchAloneAndScrollsItIntoView()
 		{
-			form.Show();
 			PlusListBox list = Show(PlusListBoxSample.Demo.SimpleUnbound);
 			list.SelectItem(0);
 			Field<TextBox>(form, "tbSearch").Text = "simple list item 29";
@@ -307,6 +308,18 @@ namespace Pelmero.Tests.Demos
 			Field<TextBox>(form, "tbSearch").Text = "nothing";
 			Call(form, "button3_Click");
 			Assert.Equal(29, list.SelectedIndex);
+		}
+
+		[Fact]
+		public void WithoutTheDatabaseLoadFailsNamingTheFile()
+		{
+			string empty = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+			using (PlusListBoxSample sample = new PlusListBoxSample())
+			{
+				Exception e = InFolder(empty, () => Assert.Throws<TargetInvocationException>(() => Call(sample, "PlusListBoxSample_Load")));
+				Assert.Equal("Could not find file '" + Path.Combine(empty, "Database", "Northwind.mdb") + "'.", e.InnerException.Message);
+			}
+			Directory.Delete(empty);
 		}
 		#endregion
 	}
