@@ -157,19 +157,19 @@ namespace Pelmero.Drawing
 		}
 
 		/// <summary>Where the bell curve peaks, 0 to 1.</summary>
-		[DefaultValue(0.5f)]
+		[DefaultValue(0.5f), TypeConverter(typeof(FractionConverter))]
 		public float BellShapeFocus
 		{
 			get { return bellShapeFocus; }
-			set { bellShapeFocus = value; OnChanged(); }
+			set { bellShapeFocus = Fraction(value); OnChanged(); }
 		}
 
 		/// <summary>How much of the last color the bell curve reaches at its peak, 0 to 1.</summary>
-		[DefaultValue(1.0f)]
+		[DefaultValue(1.0f), TypeConverter(typeof(FractionConverter))]
 		public float BellShapeScale
 		{
 			get { return bellShapeScale; }
-			set { bellShapeScale = value; OnChanged(); }
+			set { bellShapeScale = Fraction(value); OnChanged(); }
 		}
 
 		/// <summary>Whether the gradient rises and falls linearly around a focus.</summary>
@@ -181,19 +181,19 @@ namespace Pelmero.Drawing
 		}
 
 		/// <summary>Where the triangular blend peaks, 0 to 1.</summary>
-		[DefaultValue(0.5f)]
+		[DefaultValue(0.5f), TypeConverter(typeof(FractionConverter))]
 		public float TriangularBlendFocus
 		{
 			get { return triangularBlendFocus; }
-			set { triangularBlendFocus = value; OnChanged(); }
+			set { triangularBlendFocus = Fraction(value); OnChanged(); }
 		}
 
 		/// <summary>How much of the last color the triangular blend reaches at its peak, 0 to 1.</summary>
-		[DefaultValue(1.0f)]
+		[DefaultValue(1.0f), TypeConverter(typeof(FractionConverter))]
 		public float TriangularBlendScale
 		{
 			get { return triangularBlendScale; }
-			set { triangularBlendScale = value; OnChanged(); }
+			set { triangularBlendScale = Fraction(value); OnChanged(); }
 		}
 
 		/// <summary>The owner told of every change.</summary>
@@ -209,6 +209,23 @@ namespace Pelmero.Drawing
 		public Brush Brush
 		{
 			get { return GetBrush(rectangle); }
+		}
+
+		// The bell and triangle settings take 0 to 1; GDI+ refuses other values while painting.
+		private static float Fraction(float value)
+		{
+			if (value < 0 || value > 1) throw new ArgumentOutOfRangeException("value", value, "The value must be from 0 to 1.");
+			return value;
+		}
+
+		// Refuses a typed number outside 0 to 1 as the grid reads it: Mono's PropertyGrid shows the
+		// converter's message, while it drops a setter's exception without a word.
+		private sealed class FractionConverter : SingleConverter
+		{
+			public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+			{
+				return Fraction((float)base.ConvertFrom(context, culture, value));
+			}
 		}
 		#endregion
 

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Pelmero.Drawing;
@@ -33,6 +34,24 @@ namespace Pelmero.Tests.Demos
 				panel.BackBrush.GradientMode = BrushGradientMode.Solid;
 				Assert.True(Pump(() => paints > 0), "a change of the brush repaints the panel");
 				Assert.Equal(Color.Red.ToArgb(), Snapshot(panel).GetPixel(panel.Width / 2, panel.Height / 2).ToArgb());
+			}
+		}
+
+		[Fact]
+		public void ABrushValueOutsideZeroToOneIsRefused()
+		{
+			using (GradientPanelSample form = new GradientPanelSample())
+			{
+				form.Show();
+				PropertyGrid grid = Field<PropertyGrid>(form, "propertyGrid1");
+				GradientPanel panel = Field<GradientPanel>(form, "gradientPanel2");
+				Raise(panel, "OnClick", EventArgs.Empty);
+				BrushEx brush = ((GradientPanel)grid.SelectedObject).BackBrush;
+				// The grid reads the typed text through the property's converter, then sets it.
+				PropertyDescriptor focus = TypeDescriptor.GetProperties(brush)["BellShapeFocus"];
+				Assert.Throws<ArgumentOutOfRangeException>(() => focus.Converter.ConvertFromString("5"));
+				Assert.Throws<ArgumentOutOfRangeException>(() => brush.BellShapeFocus = 5);
+				Assert.Equal(0.5f, brush.BellShapeFocus);
 			}
 		}
 	}

@@ -41,6 +41,28 @@ namespace Pelmero.Tests.Demos
 			}
 		}
 
+		[Fact]
+		public void TypingReplacesTheSelectionAndEachDeleteEmptiesTheNextFilledSlot()
+		{
+			using (Form form = new Pelmero.PlusSuite.Samples.PlusMaskedTextBoxDemo())
+			{
+				form.Show();
+				Application.DoEvents();
+				PlusMaskedTextBox ip = PlusInput.Find<PlusMaskedTextBox>(form, "plusMaskedTextBox2");
+				Typed(form, "plusMaskedTextBox2", "192168001001");
+				ip.SelectAll();
+				PlusInput.Type(ip, "7");
+				Assert.Equal("7__.___.___.___", ip.Text);
+
+				PlusMaskedTextBox ssn = PlusInput.Find<PlusMaskedTextBox>(form, "plusMaskedTextBox10");
+				Typed(form, "plusMaskedTextBox10", "123456789");
+				ssn.SelectionStart = 4;
+				PlusInput.KeyDown(ssn, Keys.Delete);
+				PlusInput.KeyDown(ssn, Keys.Delete);
+				Assert.Equal("123-__-6789", ssn.Text);
+			}
+		}
+
 		private static string Typed(Form form, string name, string keys)
 		{
 			PlusMaskedTextBox box = PlusInput.Find<PlusMaskedTextBox>(form, name);

@@ -55,5 +55,17 @@ namespace Pelmero.Tests.Demos
 				Assert.True(Contains(Border(pre), Color.Red));
 			}
 		}
+
+		[Fact]
+		public void AFlat3DBorderDrawsItsEdge()
+		{
+			using (Form form = new Pelmero.PlusSuite.Samples.PlusTextBoxDemo())
+			{
+				form.Show();
+				Application.DoEvents();
+				PlusTextBox flat = PlusInput.Find<PlusTextBox>(form, "plusTextBox18");
+				Assert.Equal(SystemColors.ControlDark.ToArgb(), Border(flat).GetPixel(5, 0).ToArgb());
+			}
+		}
 	}
 }

@@ -120,11 +120,12 @@ namespace Pelmero.Windows.Forms
 		#region Borders
 		/// <summary>Draws a border inside <paramref name="r"/>: a line <paramref name="width"/> pixels
 		/// wide in <paramref name="color"/>; or, with width 0, the 3-D <paramref name="style"/> at its
-		/// natural width, where Flat is one line in <paramref name="color"/> and Adjust draws nothing.</summary>
+		/// natural width, where Flat is one line in <paramref name="color"/> (the flat 3-D edge when it is
+		/// Empty) and Adjust draws nothing.</summary>
 		public static void DrawBorder(Graphics g, Rectangle r, Border3DStyle style, Color color, int width)
 		{
 			if (width > 0) DrawLines(g, r, color, width);
-			else if (style == Border3DStyle.Flat) DrawLines(g, r, color, 1);
+			else if (style == Border3DStyle.Flat && !color.IsEmpty) DrawLines(g, r, color, 1);
 			else ShapePaint.DrawBorder3D(g, r, style);
 		}
 

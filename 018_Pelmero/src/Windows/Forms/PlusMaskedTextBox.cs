@@ -158,6 +158,7 @@ namespace Pelmero.Windows.Forms
 			if (slot < 0) return;
 			char c = Accept(mask[slot], e.KeyChar);
 			if (c == '\0') return;
+			if (SelectionLength > 0) Clear(SelectionStart, SelectionLength);
 			StringBuilder text = new StringBuilder(Text);
 			text[slot] = c;
 			Text = text.ToString();
@@ -172,7 +173,12 @@ namespace Pelmero.Windows.Forms
 			e.Handled = true;
 			int start = SelectionStart;
 			if (SelectionLength > 0) Clear(start, SelectionLength);
-			else Clear(NextSlot(start), 1);
+			else
+			{
+				int slot = NextSlot(start);
+				while (slot >= 0 && Text[slot] == Blank) slot = NextSlot(slot + 1);
+				Clear(slot, 1);
+			}
 			SelectionStart = start;
 		}
 
