@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Pelmero.PlusSuite.Samples;
@@ -138,6 +139,35 @@ namespace Pelmero.Tests.Demos
 			Raise(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
 			Raise(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
 			Raise(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+		}
+
+		[Fact]
+		public void EscapeInTheRenameBoxKeepsTheCaptionAndTheDemoAndEnterCommits()
+		{
+			using (PlusShortcutBarDemo form = ShowDemo())
+			{
+				PlusShortcutBar bar = Field<PlusShortcutBar>(form, "plusShortcutBar1");
+				bar.CreatePageMenu(bar.Pages[1]).MenuItems[2].PerformClick();
+				bar.Controls[0].Text = "Renamed";
+				Press(bar.Controls[0], Keys.Escape);
+				Assert.False(form.IsDisposed, "the form's CancelButton took the Escape");
+				Assert.Empty(bar.Controls);
+				Assert.Equal("SimplePage 1", bar.Pages[1].Caption);
+
+				bar.CreatePageMenu(bar.Pages[1]).MenuItems[2].PerformClick();
+				bar.Controls[0].Text = "Renamed";
+				Press(bar.Controls[0], Keys.Enter);
+				Assert.False(form.IsDisposed);
+				Assert.Equal("Renamed", bar.Pages[1].Caption);
+			}
+		}
+
+		/// <summary>A key down as Mono's message loop hands it on: first the dialog keys (the form's
+		/// CancelButton), then, when those leave it, the control's window.</summary>
+		private static void Press(Control control, Keys key)
+		{
+			Message m = Message.Create(control.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+			if (control.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed) control.WindowTarget.OnMessage(ref m);
 		}
 
 		[Fact]

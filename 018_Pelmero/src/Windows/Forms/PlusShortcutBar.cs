@@ -691,6 +691,7 @@ namespace Pelmero.Windows.Forms
 			captionEditor.Text = page.Caption;
 			captionEditor.Bounds = GetHeaderBounds(page);
 			captionEditor.KeyDown += new KeyEventHandler(CaptionEditor_KeyDown);
+			captionEditor.PreviewKeyDown += new PreviewKeyDownEventHandler(CaptionEditor_PreviewKeyDown);
 			captionEditor.LostFocus += new EventHandler(CaptionEditor_LostFocus);
 			Controls.Add(captionEditor);
 			captionEditor.Focus();
@@ -708,6 +709,12 @@ namespace Pelmero.Windows.Forms
 			if (accept && editor.Text.Length > 0) page.Caption = editor.Text;
 			Controls.Remove(editor);
 			editor.Dispose();
+		}
+
+		/// <summary>Escape and Enter go to the editor, before the form's CancelButton or AcceptButton.</summary>
+		private void CaptionEditor_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+		{
+			e.IsInputKey = e.KeyCode == Keys.Escape || e.KeyCode == Keys.Enter;
 		}
 
 		private void CaptionEditor_KeyDown(object sender, KeyEventArgs e)

@@ -30,6 +30,7 @@ namespace Pelmero.Windows.Forms
 		private PlusTreeNode pressedNode;
 		private PlusTreeNode dropTarget;
 		private Point pressedPoint;
+		private Point paintedScroll;
 		private bool initializing;
 		private bool layoutDirty = true;
 		private ArrayList rows = new ArrayList();
@@ -753,6 +754,9 @@ namespace Pelmero.Windows.Forms
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			EnsureLayout();
+			// A scroll moves the painted border with the rows: after one the whole view is painted again.
+			if (AutoScrollPosition != paintedScroll) Invalidate();
+			paintedScroll = AutoScrollPosition;
 			Graphics g = e.Graphics;
 			int border = BorderWidth;
 			g.SetClip(new Rectangle(border, border, ViewSize.Width - 2 * border, ViewSize.Height - 2 * border), CombineMode.Intersect);
