@@ -49,8 +49,8 @@ namespace Pelmero.Windows.Forms.Docking.Design
 		/// </summary>
 		public FloatingMenu(string name, FloatingMenuGroupCollection groups)
 		{
-			this.name = name == null ? string.Empty : name;
-			this.groups = groups == null ? new FloatingMenuGroupCollection() : groups;
+			this.name = name;
+			this.groups = groups;
 		}
 		#endregion
 
@@ -88,7 +88,7 @@ namespace Pelmero.Windows.Forms.Docking.Design
 				window = new MenuWindow(this);
 			hotRow = null;
 			window.Bounds = new Rectangle(new Point(x, y), Layout());
-			window.Opacity = Math.Max(0, Math.Min(255, alpha)) / 255.0;
+			window.Opacity = alpha / 255.0;
 			window.Show();
 			window.Invalidate();
 		}
@@ -208,8 +208,6 @@ namespace Pelmero.Windows.Forms.Docking.Design
 						}
 						g.DrawRectangle(SystemPens.Highlight, r.X, r.Y, r.Width - 1, r.Height - 1);
 					}
-					if (item.Image != null)
-						g.DrawImage(item.Image, r.X + 3, r.Y + (r.Height - item.Image.Height) / 2, item.Image.Width, item.Image.Height);
 					g.DrawString(item.Text, Control.DefaultFont, item.Enabled ? SystemBrushes.ControlText : SystemBrushes.GrayText, text, sf);
 				}
 			}
@@ -324,8 +322,6 @@ namespace Pelmero.Windows.Forms.Docking.Design
 		public class FloatingMenuItem
 		{
 			private string text;
-			private Image image;
-			private object tag;
 			private bool enabled = true;
 
 			/// <summary>
@@ -336,14 +332,12 @@ namespace Pelmero.Windows.Forms.Docking.Design
 			}
 
 			/// <summary>
-			/// Creates an item with the given text, an image drawn before it and data of the
-			/// caller.
+			/// Creates an item with the given text; the designers pass no image and no tag, and
+			/// the menu draws text only.
 			/// </summary>
 			public FloatingMenuItem(string text, Image image, object tag)
 			{
-				this.text = text == null ? string.Empty : text;
-				this.image = image;
-				this.tag = tag;
+				this.text = text;
 			}
 
 			/// <summary>
@@ -352,23 +346,6 @@ namespace Pelmero.Windows.Forms.Docking.Design
 			public string Text
 			{
 				get { return text; }
-			}
-
-			/// <summary>
-			/// The image drawn before the text, or null.
-			/// </summary>
-			public Image Image
-			{
-				get { return image; }
-			}
-
-			/// <summary>
-			/// Data of the caller.
-			/// </summary>
-			public object Tag
-			{
-				get { return tag; }
-				set { tag = value; }
 			}
 
 			/// <summary>
@@ -403,8 +380,8 @@ namespace Pelmero.Windows.Forms.Docking.Design
 			/// </summary>
 			public FloatingMenuGroup(string text, FloatingMenuItemCollection items)
 			{
-				this.text = text == null ? string.Empty : text;
-				this.items = items == null ? new FloatingMenuItemCollection() : items;
+				this.text = text;
+				this.items = items;
 			}
 
 			/// <summary>

@@ -11,7 +11,7 @@ namespace Pelmero.Windows.Forms.Docking.Design
 	internal sealed class ToolWindowFooterConverter : ExpandableObjectConverter
 	{
 		/// <summary>
-		/// The properties a tool window copies and resets with its footer, in the order shown.
+		/// The appearance properties of the footer the property grid shows, in this order.
 		/// </summary>
 		private static readonly string[] names = new string[] {"BackBrush", "ForeBrush", "FooterStyle", "TabBackBrush", "TabForeBrush", "TabSelectedBackBrush", "TabSelectedForeBrush", "TabDisabledBackBrush", "TabDisabledForeBrush", "TabFlatBorderColor", "TabSelectedFlatBorderColor"};
 

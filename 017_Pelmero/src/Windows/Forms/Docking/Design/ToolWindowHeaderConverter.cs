@@ -11,7 +11,7 @@ namespace Pelmero.Windows.Forms.Docking.Design
 	internal sealed class ToolWindowHeaderConverter : ExpandableObjectConverter
 	{
 		/// <summary>
-		/// The properties a tool window copies and resets with its header, in the order shown.
+		/// The appearance properties of the header the property grid shows, in this order.
 		/// </summary>
 		private static readonly string[] names = new string[] {"BackBrush", "ForeBrush", "CaptionBackBrush", "CaptionForeBrush", "CaptionSelectedBackBrush", "CaptionSelectedForeBrush", "CaptionBorder3DStyle", "CaptionBorder3DSide", "CaptionPadding", "Border3DStyle", "Border3DSide", "FlatBorderColor"};
 

@@ -8,8 +8,8 @@ using Pelmero.Windows.Forms.Docking.Utils;
 namespace Pelmero.Windows.Forms.Docking.Theme
 {
 	/// <summary>
-	/// The theme of the containers that hold the docked windows: the brush of the gaps between
-	/// them.
+	/// The theme of the body containers of the tool and document windows: the brush behind their
+	/// pages.
 	/// </summary>
 	[Serializable]
 	[TypeConverter(typeof(ExpandableObjectConverter))]

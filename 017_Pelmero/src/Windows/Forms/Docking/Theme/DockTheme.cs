@@ -211,8 +211,9 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 		/// Compares the eight sub-themes by value; the model, the owner and the subscribers are
 		/// ignored, so a clone equals its template.
 		/// </summary>
-		public bool Equals(DockTheme other)
+		public override bool Equals(object obj)
 		{
+			DockTheme other = obj as DockTheme;
 			if (other == null)
 				return false;
 
@@ -224,14 +225,6 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 				&& other.VerticalSplitterTheme.Equals(VerticalSplitterTheme)
 				&& other.PlaceholderTheme.Equals(PlaceholderTheme)
 				&& other.ToolWindowTheme.Equals(ToolWindowTheme);
-		}
-
-		/// <summary>
-		/// Determines whether the object is a DockTheme equal to this one.
-		/// </summary>
-		public override bool Equals(object obj)
-		{
-			return Equals(obj as DockTheme);
 		}
 
 		/// <summary>
