@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel;
 using System.Data;
 
@@ -15,7 +14,6 @@ namespace Pelmero.PlusSuite.Samples
 
 		public dataSet12()
 		{
-			DataSetName = "dataSet12";
 			tableCustomers = new CustomersDataTable();
 			Tables.Add(tableCustomers);
 		}
@@ -26,25 +24,13 @@ namespace Pelmero.PlusSuite.Samples
 			get { return tableCustomers; }
 		}
 
-		/// <summary>The Customers table; the lengths are those of the adapter's parameters.</summary>
+		/// <summary>The Customers table.</summary>
 		public class CustomersDataTable : DataTable
 		{
 			public CustomersDataTable() : base("Customers")
 			{
-				AddColumn("Address", 60);
-				AddColumn("City", 15);
-				AddColumn("CompanyName", 40).AllowDBNull = false;
-				AddColumn("ContactName", 30);
-				DataColumn id = AddColumn("CustomerID", 5);
-				id.AllowDBNull = false;
-				PrimaryKey = new DataColumn[] {id};
-			}
-
-			private DataColumn AddColumn(string name, int maxLength)
-			{
-				DataColumn column = Columns.Add(name, typeof(string));
-				column.MaxLength = maxLength;
-				return column;
+				foreach (string name in new string[] {"Address", "City", "CompanyName", "ContactName", "CustomerID"})
+					Columns.Add(name, typeof(string));
 			}
 		}
 	}

@@ -90,16 +90,11 @@ namespace Pelmero.Windows.Forms
 		#region Styles
 		private VisualStyle OwnStyle(ref VisualStyle style, VisualStyle barStyle)
 		{
-			if (style == null)
+			// Not yet edited: the copy is made again from the bar's style before it is handed out.
+			if (style == null || (!customStyles.Contains(style) && barStyle != null))
 			{
+				if (style != null) style.Changed -= new EventHandler(Style_Changed);
 				style = barStyle == null ? new VisualStyle() : new VisualStyle(barStyle, false);
-				style.Changed += new EventHandler(Style_Changed);
-			}
-			else if (!customStyles.Contains(style) && barStyle != null)
-			{
-				// Not yet edited: refresh the copy from the bar before handing it out.
-				style.Changed -= new EventHandler(Style_Changed);
-				style = new VisualStyle(barStyle, false);
 				style.Changed += new EventHandler(Style_Changed);
 			}
 			return style;

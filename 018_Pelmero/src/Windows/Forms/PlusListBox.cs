@@ -423,9 +423,8 @@ namespace Pelmero.Windows.Forms
 		#endregion
 
 		#region Selection
-		/// <summary>The index of the first selected item; -1 when none is. Setting it selects that
-		/// item alone.</summary>
-		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		/// <summary>The index of the first selected item; -1 when none is.</summary>
+		[Browsable(false)]
 		public int SelectedIndex
 		{
 			get
@@ -433,11 +432,6 @@ namespace Pelmero.Windows.Forms
 				for (int i = 0; i < items.Count; i++)
 					if (items[i].selected) return i;
 				return -1;
-			}
-			set
-			{
-				UnselectAll();
-				if (value >= 0) SelectItem(value);
 			}
 		}
 
@@ -485,7 +479,7 @@ namespace Pelmero.Windows.Forms
 		#endregion
 
 		#region Item notifications
-		internal void ItemAdded(PlusListBoxItem item)
+		internal void ItemAdded()
 		{
 			if (sortDirection != SortDirection.None) Sort();
 			ItemsChanged();
@@ -807,9 +801,7 @@ namespace Pelmero.Windows.Forms
 		{
 			using (SolidBrush back = new SolidBrush(Colors.WeightedColor(SystemColors.Highlight, selected ? 30 : 12, SystemColors.Window)))
 				g.FillRectangle(back, r);
-			if (selected)
-				using (Pen frame = new Pen(Colors.WeightedColor(SystemColors.Highlight, 60, SystemColors.Window)))
-					g.DrawRectangle(frame, r.X, r.Y, r.Width - 1, r.Height - 1);
+			if (selected) ControlStylePaint.DrawBorder(g, r, Border3DStyle.Flat, Colors.WeightedColor(SystemColors.Highlight, 60, SystemColors.Window), 1);
 		}
 
 		private void PaintItemContent(Graphics g, PlusListBoxItem item, Rectangle r, PlusListBoxColumn[] shown, Color fore)

@@ -84,7 +84,7 @@ namespace Pelmero.Windows.Forms
 			{
 				if (item.listBox != null && item.listBox != list) item.listBox.Items.Remove(item);
 				item.listBox = list;
-				list.ItemAdded(item);
+				list.ItemAdded();
 			}
 			else
 			{

@@ -188,17 +188,12 @@ namespace Pelmero.Windows.Forms
 		public BarPage AddPage(string caption)
 		{
 			BarPage page = new BarPage(caption);
-			InsertPage(pages.Count, page);
-			return page;
-		}
-
-		private void InsertPage(int index, BarPage page)
-		{
 			page.bar = this;
-			pages.Insert(index, page);
+			pages.Add(page);
 			if (PageAdded != null) PageAdded(this, new BarPageEventArgs(page));
 			if (currentPage == null) SetCurrentPage(page);
 			Relayout();
+			return page;
 		}
 
 		/// <summary>Removes a page; when it was current, its neighbour becomes current.</summary>
@@ -521,7 +516,7 @@ namespace Pelmero.Windows.Forms
 			if (!image.IsEmpty)
 			{
 				g.DrawImage(item.LargeImage, new Rectangle(r.Left + (r.Width - image.Width) / 2, r.Top + 4, image.Width, image.Height));
-				text = new Rectangle(r.Left, r.Top + 4 + image.Height + 2, r.Width, r.Bottom - r.Top - image.Height - 6);
+				text = new Rectangle(r.Left, r.Top + 4 + image.Height + 2, r.Width, r.Height - image.Height - 6);
 			}
 			using (StringFormat format = new StringFormat())
 			using (SolidBrush brush = new SolidBrush(ControlStylePaint.GetForeColor(style.ControlStyle, Enabled ? state : ControlState.Disabled, style.ForeColor)))

@@ -766,9 +766,7 @@ namespace Pelmero.Windows.Forms
 				if (!row.IntersectsWith(e.ClipRectangle)) continue;
 				if (IsGroup(node)) PaintGroup(g, node, row);
 				else PaintNode(g, node, row);
-				if (node == dropTarget)
-					using (Pen pen = new Pen(SystemColors.Highlight))
-						g.DrawRectangle(pen, row.X, row.Y, row.Width - 1, row.Height - 1);
+				if (node == dropTarget) ControlStylePaint.DrawBorder(g, row, Border3DStyle.Flat, SystemColors.Highlight, 1);
 			}
 			g.ResetClip();
 			ControlStylePaint.DrawBorder(g, new Rectangle(Point.Empty, ViewSize), border3DStyle, flatBorderColor, 0);
@@ -786,8 +784,7 @@ namespace Pelmero.Windows.Forms
 			if (groupNodesBorderColor.IsEmpty)
 				ControlStylePaint.DrawFrame(g, band, controlStyle, state);
 			else
-				using (Pen pen = new Pen(groupNodesBorderColor))
-					g.DrawRectangle(pen, band.X, band.Y, band.Width - 1, band.Height - 1);
+				ControlStylePaint.DrawBorder(g, band, Border3DStyle.Flat, groupNodesBorderColor, 1);
 
 			Color fore = groupNodesBackBrush != null ? ForeColor : ControlStylePaint.GetForeColor(controlStyle, state, ForeColor);
 			RowParts parts = GetParts(node, band);
