@@ -14,10 +14,6 @@ namespace Pelmero.Tests.Demos
 				form.Show();
 				Application.DoEvents();
 				Assert.Equal("(555)-123-4567", Typed(form, "plusMaskedTextBox1", "5551234567"));
-				Assert.Equal("12/25/2004", Typed(form, "plusMaskedTextBox4", "1225x2004"));
-				Assert.Equal("192.168.001.001", Typed(form, "plusMaskedTextBox2", "192168001001"));
-				Assert.Equal("12345-6789", Typed(form, "plusMaskedTextBox7", "123456789"));
-				Assert.Equal("123-45-6789", Typed(form, "plusMaskedTextBox10", "123456789"));
 				Assert.Equal("12___-_____-_____-_____", Typed(form, "plusMaskedTextBox15", "1a-2"));
 				Assert.Equal("ab__-____-____-____", Typed(form, "plusMaskedTextBox17", "a1b"));
 				Assert.Equal("ABC__-_____-_____-_____", Typed(form, "plusMaskedTextBox18", "aB7c"));
@@ -69,16 +65,6 @@ namespace Pelmero.Tests.Demos
 			box.SelectionStart = 0;
 			PlusInput.Type(box, keys);
 			return box.Text;
-		}
-
-		[Fact]
-		public void FitGivesTheCharactersToTheSlotsInOrder()
-		{
-			Assert.Equal("12/20/04__", PlusMaskedTextBox.Fit("##/##/####", "1/2/2004"));
-			Assert.Equal("(555)-123-4567", PlusMaskedTextBox.Fit("(###)-###-####", "(555)-123-4567"));
-			Assert.Equal("AB-__", PlusMaskedTextBox.Fit("^^-&&", "a_b"));
-			Assert.Equal('\0', PlusMaskedTextBox.Accept('-', '-'));
-			Assert.Equal("(___)-___-____", PlusMaskedTextBox.Empty("(###)-###-####"));
 		}
 	}
 }

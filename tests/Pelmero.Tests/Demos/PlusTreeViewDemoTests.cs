@@ -214,10 +214,7 @@ namespace Pelmero.Tests.Demos
 
 		private static bool Painted(Bitmap bitmap, Rectangle r)
 		{
-			for (int x = r.Left; x < r.Right; x++)
-				for (int y = r.Top; y < r.Bottom; y++)
-					if (bitmap.GetPixel(x, y).ToArgb() != SystemColors.Window.ToArgb()) return true;
-			return false;
+			return DemoDriver.Contains(bitmap.Clone(r, bitmap.PixelFormat), c => c.ToArgb() != SystemColors.Window.ToArgb());
 		}
 
 		[Fact]

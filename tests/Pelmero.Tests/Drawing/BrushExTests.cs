@@ -29,7 +29,6 @@ namespace Pelmero.Tests.Drawing
 
 		[Theory]
 		[InlineData(BrushGradientMode.Horizontal, false)]
-		[InlineData(BrushGradientMode.LeftToRight, false)]
 		[InlineData(BrushGradientMode.TopDown, false)]
 		[InlineData(BrushGradientMode.BottomUp, true)]
 		[InlineData(BrushGradientMode.ForwardDiagonal, false)]

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Pelmero.Web;
 using Pelmero.Web.Docking;
 using Xunit;
+using static Pelmero.Tests.Demos.DemoDriver;
 
 namespace Pelmero.Tests.Web
 {
@@ -48,9 +48,7 @@ namespace Pelmero.Tests.Web
 
 		private void WaitForDone()
 		{
-			Stopwatch watch = Stopwatch.StartNew();
-			while (Footer != "Done." && watch.ElapsedMilliseconds < 5000)
-				Application.DoEvents();
+			Pump(() => Footer == "Done.");
 			Assert.Equal("Done.", Footer);
 		}
 

@@ -17,7 +17,7 @@ namespace Pelmero.PlusPad.Panels
 		protected int fieldWidth = 180;
 
 		/// <summary>The container fields are added to, and the position of the next field.</summary>
-		protected Control target;
+		private Control target;
 		private int left = 8;
 		private int top = 8;
 

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using Pelmero.Tests.Demos;
 using Pelmero.Windows.Forms;
 using Xunit;
 
@@ -51,10 +52,7 @@ namespace Pelmero.Tests.Windows.Forms
 
 		private static bool Has(Bitmap bitmap, Rectangle area, Color color)
 		{
-			for (int x = area.Left; x < area.Right; x++)
-				for (int y = area.Top; y < area.Bottom; y++)
-					if (bitmap.GetPixel(x, y).ToArgb() == color.ToArgb()) return true;
-			return false;
+			return DemoDriver.Contains(bitmap.Clone(area, bitmap.PixelFormat), c => c.ToArgb() == color.ToArgb());
 		}
 
 		[Fact]
