@@ -56,5 +56,31 @@ namespace Pelmero.Tests.Demos
 				Assert.Equal(1D, readOnly.Value);
 			}
 		}
+
+		[Fact]
+		public void TheRangeHoldsTheValueAndTheFormatsShowIt()
+		{
+			using (PlusNumericUpDown box = new PlusNumericUpDown())
+			{
+				box.Minimum = -100;
+				box.Value = -500;
+				Assert.Equal(-100D, box.Value);
+				box.Value = 50;
+				box.Maximum = 20;
+				Assert.Equal(20D, box.Value);
+				box.Minimum = 30;
+				Assert.Equal(30D, box.Maximum);
+				Assert.Equal(30D, box.Value);
+
+				box.Maximum = 5000;
+				box.Value = 1234.5;
+				Assert.Equal(1235D, box.Value);
+				Assert.Equal(1235.0.ToString("N0", CultureInfo.CurrentCulture), box.FormatValue());
+				box.ThousandSeparator = false;
+				Assert.Equal("1235", box.FormatValue());
+				box.SpecialFormat = SpecialNumericFormat.TwoDecimalSeparator;
+				Assert.Equal(1235.0.ToString("#,##0.00", CultureInfo.CurrentCulture), box.FormatValue());
+			}
+		}
 	}
 }

@@ -49,5 +49,32 @@ namespace Pelmero.Tests.Demos
 				Assert.Equal(stopped, bar7.Value);
 			}
 		}
+
+		[Fact]
+		public void TheValueStaysInRangeAndFillsItsShare()
+		{
+			using (PlusProgressBar bar = new PlusProgressBar())
+			{
+				bar.Size = new System.Drawing.Size(104, 24);
+				bar.Value = 250;
+				Assert.Equal(100, bar.Value);
+				bar.Value -= 500;
+				Assert.Equal(0, bar.Value);
+				bar.Value = 80;
+				bar.Maximum = 60;
+				Assert.Equal(60, bar.Value);
+				bar.Minimum = 70;
+				Assert.Equal(70, bar.Maximum);
+				Assert.Equal(70, bar.Value);
+
+				bar.Minimum = 0;
+				bar.Maximum = 200;
+				bar.Value = 50;
+				// Frame 1 and gaps 2 leave a band of 98 x 18; a quarter of it is done.
+				Assert.Equal(new System.Drawing.Rectangle(3, 3, 24, 18), bar.DoneRectangle);
+				bar.Orientation = Orientation.Vertical;
+				Assert.Equal(new System.Drawing.Rectangle(3, 17, 98, 4), bar.DoneRectangle);
+			}
+		}
 	}
 }
