@@ -418,40 +418,24 @@ namespace Pelmero.Drawing
 			return path;
 		}
 
-		/// <summary>3D border with chosen sides and notched corners in given colors: the outer and
+		/// <summary>Raised 3D border with chosen sides and notched corners in given colors: the outer and
 		/// inner shadow (<paramref name="outerDark"/>, <paramref name="innerDark"/>) and the inner and
-		/// outer highlight (<paramref name="innerLight"/>, <paramref name="outerLight"/>).</summary>
+		/// outer highlight (<paramref name="innerLight"/>, <paramref name="outerLight"/>). Its callers
+		/// draw raised tabs only and pass Raised as <paramref name="style"/>.</summary>
 		public static void DrawBorder3D(Graphics g , Rectangle r , Border3DStyle style , Border3DSide side , BorderNotch notch , Color outerDark , Color innerDark , Color innerLight , Color outerLight , int size)
 		{
 			if (r.Width <= 2 || r.Height <= 2) return;
 
-			// Colors of the top-left and bottom-right lines, outer then inner; Empty draws no line.
-			Color tlOuter = outerLight , tlInner = innerLight , brOuter = outerDark , brInner = innerDark;
-			switch (style)
-			{
-				case Border3DStyle.Sunken: tlOuter = innerDark; tlInner = outerDark; brOuter = innerLight; brInner = outerLight; break;
-				case Border3DStyle.RaisedOuter: tlInner = brInner = Color.Empty; break;
-				case Border3DStyle.RaisedInner: tlOuter = innerLight; brOuter = innerDark; tlInner = brInner = Color.Empty; break;
-				case Border3DStyle.SunkenOuter: tlOuter = innerDark; brOuter = innerLight; tlInner = brInner = Color.Empty; break;
-				case Border3DStyle.SunkenInner: tlOuter = outerDark; brOuter = outerLight; tlInner = brInner = Color.Empty; break;
-				case Border3DStyle.Etched: tlOuter = innerDark; tlInner = innerLight; brOuter = innerLight; brInner = innerDark; break;
-				case Border3DStyle.Bump: tlInner = outerDark; brInner = outerLight; break;
-				case Border3DStyle.Flat: tlOuter = brOuter = innerDark; tlInner = brInner = Color.Empty; break;
-			}
-
 			// Right and Bottom become the last pixel inside the rectangle.
 			r.Width -= 1;
 			r.Height -= 1;
-			DrawNotchedRing(g , r , side , notch , size , 0 , tlOuter , brOuter);
-			DrawNotchedRing(g , r , side , notch , size , 1 , tlInner , brInner);
+			DrawNotchedRing(g , r , side , notch , size , 0 , outerLight , outerDark);
+			DrawNotchedRing(g , r , side , notch , size , 1 , innerLight , innerDark);
 		}
 
-		// One ring of a notched border, inset by the given offset. An Empty color is transparent:
-		// its lines draw nothing.
+		// One ring of a notched border, inset by the given offset.
 		private static void DrawNotchedRing(Graphics g , Rectangle r , Border3DSide side , BorderNotch notch , int size , int offset , Color topLeft , Color bottomRight)
 		{
-			if (topLeft.IsEmpty && bottomRight.IsEmpty) return;
-
 			bool all = side == Border3DSide.All;
 			bool top = all || (side & Border3DSide.Top) != 0;
 			bool left = all || (side & Border3DSide.Left) != 0;

@@ -284,7 +284,7 @@ namespace Pelmero.Windows.Forms
 
 		#region Painting
 		/// <summary>The band inside the frame and the gaps.</summary>
-		internal Rectangle BandRectangle
+		private Rectangle BandRectangle
 		{
 			get
 			{

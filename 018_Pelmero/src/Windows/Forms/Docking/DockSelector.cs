@@ -425,7 +425,6 @@ namespace Pelmero.Windows.Forms.Docking
 		public void Dispose()
 		{
 			Dispose(true);
-			GC.SuppressFinalize(this);
 		}
 
 		/// <summary>
