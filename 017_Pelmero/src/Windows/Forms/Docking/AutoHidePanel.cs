@@ -320,7 +320,8 @@ namespace Pelmero.Windows.Forms.Docking
 			group.Captions.Clear();
 			foreach (AutoHideCaption caption in captions)
 			{
-				// A window that is still popped out inside the model leaves with its tabs.
+				// A window the strip put into the model to pop it out, hidden again by now,
+				// leaves the model with its tabs.
 				DockPanelToolWindow window = caption.PopupPanel;
 				if (window != null && window.Parent != null && window.Parent == Parent && !window.Visible)
 					window.Parent.Controls.Remove(window);

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 
+using Pelmero.Runtime.InteropServices;
 using Pelmero.Windows.Forms.Docking.Utils;
 
 namespace Pelmero.Windows.Forms.Docking
@@ -1229,8 +1230,6 @@ namespace Pelmero.Windows.Forms.Docking
 		/// </summary>
 		private sealed class MouseFilter : IMessageFilter
 		{
-			private const int WM_MOUSEMOVE = 0x0200;
-			private const int WM_LBUTTONUP = 0x0202;
 			private const int WM_NCMOUSEMOVE = 0x00A0;
 			private const int WM_NCLBUTTONUP = 0x00A2;
 
@@ -1245,11 +1244,11 @@ namespace Pelmero.Windows.Forms.Docking
 			{
 				switch (m.Msg)
 				{
-					case WM_MOUSEMOVE:
+					case NativeMethods.WM_MOUSEMOVE:
 					case WM_NCMOUSEMOVE:
 						manager.OnHookMouseMove();
 						break;
-					case WM_LBUTTONUP:
+					case NativeMethods.WM_LBUTTONUP:
 					case WM_NCLBUTTONUP:
 						manager.OnHookMouseUp();
 						break;
