@@ -49,6 +49,37 @@ namespace Pelmero.Tests.Demos
 			return bitmap;
 		}
 
+		/// <summary>
+		/// Scrolls to each position and checks that the screen then shows the control's view, left of
+		/// its vertical scroll bar, as a fresh paint does: nothing the scroll moved stays behind.
+		/// </summary>
+		public static void ScrollShowsAFreshPaint(ScrollableControl control, params int[] positions)
+		{
+			foreach (int y in positions)
+			{
+				control.AutoScrollPosition = new Point(0, y);
+				Bitmap scrolled = OnScreen(control);
+				control.Invalidate();
+				Bitmap fresh = OnScreen(control);
+				for (int x = 0; x < fresh.Width; x++)
+					for (int row = 0; row < fresh.Height; row++)
+						Xunit.Assert.True(scrolled.GetPixel(x, row) == fresh.GetPixel(x, row), "stray pixel at " + x + "," + row + " after scrolling to " + y);
+			}
+		}
+
+		private static Bitmap OnScreen(Control control)
+		{
+			for (int i = 0; i < 10; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+			Bitmap bitmap = new Bitmap(control.ClientSize.Width - SystemInformation.VerticalScrollBarWidth, control.ClientSize.Height);
+			using (Graphics g = Graphics.FromImage(bitmap))
+				g.CopyFromScreen(control.PointToScreen(Point.Empty), Point.Empty, bitmap.Size);
+			return bitmap;
+		}
+
 		public static bool Contains(Bitmap bitmap, Func<Color, bool> match)
 		{
 			for (int x = 0; x < bitmap.Width; x++)

@@ -110,6 +110,7 @@ namespace Pelmero.Tests.Demos
 			Assert.Equal("Portwick", list[2].GetText(list.Columns[2], false));
 			Assert.True(list[0].DisplayRectangle.Y > 0, "the header row stands above the first item");
 			Assert.True(list.AutoScrollMinSize.Width > 0, "the columns scroll sideways");
+			ScrollShowsAFreshPaint(list, 30);
 		}
 
 		[Fact]

@@ -185,31 +185,7 @@ namespace Pelmero.Tests.Demos
 		[Fact]
 		public void AfterAScrollTheScreenShowsTheTreeAsAFreshPaintDoes()
 		{
-			foreach (int y in new int[] {60, 20})
-			{
-				tree.AutoScrollPosition = new Point(0, y);
-				Bitmap scrolled = Screen();
-				tree.Invalidate();
-				Bitmap fresh = Screen();
-				for (int x = 0; x < fresh.Width; x++)
-					for (int row = 0; row < fresh.Height; row++)
-						Assert.True(scrolled.GetPixel(x, row) == fresh.GetPixel(x, row), "stray pixel at " + x + "," + row + " after scrolling to " + y);
-			}
-		}
-
-		/// <summary>The tree's rows as the screen shows them once the paints are done.</summary>
-		private Bitmap Screen()
-		{
-			for (int i = 0; i < 10; i++)
-			{
-				Application.DoEvents();
-				System.Threading.Thread.Sleep(20);
-			}
-			int view = tree.ClientSize.Width - SystemInformation.VerticalScrollBarWidth;
-			Bitmap bitmap = new Bitmap(view, tree.ClientSize.Height);
-			using (Graphics g = Graphics.FromImage(bitmap))
-				g.CopyFromScreen(tree.PointToScreen(Point.Empty), Point.Empty, bitmap.Size);
-			return bitmap;
+			DemoDriver.ScrollShowsAFreshPaint(tree, 60, 20);
 		}
 
 		private static bool Painted(Bitmap bitmap, Rectangle r)

@@ -47,6 +47,7 @@ namespace Pelmero.Windows.Forms
 
 		private bool layoutDirty = true;
 		private int headerHeight;
+		private Point paintedScroll;
 		private int contentWidth;
 		private int lastSelectedIndex = -1;
 		private PlusListBoxItem hotItem;
@@ -612,6 +613,14 @@ namespace Pelmero.Windows.Forms
 			return size;
 		}
 
+		/// <summary>A scroll moves the painted pixels of a list or tree, its fixed header and border
+		/// with them: after one the whole view is painted again. Returns the position now painted.</summary>
+		internal static Point RepaintAfterScroll(ScrollableControl control, Point painted)
+		{
+			if (control.AutoScrollPosition != painted) control.Invalidate();
+			return control.AutoScrollPosition;
+		}
+
 		internal Rectangle GetItemRectangle(PlusListBoxItem item)
 		{
 			EnsureLayout();
@@ -758,6 +767,7 @@ namespace Pelmero.Windows.Forms
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			EnsureLayout();
+			paintedScroll = RepaintAfterScroll(this, paintedScroll);
 			Graphics g = e.Graphics;
 			PlusListBoxColumn[] shown = ShownColumns();
 			g.SetClip(new Rectangle(0, headerHeight, ViewSize.Width, ViewSize.Height - headerHeight), System.Drawing.Drawing2D.CombineMode.Intersect);

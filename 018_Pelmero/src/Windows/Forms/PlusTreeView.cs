@@ -754,9 +754,7 @@ namespace Pelmero.Windows.Forms
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			EnsureLayout();
-			// A scroll moves the painted border with the rows: after one the whole view is painted again.
-			if (AutoScrollPosition != paintedScroll) Invalidate();
-			paintedScroll = AutoScrollPosition;
+			paintedScroll = PlusListBox.RepaintAfterScroll(this, paintedScroll);
 			Graphics g = e.Graphics;
 			int border = BorderWidth;
 			g.SetClip(new Rectangle(border, border, ViewSize.Width - 2 * border, ViewSize.Height - 2 * border), CombineMode.Intersect);
