@@ -570,6 +570,7 @@ namespace Pelmero.PlusSuite.Samples
 
 		}
 
+		[STAThread]
 		static void Main() 
 		{
 			Application.Run(new PlusMaskedTextBoxDemo());

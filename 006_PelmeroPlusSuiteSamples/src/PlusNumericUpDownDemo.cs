@@ -500,6 +500,7 @@ namespace Pelmero.PlusSuite.Samples {
 
         }
 
+        [STAThread]
         private static void Main() {
             Application.Run(new PlusNumericUpDownDemo());
         }

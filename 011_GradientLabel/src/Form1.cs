@@ -131,6 +131,7 @@ namespace GradientLabel
     		}
     		#endregion
     		// The main entry point for the application.
+    		[System.STAThread]
     		static void Main() 
     		{
       			Application.Run(new Form1());

@@ -376,6 +376,7 @@ namespace Pelmero.PlusSuite.Samples
 		/// <summary>
 		/// The main entry point for the application.
 		/// </summary>
+		[STAThread]
 		private static void Main() 
 		{
 			Application.Run(new PlusDatePickerComboDemo());

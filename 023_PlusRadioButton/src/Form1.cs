@@ -356,6 +356,7 @@ namespace PlusRadioButton
 			this.ResumeLayout(false);
 		}
 		
+		[STAThread]
 		static void Main() 
 		{
 			Application.Run(new Form1());

@@ -505,6 +505,7 @@ namespace PlusTimeEdit
 		}
 		#endregion
 
+		[STAThread]
 		static void Main() 
 		{
 			Application.Run(new Form1());
