@@ -36,8 +36,8 @@ namespace Pelmero.Windows.Forms.Docking
 		}
 
 		/// <summary>
-		/// The new container takes the template's manager, split and dock. Its children come from
-		/// Clone, a memberwise copy of each template child.
+		/// The new container takes the template's manager, split and dock. Its children are new
+		/// containers built the same way from each template child.
 		/// </summary>
 		public DockContainer CreateDockContainer(DockContainer template, DockContainer parent)
 		{
@@ -48,11 +48,11 @@ namespace Pelmero.Windows.Forms.Docking
 			if(template.MainContainer == null)
 				newConn.mainContainer = null;
 			else
-				newConn.mainContainer = (DockContainer)(template.MainContainer.Clone());
+				newConn.mainContainer = CreateDockContainer(template.MainContainer, newConn);
 			if(template.SplitContainer == null)
 				newConn.splitContainer = null;
 			else
-				newConn.splitContainer = (DockContainer)(template.SplitContainer.Clone());
+				newConn.splitContainer = CreateDockContainer(template.SplitContainer, newConn);
 			// Adds the copied children as controls, docked for the copied split.
 			newConn.RefreshLayout();
 			return newConn;
@@ -107,6 +107,8 @@ namespace Pelmero.Windows.Forms.Docking
 					mainContainer.AddContentToSplit(content);
 					mainCurrentContent = null;
 				}
+				else
+					mainContainer.AddContentToMain(content);
 			}
 			// The content fills the tool window entirely.
 			content.Dock = DockStyle.Fill;
