@@ -12,6 +12,7 @@ namespace Pelmero.Windows.Forms.Docking
 
 		internal DockDocumentSelector(string name, Rectangle bounds) : base(name)
 		{
+			this.Bounds = bounds;
 		}
 
 		internal DockDocumentSelector(DockDocumentSelector template, Rectangle bounds) : base(template.Name)
@@ -26,7 +27,7 @@ namespace Pelmero.Windows.Forms.Docking
 			this.InactiveBackColor = template.InactiveBackColor;
 			this.Font = template.Font;
 			this.InactiveFont = template.InactiveFont;
-			this.Bounds = this.Bounds;
+			this.Bounds = bounds;
 			this.MaxWidth = template.MaxWidth;
 			this.TextAlignment = template.TextAlignment;
 		}
