@@ -54,9 +54,8 @@ namespace Pelmero.Windows.Forms.Docking
 			textBox.Multiline = true;
 			textBox.ScrollBars = ScrollBars.Both;
 			textBox.Dock = DockStyle.Fill;
-			// Relies on header and body indexes matching, which holds only while no tab has been
-			// closed or dragged to a new place.
-			this.BodyList[index].Controls.Add (textBox);
+			// Looks the body up by its selector, so closed or moved tabs do not shift it.
+			FindBody (header.Selectors[index]).Controls.Add (textBox);
 			}
 
 		public void ActivateDocument ( int index )
