@@ -244,12 +244,12 @@ namespace Pelmero.Windows.Forms.Docking
 					
 						selectors.RemoveAt (draggedSelectorIndex);
 						// Moving to the right inserts after the target. The removal has already
-						// shifted the indexes down by one, so the tab lands past the target's new
-						// position, or at the end.
-						if (indexAtPoint+1 > selectors.Count)
+						// shifted the target down by one, so the tab goes in at the target's old
+						// index, or at the end.
+						if (indexAtPoint >= selectors.Count)
 							selectors.Add (activeSelector);
 						else
-							selectors.Insert (indexAtPoint+1, activeSelector);
+							selectors.Insert (indexAtPoint, activeSelector);
 						}
 					this.layoutDirty = true;
 					this.Invalidate();
