@@ -170,12 +170,12 @@ namespace Pelmero.Windows.Forms.Docking
                         {
                             selectors.RemoveAt(oldIndex);
                             // Because the list shrinks by one after RemoveAt, the item is inserted
-                            // at newIndex+1 or appended. Example: with 4 tabs, moving index 1 to 3
-                            // leaves 3 items, so 4 > 3 and the tab is appended.
-                            if ((newIndex + 1) > selectors.Count)
+                            // at newIndex or appended. Example: with 4 tabs, moving index 1 to 3
+                            // leaves 3 items, so 3 >= 3 and the tab is appended.
+                            if (newIndex >= selectors.Count)
                                 selectors.Add(activeSelector);
                             else
-                                selectors.Insert(newIndex + 1, activeSelector);
+                                selectors.Insert(newIndex, activeSelector);
                         }
 
                         layoutDirty = true;

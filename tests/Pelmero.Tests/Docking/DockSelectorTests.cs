@@ -1,4 +1,6 @@
 using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
 using Pelmero.Windows.Forms.Docking;
 using Xunit;
 
@@ -35,6 +37,39 @@ namespace Pelmero.Tests.Docking
 				plain.SetBounds(10, 2, 75, 20, g, font);
 				Assert.Equal(75, plain.Bounds.Width);
 			}
+		}
+
+		/// <summary>PlusPad's side panel in the old docking library, with a third tab.</summary>
+		[Fact]
+		public void DraggingATabRightOntoItsNeighbourSwapsTheTwo()
+		{
+			using (Form form = new Form())
+			{
+				DockPanelToolWindow window = new DockPanelToolWindow("Project");
+				foreach (string name in new string[] {"Products", "Views", "Notes"})
+					window.AddWindow(name, null);
+				window.Dock = DockStyle.Fill;
+				form.Controls.Add(window);
+				form.Show();
+				Application.DoEvents();
+				DockPanelToolWindowFooter footer = window.Footer;
+				Point first = Center(footer.Selectors[0].Bounds), second = Center(footer.Selectors[1].Bounds);
+				Mouse(footer, "OnMouseDown", first);
+				Mouse(footer, "OnMouseMove", second);
+				Assert.Equal(new string[] {"Views", "Products", "Notes"},
+					new string[] {footer.Selectors[0].Name, footer.Selectors[1].Name, footer.Selectors[2].Name});
+			}
+		}
+
+		private static Point Center(Rectangle r)
+		{
+			return new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+		}
+
+		private static void Mouse(Control control, string handler, Point p)
+		{
+			control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(control, new object[] {new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0)});
 		}
 	}
 }
