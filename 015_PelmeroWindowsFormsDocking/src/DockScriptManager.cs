@@ -43,8 +43,8 @@ namespace Pelmero.Windows.Forms.Docking
             {
                 DockScriptTokens.E2,
                 DockScriptTokens.V2,
-                DockScriptTokens.S4,
                 DockScriptTokens.C1,
+                DockScriptTokens.S4,
                 DockScriptTokens.A3,
                 DockScriptTokens.R8
             };
@@ -57,20 +57,20 @@ namespace Pelmero.Windows.Forms.Docking
             {
                 DockScriptTokens.E1,
                 DockScriptTokens.V1,
-                DockScriptTokens.S6,
                 DockScriptTokens.C2,
+                DockScriptTokens.S6,
                 DockScriptTokens.A6,
                 DockScriptTokens.R5
             };
 
         /// <summary>
-        /// Here the clear comes before the store, so E1 clones whatever split child is left after
-        /// the clear.
+        /// Here the store comes before the clear, so E1 clones the split child before it is
+        /// removed.
         /// </summary>
         private DockScriptTokens[] VerticalTopRightScript = new DockScriptTokens[]
             {
-                DockScriptTokens.V1,
                 DockScriptTokens.E1,
+                DockScriptTokens.V1,
                 DockScriptTokens.C2,
                 DockScriptTokens.S5,
                 DockScriptTokens.A5,
@@ -585,9 +585,11 @@ namespace Pelmero.Windows.Forms.Docking
                 if (savedMain.SplitContainer != null)
                     MessageBox.Show(savedMain.SplitContainer.Controls.Count.ToString());
 
+                DockContainer storedMainChild = savedMain.MainContainer;
+                DockContainer storedSplitChild = savedMain.SplitContainer;
                 savedMain.RemoveAllContainers();
                 receiver.MainContainer.MainContainer = receiver.CreateDockContainer(savedMain, receiver.MainContainer);
-                receiver.MainContainer.MainContainer.AddBothContainers(savedMain.MainContainer, savedMain.SplitContainer);
+                receiver.MainContainer.MainContainer.AddBothContainers(storedMainChild, storedSplitChild);
             }
         }
 
