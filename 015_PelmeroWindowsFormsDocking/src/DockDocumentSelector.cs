@@ -108,6 +108,8 @@ namespace Pelmero.Windows.Forms.Docking
 			else
 				ControlPaint.DrawBorder3D(g, new Rectangle(this.Bounds.X, this.Bounds.Y+3, this.Bounds.Width, this.Bounds.Height-6), Border3DStyle.RaisedInner, Border3DSide.Right);
 			g.EndContainer(containerState);
+			backBrush.Dispose();
+			foreBrush.Dispose();
 		}
 }
 }

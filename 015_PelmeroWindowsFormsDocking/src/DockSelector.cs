@@ -195,6 +195,8 @@ namespace Pelmero.Windows.Forms.Docking
 			// Must match the BeginContainer above, otherwise the clip set to bounds stays on the
 			// caller's Graphics.
 			g.EndContainer(state);
+			b.Dispose();
+			f.Dispose();
 		}
 		#endregion ///////////////////////////////
 

@@ -158,6 +158,8 @@ namespace Pelmero.Windows.Forms.Docking
       }
 
       g.EndContainer(cacheState);
+      br.Dispose();
+      tbr.Dispose();
     }
 
     public Image Image

@@ -114,6 +114,8 @@ namespace Pelmero.Web.Docking{
 					Border3DSide.Right);
 			}
 			g.EndContainer(c);
+			backBrush.Dispose();
+			foreBrush.Dispose();
 		}
 	}
 }

@@ -186,6 +186,8 @@ namespace Pelmero.Web.Docking
 			#endregion
 			
 			g.EndContainer(container);
+			b1.Dispose();
+			b2.Dispose();
 		}
 
 		#region [ ONEffectChange EVENTS ]
