@@ -196,17 +196,16 @@ namespace Pelmero {
 		/// </summary>
 		public static Assembly GetAssembly(Object sender, ResolveEventArgs e) {
 
-			// Any requested name that begins with this assembly's short name resolves to this
-			// assembly, whatever version or key it asks for.
-			if (e.Name.StartsWith(Name))
+			// A request for this assembly's short name, alone or with any version or key, resolves
+			// to this assembly.
+			if (e.Name == Name || e.Name.StartsWith(Name + ","))
 				return Assembly;
 
 			Assembly[] assemblies = System.AppDomain.CurrentDomain.GetAssemblies();
 
 			for (int i = 0; i < assemblies.Length; i ++) {
-				// This compares the bare simple name with the whole requested name. Only a request
-				// made by short name alone can match here.
-				if (assemblies[i].GetName().Name == e.Name) {
+				// The simple names are compared, also when the request carries a full display name.
+				if (assemblies[i].GetName().Name == new AssemblyName(e.Name).Name) {
 					return assemblies[i];
 				}
 			}

@@ -65,13 +65,13 @@ namespace Pelmero
       object sender, ResolveEventArgs e
     )
     {
-      // Any request starting with this assembly's simple name resolves to it, whatever version or
-      // culture the request asks for.
-      if (e.Name.StartsWith(Name))
+      // A request for this assembly's simple name, alone or with any version or culture, resolves
+      // to it.
+      if (e.Name == Name || e.Name.StartsWith(Name + ","))
         return Assembly;
       Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
       for(int i = 0; i < assemblies.Length; i++)
-        if (assemblies[i].GetName().Name == e.Name)
+        if (assemblies[i].GetName().Name == new AssemblyName(e.Name).Name)
           return assemblies[i];
       return null;
     }

@@ -156,12 +156,12 @@ namespace Pelmero.PlusDock
 			} 
 			else 
 			{
-				// Other assemblies match only on an exact simple name, so a request carrying a
-				// full display name is not matched here.
+				// Other assemblies match on the simple name, also when the request carries a full
+				// display name.
 				Assembly[] list = System.AppDomain.CurrentDomain.GetAssemblies();
 				for (int i=0; i < list.Length; i++) 
 				{
-					if (list[i].GetName().Name == e.Name) 
+					if (list[i].GetName().Name == new AssemblyName(e.Name).Name) 
 					{
 						return list[i];
 					}
