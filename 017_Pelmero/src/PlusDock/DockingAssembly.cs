@@ -150,7 +150,7 @@ namespace Pelmero.PlusDock
 		/// </summary>
 		public static Assembly GetAssembly(object sender, System.ResolveEventArgs e) 
 		{
-			if(e.Name.StartsWith(Name)) 
+			if(e.Name == Name || e.Name.StartsWith(Name + ",")) 
 			{
 				return Assembly;
 			} 
