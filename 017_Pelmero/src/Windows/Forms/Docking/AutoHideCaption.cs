@@ -223,22 +223,22 @@ using Pelmero.PlusDock;
 			}
 			// Paint the border around the tab...
 			bool autoSize = PreviousCaption==null;
-			if (parent.Position == Position.Left) {
+			if (parent != null && parent.Position == Position.Left) {
 				border3DSide = Border3DSide.Right|Border3DSide.Bottom;
 				if (autoSize) {
 					border3DSide |= Border3DSide.Top;
 				}
-			} else if (parent.Position == Position.Bottom) {
+			} else if (parent != null && parent.Position == Position.Bottom) {
 				border3DSide = Border3DSide.Top|Border3DSide.Right;
 				if (autoSize) {
 					border3DSide |= Border3DSide.Left;
 				}
-			} else if (parent.Position == Position.Right) {
+			} else if (parent != null && parent.Position == Position.Right) {
 				border3DSide = Border3DSide.Left|Border3DSide.Bottom;
 				if (autoSize) {
 					border3DSide |= Border3DSide.Top;
 				}
-			} else if (parent.Position == Position.Top) {
+			} else if (parent != null && parent.Position == Position.Top) {
 				border3DSide = Border3DSide.Right|Border3DSide.Bottom;;
 				if (autoSize) {
 					border3DSide |= Border3DSide.Left;
@@ -287,14 +287,14 @@ using Pelmero.PlusDock;
 				}
 				TextRenderingHint renderingHint = g.TextRenderingHint;
 				// Without a theme, the Graphics object's current rendering hint is kept.
-				if (Parent.IsThemed) {
+				if (parent != null && parent.IsThemed) {
 					renderingHint = parent.Theme.AutoHidePanelTheme.TabRenderingHint;
 				}
 									
 				// Vertical text flags always read top to bottom, so reversed text is drawn into a
 				// bitmap the size of the text area, turned 180 degrees and copied unscaled to the
 				// area's top-left corner.
-				if (parent.IsVertical && parent.ReverseTextDirection) {
+				if (parent != null && parent.IsVertical && parent.ReverseTextDirection) {
 					Bitmap captionBitmap = new Bitmap(rectangle.Width,rectangle.Height);
 					Graphics captionGraphics = Graphics.FromImage(captionBitmap);
 					using(new AlterRenderingHint(captionGraphics,renderingHint)) {
