@@ -899,6 +899,9 @@ namespace Pelmero.Windows.Forms.Docking.Design
 				
 				base.OnPaintAdornments(pe);
 
+				if(model == null)
+					return;
+
 				if(model.BorderStyle == BorderStyle.FixedSingle)
 				{
 					Pen borderPen = new Pen(SystemColors.ControlDarkDark, 2);
