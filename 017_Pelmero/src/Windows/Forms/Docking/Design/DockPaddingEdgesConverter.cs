@@ -175,7 +175,6 @@ namespace Pelmero.Windows.Forms.Docking.Design
 			ITypeDescriptorContext context,
 			IDictionary propertyValues)
 		{
-		    MessageBox.Show(context.Instance.GetType().FullName);
 			// The dictionary must hold boxed ints under the keys Top, Left, Bottom and Right; a
 			// missing key or another type makes the cast throw.
 			return(new DockPaddingEdges(
