@@ -167,6 +167,10 @@ namespace Pelmero.Windows.Forms.Docking.Design {
 			// Separate copy kept so Escape can restore the values as they were when editing began.
 			this.originalEdges = new Pelmero.Windows.Forms.Docking.DockPaddingEdges(edges.Top, edges.Left, edges.Bottom, edges.Right);
 
+			this.nTop.Maximum = Int32.MaxValue;
+			this.nLeft.Maximum = Int32.MaxValue;
+			this.nBottom.Maximum = Int32.MaxValue;
+			this.nRight.Maximum = Int32.MaxValue;
 			this.nTop.Value = edges.Top;
 			this.nLeft.Value = edges.Left;
 			this.nBottom.Value = edges.Bottom;
