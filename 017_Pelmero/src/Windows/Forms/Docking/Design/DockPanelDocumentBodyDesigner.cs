@@ -295,7 +295,7 @@ namespace Pelmero.Windows.Forms.Docking.Design
         protected override void WndProc(ref Message m)
         {
             // 0x0201 is WM_LBUTTONDOWN: a left click on the body closes an open floating menu.
-            if (m.Msg == 0x0201 && commandMenu.Visible)
+            if (m.Msg == 0x0201 && commandMenu != null && commandMenu.Visible)
                 commandMenu.Hide();
 
             // 0x0201 and 0x0202 are left button down and up. A click in the selector corner
@@ -324,7 +324,7 @@ namespace Pelmero.Windows.Forms.Docking.Design
 
         private void selectionService_SelectionChanged(object sender, EventArgs e)
         {
-            if (commandMenu.Visible)
+            if (commandMenu != null && commandMenu.Visible)
                 commandMenu.Hide();
 
             if (selectionService.PrimarySelection == Component)
