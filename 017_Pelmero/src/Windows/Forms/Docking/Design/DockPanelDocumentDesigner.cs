@@ -246,6 +246,8 @@ namespace Pelmero.Windows.Forms.Docking.Design
 											catch (InvalidCastException exc) { }
 											catch (ArgumentException exc) { }
 											catch (InvalidOperationException exc) { }
+											if (dptw.Pages.Count > page_ix)
+												break;
 										}
 									}
 								}
@@ -299,8 +301,8 @@ namespace Pelmero.Windows.Forms.Docking.Design
 							return;
 						dptp = document.Pages.GetPageByBody(dptb);
 					}
-					// Reentry is blocked as soon as a page is found. Note that the flag is reset
-					// only on the path that finishes the destroy calls.
+					// Reentry is blocked as soon as a page is found. The flag is reset when this
+					// handler finishes.
 					if (dptp != null)
 						preventReentry = true;
 					if (dptp != null && document.Pages.Contains(dptp))
@@ -392,6 +394,10 @@ namespace Pelmero.Windows.Forms.Docking.Design
 			catch (InvalidCastException exc) { }
 			catch (ArgumentException exc) { }
 			catch (InvalidOperationException exc) { }
+			finally
+			{
+				this.preventReentry = false;
+			}
 		}
 
 		private void OnSelectionChanged(System.Object source, EventArgs e)
@@ -621,7 +627,7 @@ namespace Pelmero.Windows.Forms.Docking.Design
 			{
 				this.disableDrawGrid = true;
 				base.OnPaintAdornments(pe);
-				if (this.selectionService.PrimarySelection == this.document)
+				if (this.selectionService != null && this.selectionService.PrimarySelection == this.document)
 				{
 					System.Drawing.Rectangle rect = this.document.ClientRectangle;
 					rect.Height = this.document.Header.Height;
@@ -675,6 +681,8 @@ namespace Pelmero.Windows.Forms.Docking.Design
 		{
 			get
 			{
+				if (document == null)
+					return base.AssociatedComponents;
 				return document.Pages;
 			}
 
@@ -853,6 +861,7 @@ namespace Pelmero.Windows.Forms.Docking.Design
 				if (this.document.Header.CloseButton.Pressed)
 				{
 					Rectangle closeBtm = this.document.Header.CloseButton.Bounds;
+					this.document.Header.CloseButton.Pressed = false;
 					if (closeBtm.Contains(p))
 						this.OnRemovePage(this, EventArgs.Empty);
 				}
