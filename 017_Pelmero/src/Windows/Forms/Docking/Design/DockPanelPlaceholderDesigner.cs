@@ -306,7 +306,7 @@ namespace Pelmero.Windows.Forms.Docking.Design {
 
 			// The designer is looked up before the click is dispatched. It is null when the model
 			// is null or has no DockModelDesigner.
-			DockModelDesigner designer = designerHost.GetDesigner(pholder.Model) as DockModelDesigner;
+			DockModelDesigner designer = pholder.Model != null ? designerHost.GetDesigner(pholder.Model) as DockModelDesigner : null;
 
 			commandMenu.Hide();
 			FloatingMenu.FloatingMenuItem item = sender as FloatingMenu.FloatingMenuItem;
@@ -370,9 +370,13 @@ namespace Pelmero.Windows.Forms.Docking.Design {
 				} else if (item.Text == "Lock Controls") {
 					mcOldLockControls.Invoke();
 				} else if (item.Text == "Restore Layout...") {
-					designer.OnRestoreLayout(this, EventArgs.Empty);
+					if (designer != null) {
+						designer.OnRestoreLayout(this, EventArgs.Empty);
+					}
 				} else if (item.Text == "Save Layout...") {
-					designer.OnSaveLayout(this, EventArgs.Empty);
+					if (designer != null) {
+						designer.OnSaveLayout(this, EventArgs.Empty);
+					}
 				}
 			}
 		}
