@@ -314,6 +314,9 @@ namespace Pelmero.Windows.Forms.Docking.Design {
 			catch (InvalidCastException) {}
 			catch (ArgumentException) {}
 			catch (InvalidOperationException) {}
+			finally {
+				preventReentry = false;
+			}
 		}
 
 		/// <summary>
@@ -367,7 +370,8 @@ namespace Pelmero.Windows.Forms.Docking.Design {
 			if (oldSelectedPage != null) {
 				if (oldSelectedPage != selectionService.PrimarySelection) {
 					oldSelectedPage.Selector.isDesignerSelected = false;
-					oldSelectedPage.Selector.ParentDockPanel.Footer.Invalidate(oldSelectedPage.Selector.Bounds);
+					if (oldSelectedPage.Selector.ParentDockPanel != null)
+						oldSelectedPage.Selector.ParentDockPanel.Footer.Invalidate(oldSelectedPage.Selector.Bounds);
 					oldSelectedPage = null;
 				}
 			}
