@@ -206,7 +206,7 @@ namespace Pelmero.Windows.Forms.Docking {
 			if (m.Msg == (int)Win32.WM.SYSCOMMAND) {
 				// The system maximize command is replaced by filling the container's client area,
 				// not by the normal maximized window state.
-				if (m.WParam.ToInt32() == (int)Win32.SYSTEM_COMMAND.SC_MAXIMIZE) {
+				if ((m.WParam.ToInt32() & 0xFFF0) == (int)Win32.SYSTEM_COMMAND.SC_MAXIMIZE) {
 					MaximizeMe();
 					m.Result = IntPtr.Zero;
 					return;
