@@ -629,7 +629,7 @@ namespace Pelmero.Windows.Forms.Docking {
 				// The window leaves PopupStore and its Memory is reset so that a later removal
 				// records fresh data. This is what lets RemoveContentAndPersistLayout call Add
 				// again.
-				if (cpn != null) {
+				if (PopupStore.Contains(dptw)) {
 					PopupStore.Remove(dptw);
 				}
 				dptw.Memory.ResetMemory();
