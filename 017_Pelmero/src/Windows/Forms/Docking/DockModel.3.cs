@@ -403,7 +403,7 @@ namespace Pelmero.Windows.Forms.Docking
                 }
                 if (pnlMain != null && pnlSplit != null)
                 {
-                    m = pnlMain as DockPanelToolWindow;
+                    m = pnlMain.Controls.Count > 0 ? pnlMain.Controls[0] as DockPanelToolWindow : null;
 
                     if (node.SplitType == DockContainerSplit.Horizontal)
                     {
