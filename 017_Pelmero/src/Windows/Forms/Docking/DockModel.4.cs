@@ -223,7 +223,8 @@ namespace Pelmero.Windows.Forms.Docking {
             if(!ahp.Visible) return;
                         
             AutoHideCaption ahc = ahp.SelectedTab;
-            AutoHideCaptionGroup ahg = ahp.GetGroup(ahc);
+            AutoHideCaptionGroup ahg = ahp.GetGroupByPanel(toolWindow);
+            if(ahp.GetGroup(ahc) != ahg) ahc = null;
             // When the selected tab does not belong to this window's group, the group is looked up
             // by the window and its first caption is used.
             if(ahc == null || ahg == null) {
@@ -409,7 +410,8 @@ namespace Pelmero.Windows.Forms.Docking {
             if(!p.Visible) return;
             
             AutoHideCaption c = p.SelectedTab;
-            AutoHideCaptionGroup g = p.GetGroup(c);
+            AutoHideCaptionGroup g = p.GetGroupByPanel(dptw);
+            if(g != null && p.GetGroup(c) != g) c = g.Captions.Count>0 ? g.Captions[0] : null;
             if(c == null || g == null) return;                        
 
             killreentry = true;
@@ -425,8 +427,7 @@ namespace Pelmero.Windows.Forms.Docking {
                 dptw.MarkAsPopup(false);
                 p.RestoreTabs(dptw);
                 dptw.CurrentHidePlace = null;                
-                DockContentNeighbor dcn = (DockContentNeighbor)this.PopupStore[dptw];
-                if(dcn!=null) {
+                if(this.PopupStore.Contains(dptw)) {
                     this.PopupStore.Remove(dptw);
                 }
 
@@ -770,8 +771,7 @@ namespace Pelmero.Windows.Forms.Docking {
         #region inter-class communication      
         /// <summary>
         /// Closing an auto-hidden window keeps its strip up through forceKeepUp while the Closing
-        /// handlers run. Canceling leaves everything as it was, but returns with notifications
-        /// still suppressed.
+        /// handlers run. Canceling leaves everything as it was.
         /// </summary>
         internal void NotifyCloseRequest(DockPanelToolWindow dptw) {
             manager.suppressNotify = true;
@@ -783,7 +783,7 @@ namespace Pelmero.Windows.Forms.Docking {
                 try {
                     if(p!=null) p.forceKeepUp = true;
                     dptw.InvokeOnClosing(e);
-                    if(e.Cancel) return;
+                    if(e.Cancel) { manager.suppressNotify = false; return; }
                     dptw.Visible = false;
                     this.RemoveFromAutoHide(dptw);
                 } finally {
@@ -796,7 +796,7 @@ namespace Pelmero.Windows.Forms.Docking {
             }
             else {
                 dptw.InvokeOnClosing(e);
-                if(e.Cancel) return;
+                if(e.Cancel) { manager.suppressNotify = false; return; }
                 DockModelTreeNode node = dtr.Root.SearchContent(dtr.Root,dptw);
                 if(node != null) {
                     // A docked window is removed from the tree only after all of its pages are
