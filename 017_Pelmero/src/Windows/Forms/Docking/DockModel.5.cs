@@ -117,9 +117,8 @@ namespace Pelmero.Windows.Forms.Docking
 		{		
 			MemoryStream stream = new MemoryStream();
 			this.SaveLayout(stream,encoding);			
-			// GetBuffer returns the stream's internal array, whose length is its capacity and not
-			// the number of bytes written.
-			return stream.GetBuffer();
+			// ToArray returns a copy holding only the bytes written, not the stream's full capacity.
+			return stream.ToArray();
 		}
 
 		
@@ -484,7 +483,8 @@ namespace Pelmero.Windows.Forms.Docking
 					string xml = xtr.ReadOuterXml();
 					doc.LoadXml(xml);
 					// FirstChild.FirstChild is the root Node under DockedWindows.
-					this.RestoreDesignTimeDockedWindows(designer,doc.FirstChild.FirstChild,this.dtr.Root,this.rootContainer.Size);
+					if(doc.FirstChild != null && doc.FirstChild.HasChildNodes)
+						this.RestoreDesignTimeDockedWindows(designer,doc.FirstChild.FirstChild,this.dtr.Root,this.rootContainer.Size);
 					this.RefreshLayoutFromTree();	
 				}
 				else
@@ -507,9 +507,9 @@ namespace Pelmero.Windows.Forms.Docking
 			if(node.Attributes["SplitType"] != null)			
 				split = (DockContainerSplit) Enum.Parse(typeof(DockContainerSplit),node.Attributes["SplitType"].Value);			
 			if(node.Attributes["MainRatio"] != null)			
-				mainRatio = int.Parse(node.Attributes["SplitRatio"].Value,System.Globalization.CultureInfo.InvariantCulture);
+				mainRatio = int.Parse(node.Attributes["MainRatio"].Value,System.Globalization.CultureInfo.InvariantCulture);
 			if(node.Attributes["SplitRatio"] != null)			
-				splitRatio = int.Parse(node.Attributes["MainRatio"].Value,System.Globalization.CultureInfo.InvariantCulture);
+				splitRatio = int.Parse(node.Attributes["SplitRatio"].Value,System.Globalization.CultureInfo.InvariantCulture);
 
 			treeNode.SplitType = split;
 			// The first child element is either Main or Content, and the second, if present, is
@@ -836,8 +836,7 @@ namespace Pelmero.Windows.Forms.Docking
 					dptw = new DockPanelToolWindow(name);
 				else
 					dptw = (DockPanelToolWindow) rleArgs.Panel;
-				if(rleArgs.Action == RestoreLayoutAction.ReplaceAndIgnorePages)
-					igp = true;
+				igp = rleArgs.Action == RestoreLayoutAction.ReplaceAndIgnorePages;
 				if(!igp)
 				{
 					foreach(XmlNode page in child.ChildNodes)
