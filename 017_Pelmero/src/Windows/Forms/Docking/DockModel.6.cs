@@ -1174,13 +1174,13 @@ namespace Pelmero.Windows.Forms.Docking
 		{
 			if(this.Theme == null) return false;
 			if(this.ThemeTemplate == Pelmero.Windows.Forms.Docking.ThemeTemplate.Office2003)
-				return Theme.Equals(Pelmero.Windows.Forms.Docking.Theme.PredefinedThemes.Office2003);
+				return !Theme.Equals(Pelmero.Windows.Forms.Docking.Theme.PredefinedThemes.Office2003);
 			if(this.ThemeTemplate == Pelmero.Windows.Forms.Docking.ThemeTemplate.VisualStudioIde)
-				return Theme.Equals(Pelmero.Windows.Forms.Docking.Theme.PredefinedThemes.VisualStudioIde);
+				return !Theme.Equals(Pelmero.Windows.Forms.Docking.Theme.PredefinedThemes.VisualStudioIde);
 			if(this.ThemeTemplate == Pelmero.Windows.Forms.Docking.ThemeTemplate.Whidbey)
-				return Theme.Equals(Pelmero.Windows.Forms.Docking.Theme.PredefinedThemes.Whidbey);
+				return !Theme.Equals(Pelmero.Windows.Forms.Docking.Theme.PredefinedThemes.Whidbey);
 
-			return Theme.Equals(this.DefaultTheme);
+			return !Theme.Equals(this.DefaultTheme);
 		}
 
 		protected internal virtual bool ShouldSerializeThemeTemplate()
@@ -1333,13 +1333,13 @@ namespace Pelmero.Windows.Forms.Docking
 
                 mdi.Relayout();
 			}
-			else //we must remove the MDI!!
+			else if(this.mdi != null) //we must remove the MDI!!
 			{
 				doc.BodyContainer.Visible = true;
 				doc.Header.Visible = true;
 
-				// This branch assumes an MDI container exists. It is reached whenever the style is
-				// not MdiWindows.
+				// This branch needs an MDI container. It is reached when the style is not
+				// MdiWindows and a container exists.
 				Form[] children = this.mdi.MdiChildren;
 
 				Form af = mdi.GetActiveForm();
