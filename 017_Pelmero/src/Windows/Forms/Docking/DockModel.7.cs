@@ -275,10 +275,15 @@ namespace Pelmero.Windows.Forms.Docking
 			get { return enableWindowMinimizing; }
 			set 
 			{
-				// Every tool window is visited: a minimized one has its body restored, and the
-				// minimize button is hidden.
 				enableWindowMinimizing = value;
-				
+				// Turned on, the windows that can minimize get their button back.
+				if(value)
+				{
+					RefreshMinimazableWindows();
+					return;
+				}
+				// Turned off, every tool window is visited: a minimized one has its body restored,
+				// and the minimize button is hidden.
 				foreach(DockPanel panel in AllPanels)
 				{
 					DockPanelToolWindow toollWindow = panel as DockPanelToolWindow;
