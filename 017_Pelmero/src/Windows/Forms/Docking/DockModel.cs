@@ -776,7 +776,7 @@ namespace Pelmero.Windows.Forms.Docking
 										{
 											sizeh = container.Height/2;
 										}
-										newmaincontainer.Height = sizeh;
+										newsiblingcontainer.Height = sizeh;
 									}
 									else
 									{
@@ -841,7 +841,7 @@ namespace Pelmero.Windows.Forms.Docking
 										{
 											sizew = container.Width/2;
 										}
-										newmaincontainer.Width = sizew;
+										newsiblingcontainer.Width = sizew;
 									}
 									else
 									{
