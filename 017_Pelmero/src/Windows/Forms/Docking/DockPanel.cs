@@ -309,6 +309,8 @@ namespace Pelmero.Windows.Forms.Docking
 					return;
 				expectedNode = model.RootNode.SearchContent(model.RootNode, this);
 			}
+			if (model == null)
+				return;
 			// When the pointer is over a panel owned by a different manager, no docking target is
 			// offered here; the drag is shown as a floating rectangle at the pointer, shifted by
 			// the tracking offset so it stays under the grab point.
@@ -679,7 +681,7 @@ namespace Pelmero.Windows.Forms.Docking
 					// A captured window with several pages can become a page only if the model
 					// allows multi-page windows to do so.
 					bool supportsMultiplePageWindows = model.MultiplePageWindowsCanBecomePages ||
-						(!model.MultiplePageWindowsCanBecomePages && capturedWindow.Pages.Count == 1);
+						(!model.MultiplePageWindowsCanBecomePages && capturedWindow != null && capturedWindow.Pages.Count == 1);
 
 					if (capturedWindow != null && sourceToolWindow != null)
 					{
