@@ -589,11 +589,11 @@ namespace Pelmero.Windows.Forms.Docking
 			if (index < 0 || index >= Pages.Count )
 				throw new ArgumentException(SR.GetString("indexOutOfRange"), "index");
 
-			// The page is read before RemovePage, because removal shifts indices. The result of
-			// RemovePage is not checked, so the page is attached to the destination even if a
-			// handler cancelled the removal.
+			// The page is read before RemovePage, because removal shifts indices. If a handler
+			// cancelled the removal, the page stays here and is not attached to the destination.
 			DockPanelDocumentPage page = pages[index];
-			this.RemovePage(index);
+			if (!this.RemovePage(index))
+				return;
 			destination.AttachBody(page);
 			destination.RefreshLayout();
 			Header.RefreshLayout();
@@ -1568,6 +1568,7 @@ namespace Pelmero.Windows.Forms.Docking
 				return false;
 			if (!dragHandler.BeginDrag(this))
 				return false;
+			trackingInProgress = true;
 			return true;
 		}
 
