@@ -155,7 +155,7 @@ namespace Pelmero.Windows.Forms.Docking
 				{
 					DestroyMenu();
 
-					native.DestroyHandle();
+					native.ReleaseHandle();
 
 					// StopMdi sets guidePanel to null, so it may already be gone here.
 					if (guidePanel != null)
@@ -369,6 +369,8 @@ namespace Pelmero.Windows.Forms.Docking
 			frmToRemove.Controls.Remove(panel);
 
 			frmToRemove.Activated -= new EventHandler(frm_Activated);
+			if (activeForm == frmToRemove)
+				activeForm = null;
 			frmToRemove.Hide();
 			this.mdic.Controls.Remove(frmToRemove);
 
@@ -580,6 +582,7 @@ namespace Pelmero.Windows.Forms.Docking
 		{
 			set
 			{
+				mdiLayout = value;
 				mdic.LayoutMdi(value);
 			}
 			get
