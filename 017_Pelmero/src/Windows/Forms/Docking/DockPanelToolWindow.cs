@@ -572,7 +572,7 @@ namespace Pelmero.Windows.Forms.Docking
 			}
 
 			DockPanelToolWindowPage page = this.pages[index];
-			if( !pages.Contains( page ) )
+			if( pages.Contains( page ) )
 			{
 				if( page.Body != null && bodyContainer.Controls.Contains( page.Body ) )
 				{
@@ -775,7 +775,10 @@ namespace Pelmero.Windows.Forms.Docking
 						if( dc2 != null )
 						{
 							dc2 = dc2.MainDockContainer;
-							dc2.Height -= sizeBeforeMin.Height - dc.Height;
+							if( dc2 != null )
+							{
+								dc2.Height -= sizeBeforeMin.Height - dc.Height;
+							}
 						}
 					}
 					this.bodyContainer.Visible = true;
