@@ -269,10 +269,11 @@ namespace Pelmero.Windows.Forms.Docking {
         protected override void OnMouseUp(MouseEventArgs e) {
             // The pressed look is cleared on every release, whether or not the release lands on
             // the grip.
+            bool wasPressed = isPressed;
             isPressed = false;
-            // Releasing over the grip snaps the panel instead of finishing a drag, so the base
-            // handler is skipped.
-            if (isSnap && snapRect.Contains(PointToClient(Control.MousePosition))) Snap();
+            // Releasing over the grip after pressing on it snaps the panel instead of finishing a
+            // drag, so the base handler is skipped.
+            if (wasPressed && isSnap && snapRect.Contains(PointToClient(Control.MousePosition))) Snap();
             else {
                 base.OnMouseUp (e);
                 Refresh();
