@@ -115,6 +115,7 @@ namespace Pelmero.Windows.Forms.Docking
                 dptw.Memory.Location = container.Location;
                 dptw.Memory.Size = container.Size;
                 dptw.Memory.Dock = container.Dock;
+                dptw.Memory.Action = action;
 
                 if (nodeParent != null)
                 {
