@@ -82,6 +82,7 @@ namespace Pelmero.Windows.Forms.Docking
 
 		protected internal virtual void OnMouseUp()
 		{
+			movedAway = false;
 			if (pressed)
 			{
 				SetPressed(false);
