@@ -550,11 +550,10 @@ namespace Pelmero.Windows.Forms.Docking
 		{
 			get
 			{
-				// This requires the NT platform, Major of at least 5 and Minor of at least 1.
-				// Minor is tested separately from Major, so 6.0 returns false.
+				// This requires the NT platform and a version of at least 5.1.
+				// Major and Minor are compared together, so 6.0 returns true.
 				if( (Environment.OSVersion.Platform != PlatformID.Win32NT) ||
-					(Environment.OSVersion.Version.Major < 5) ||
-					(Environment.OSVersion.Version.Minor < 1) )
+					(Environment.OSVersion.Version < new Version(5, 1)) )
 					// we could also check to see that we have theming enabled
 					return false;
 				return true;
