@@ -294,7 +294,7 @@ namespace Pelmero.Windows.Forms.Docking.Theme
             }
             set
             {
-                if (thickness < 1)
+                if (value < 1)
                 {
                     throw new ArgumentException( Utils.SR.GetString("invalidPropertyValue"), "Thickness" );
                 }
