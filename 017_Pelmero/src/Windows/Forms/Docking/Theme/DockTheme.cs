@@ -119,6 +119,15 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 		}
 
 		/// <summary>
+		/// Raises LayoutRequest and tells the owner to lay out, unless events are suspended.
+		/// Sub-themes report their size changes here.
+		/// </summary>
+		public void NotifyLayoutRequest()
+		{
+			OnLayoutRequest();
+		}
+
+		/// <summary>
 		/// Lays out the documents of the model again, after a change in the sizes of the document
 		/// headers.
 		/// </summary>

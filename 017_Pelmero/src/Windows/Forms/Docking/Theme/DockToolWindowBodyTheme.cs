@@ -97,7 +97,7 @@ namespace Pelmero.Windows.Forms.Docking.Theme {
 			}
 
             if (dockTheme != null) {
-                dockTheme.NotifyRepaintRequest();
+                dockTheme.NotifyLayoutRequest();
             }
         }
 
