@@ -217,7 +217,7 @@ namespace Pelmero.PlusPad
 			this.mFileSaveAs.Enabled = false;
 			this.mFileSaveAs.Index = 3;
 			this.mFileSaveAs.OwnerDraw = true;
-			this.mFileSaveAs.Shortcut = System.Windows.Forms.Shortcut.CtrlA;
+			this.mFileSaveAs.Shortcut = System.Windows.Forms.Shortcut.CtrlShiftA;
 			this.mFileSaveAs.Text = "Save &As...";
 			this.mFileSaveAs.Click += new System.EventHandler(this.mFileSaveAs_Click);
 			// 
@@ -355,7 +355,7 @@ namespace Pelmero.PlusPad
 			// 
 			this.mViewXmlMode.Index = 1;
 			this.mViewXmlMode.OwnerDraw = true;
-			this.mViewXmlMode.Shortcut = System.Windows.Forms.Shortcut.CtrlX;
+			this.mViewXmlMode.Shortcut = System.Windows.Forms.Shortcut.CtrlShiftX;
 			this.mViewXmlMode.Text = "Raw &Xml Mode";
 			this.mViewXmlMode.Click += new System.EventHandler(this.mViewXmlMode_Click);
 			// 
@@ -363,7 +363,7 @@ namespace Pelmero.PlusPad
 			// 
 			this.mViewValidMode.Index = 2;
 			this.mViewValidMode.OwnerDraw = true;
-			this.mViewValidMode.Shortcut = System.Windows.Forms.Shortcut.CtrlV;
+			this.mViewValidMode.Shortcut = System.Windows.Forms.Shortcut.CtrlShiftV;
 			this.mViewValidMode.Text = "&Validation Mode";
 			this.mViewValidMode.Click += new System.EventHandler(this.mViewValidMode_Click);
 			// 
@@ -748,7 +748,7 @@ namespace Pelmero.PlusPad
 				}
 				int ind =this.mFileExit.Index;
 				mRecent.Index=ind;
-				mFileExit.Index+=1;
+				mFileExit.Index=ind+1;
 			}
 			else
 			{
@@ -769,10 +769,11 @@ namespace Pelmero.PlusPad
 			else
 			{
 				mRecent = new PlusMenuItem();
+				mRecent.Text="Recent Projects";
 				this.mFile.MenuItems.Add(mRecent);
 				int ind =this.mFileExit.Index;
 				mRecent.Index=ind;
-				mFileExit.Index+=1;
+				mFileExit.Index=ind+1;
 			}
 			
 			mRecent.MenuItems.Clear();
@@ -2096,11 +2097,11 @@ namespace Pelmero.PlusPad
 			{
 				this.UpdatePadData();
 				html = this.htmlOriginal;
-				html = html.Replace("X_NAME", crtLinkedPad.ProgramName);
-				html = html.Replace("X_VERSION", crtLinkedPad.ProgramVersion);
-				html = html.Replace("X_TYPE", crtLinkedPad.ProgramType);
-				html = html.Replace("X_CATEG", crtLinkedPad.ProgramSpecificCategory);
-				html = html.Replace("X_CLASS", crtLinkedPad.ProgramCategoryClass);
+				html = html.Replace("X_NAME", HtmlEncode(crtLinkedPad.ProgramName));
+				html = html.Replace("X_VERSION", HtmlEncode(crtLinkedPad.ProgramVersion));
+				html = html.Replace("X_TYPE", HtmlEncode(crtLinkedPad.ProgramType));
+				html = html.Replace("X_CATEG", HtmlEncode(crtLinkedPad.ProgramSpecificCategory));
+				html = html.Replace("X_CLASS", HtmlEncode(crtLinkedPad.ProgramCategoryClass));
 				try
 				{
 					html = html.Replace("X_RELEASE", new DateTime(
@@ -2112,11 +2113,11 @@ namespace Pelmero.PlusPad
 				{
 					html = html.Replace("X_RELEASE","");
 				}
-				html = html.Replace("X_OS", crtLinkedPad.ProgramOSSupport);
-				html = html.Replace("X_REQ", crtLinkedPad.ProgramSystemRequirements);
-				html = html.Replace("X_LANG", crtLinkedPad.ProgramLanguage);
-				html = html.Replace("X_INST", crtLinkedPad.ProgramInstallSupport);
-				html = html.Replace("X_EXP", crtLinkedPad.ExpireCount + " " + crtLinkedPad.ExpireBasedOn);
+				html = html.Replace("X_OS", HtmlEncode(crtLinkedPad.ProgramOSSupport));
+				html = html.Replace("X_REQ", HtmlEncode(crtLinkedPad.ProgramSystemRequirements));
+				html = html.Replace("X_LANG", HtmlEncode(crtLinkedPad.ProgramLanguage));
+				html = html.Replace("X_INST", HtmlEncode(crtLinkedPad.ProgramInstallSupport));
+				html = html.Replace("X_EXP", HtmlEncode(crtLinkedPad.ExpireCount + " " + crtLinkedPad.ExpireBasedOn));
 				try
 				{
 					html = html.Replace("X_EXDATE", new DateTime(
@@ -2128,34 +2129,34 @@ namespace Pelmero.PlusPad
 				{
 					html = html.Replace("X_EXDATE","");
 				}
-				html = html.Replace("X_CONAME", crtLinkedPad.CompanyName);
+				html = html.Replace("X_CONAME", HtmlEncode(crtLinkedPad.CompanyName));
 				html = html.Replace("X_COADDRESS", 
-					crtLinkedPad.CompanyAddress1 + " " +
-					crtLinkedPad.CompanyAddress2 + "<br>" +
-					crtLinkedPad.CompanyCity + ", " +
-					crtLinkedPad.CompanyState + " " +
-					crtLinkedPad.CompanyZip + "<br>" +
-					crtLinkedPad.CompanyCountry
+					HtmlEncode(crtLinkedPad.CompanyAddress1) + " " +
+					HtmlEncode(crtLinkedPad.CompanyAddress2) + "<br>" +
+					HtmlEncode(crtLinkedPad.CompanyCity) + ", " +
+					HtmlEncode(crtLinkedPad.CompanyState) + " " +
+					HtmlEncode(crtLinkedPad.CompanyZip) + "<br>" +
+					HtmlEncode(crtLinkedPad.CompanyCountry)
 					);
-				html = html.Replace("X_AUTNAME", crtLinkedPad.AuthorFirstName+" "+crtLinkedPad.AuthorLastName);
-				html = html.Replace("X_AUTEMAIL",crtLinkedPad.AuthorEmail);
-				html = html.Replace("X_CONTNAME", crtLinkedPad.ContactFirstName+" "+crtLinkedPad.ContactLastName);
-				html = html.Replace("X_CONTEMAIL",crtLinkedPad.ContactEmail);
-				html = html.Replace("X_SALESEMAIL",crtLinkedPad.SalesEmail);
-				html = html.Replace("X_SALESPHONE",crtLinkedPad.SalesPhone);
-				html = html.Replace("X_SUPEMAIL",crtLinkedPad.SupportEmail);
-				html = html.Replace("X_SUPPHONE",crtLinkedPad.SupportPhone);
-				html = html.Replace("X_GENEMAIL",crtLinkedPad.GeneralEmail);
-				html = html.Replace("X_GENPHONE",crtLinkedPad.GeneralPhone);
-				html = html.Replace("X_GENFAX",crtLinkedPad.GeneralFax);
-				html = html.Replace("X_DESC",crtLinkedPad.EnglishDescription450);
-				html = html.Replace("X_KEY",crtLinkedPad.EnglishKeywords);
+				html = html.Replace("X_AUTNAME", HtmlEncode(crtLinkedPad.AuthorFirstName+" "+crtLinkedPad.AuthorLastName));
+				html = html.Replace("X_AUTEMAIL",HtmlEncode(crtLinkedPad.AuthorEmail));
+				html = html.Replace("X_CONTNAME", HtmlEncode(crtLinkedPad.ContactFirstName+" "+crtLinkedPad.ContactLastName));
+				html = html.Replace("X_CONTEMAIL",HtmlEncode(crtLinkedPad.ContactEmail));
+				html = html.Replace("X_SALESEMAIL",HtmlEncode(crtLinkedPad.SalesEmail));
+				html = html.Replace("X_SALESPHONE",HtmlEncode(crtLinkedPad.SalesPhone));
+				html = html.Replace("X_SUPEMAIL",HtmlEncode(crtLinkedPad.SupportEmail));
+				html = html.Replace("X_SUPPHONE",HtmlEncode(crtLinkedPad.SupportPhone));
+				html = html.Replace("X_GENEMAIL",HtmlEncode(crtLinkedPad.GeneralEmail));
+				html = html.Replace("X_GENPHONE",HtmlEncode(crtLinkedPad.GeneralPhone));
+				html = html.Replace("X_GENFAX",HtmlEncode(crtLinkedPad.GeneralFax));
+				html = html.Replace("X_DESC",HtmlEncode(crtLinkedPad.EnglishDescription450));
+				html = html.Replace("X_KEY",HtmlEncode(crtLinkedPad.EnglishKeywords));
 
-				html = html.Replace("New Page 1",crtLinkedPad.ProgramName);
-				html = html.Replace("X_Download","<a target='new' href='"+crtLinkedPad.PrimaryDownloadURL+"'>Download</a>");
-				html = html.Replace("X_DL1","<a target='new' href='" + crtLinkedPad.PrimaryDownloadURL + "'>" + crtLinkedPad.PrimaryDownloadURL+"</a>");
-				html = html.Replace("X_DL2","<a target='new' href='" + crtLinkedPad.SecondaryDownloadURL + "'>" + crtLinkedPad.SecondaryDownloadURL+"</a>");
-				html = html.Replace("X_SCR","<a target='new' href='" + crtLinkedPad.ApplicationScreenshotUrl + "'>" + crtLinkedPad.ApplicationScreenshotUrl+"</a>");
+				html = html.Replace("New Page 1",HtmlEncode(crtLinkedPad.ProgramName));
+				html = html.Replace("X_Download","<a target='new' href='"+HtmlEncode(crtLinkedPad.PrimaryDownloadURL)+"'>Download</a>");
+				html = html.Replace("X_DL1","<a target='new' href='" + HtmlEncode(crtLinkedPad.PrimaryDownloadURL) + "'>" + HtmlEncode(crtLinkedPad.PrimaryDownloadURL)+"</a>");
+				html = html.Replace("X_DL2","<a target='new' href='" + HtmlEncode(crtLinkedPad.SecondaryDownloadURL) + "'>" + HtmlEncode(crtLinkedPad.SecondaryDownloadURL)+"</a>");
+				html = html.Replace("X_SCR","<a target='new' href='" + HtmlEncode(crtLinkedPad.ApplicationScreenshotUrl) + "'>" + HtmlEncode(crtLinkedPad.ApplicationScreenshotUrl)+"</a>");
 
 			}
 			if(!File.Exists(this.tempFileName))
@@ -2344,7 +2345,7 @@ namespace Pelmero.PlusPad
 			System.Text.StringBuilder sb = new StringBuilder();
 			sb.Append("<tr>");
 			sb.Append("<td valign='top' width='70%' class='row'>");
-			sb.Append("<strong>"+title+"</strong>"+"<br>"+value);
+			sb.Append("<strong>"+title+"</strong>"+"<br>"+HtmlEncode(value));
 			sb.Append("</td>");
 			sb.Append("<td valign='top' "+(valid?"align='center'":"")+" width='30%' class='row'>");
 			sb.Append((valid?"<font color='#116611'><strong>valid</strong></font>":"<font color='#ff0000'><strong>Failed</strong>: "+comment+"</font>"));
@@ -2353,6 +2354,12 @@ namespace Pelmero.PlusPad
 			return sb.ToString();
 		}
 
+
+		private static string HtmlEncode(string s)
+		{
+			if(s==null) return "";
+			return s.Replace("&","&amp;").Replace("<","&lt;").Replace(">","&gt;").Replace("\"","&quot;").Replace("'","&#39;");
+		}
 
 		private string GetHead(string title)
 		{

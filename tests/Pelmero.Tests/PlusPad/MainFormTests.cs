@@ -166,18 +166,34 @@ namespace Pelmero.Tests.PlusPad
 			program.cbReleaseDay.Text = "05";
 			program.cbReleaseMonth.Text = "03";
 			program.cbReleaseYear.Text = "2004";
-			Field<CompanyInfo>("companyInfoPanel").tbCompanyName.Text = "Acme Tools";
+			Field<CompanyInfo>("companyInfoPanel").tbCompanyName.Text = "Acme Tools & Co";
 
 			Menu("mViewFormatMode").PerformClick();
 			string html = Generated(".htm");
 			Assert.Contains("<title>Pad Maker</title>", html);
-			Assert.Contains("Acme Tools", html);
+			Assert.Contains("Acme Tools &amp; Co", html);
 			Assert.Contains("05 March 2004", html);
 			Assert.DoesNotMatch("X_[A-Za-z]", html);
 			// The button is on the Views page of the side panel.
 			Control side = Field<Control>("leftToolPanel");
 			side.GetType().GetMethod("ActivateWindow", new Type[] {typeof(int)}).Invoke(side, new object[] {1});
 			Assert.True(Field<ChangeView>("changeView").butSaveHtml.Visible);
+		}
+
+		[Fact]
+		public void CutAndPasteKeysStayWithTheFieldBeingTypedIn()
+		{
+			Start(new PlusPadProject());
+			Field<ProductView>("productView").butAddProd.PerformClick();
+			TextBox name = Field<CompanyInfo>("companyInfoPanel").tbCompanyName;
+			name.Focus();
+			MethodInfo processCmdKey = typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic);
+			foreach (Keys key in new Keys[] {Keys.X, Keys.V})
+			{
+				Message message = Message.Create(name.Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero);
+				Assert.False((bool)processCmdKey.Invoke(form, new object[] {message, Keys.Control | key}), key.ToString());
+			}
+			Assert.True(Field<Control>("editModePanel").Visible);
 		}
 
 		[Fact]
