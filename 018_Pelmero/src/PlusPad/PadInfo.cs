@@ -149,7 +149,8 @@ namespace Pelmero.PlusPad
 				}
 				catch
 				{
-					fs = null;
+					// A failed request, such as a missing page, reads nothing.
+					return false;
 				}
 
 
@@ -4880,7 +4881,7 @@ namespace Pelmero.PlusPad
 		{
 			get
 			{
-				return Regex.IsMatch(TpaMemberNumber,@"^{10}?\Z");
+				return Regex.IsMatch(TpaMemberNumber,@"^.{0,10}?\Z");
 			}
 		}
 
