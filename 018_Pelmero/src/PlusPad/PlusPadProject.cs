@@ -60,6 +60,7 @@ namespace Pelmero.PlusPad
 				MessageBox.Show("There was an error while saving the project!" + Environment.NewLine + 
 								"Disk is full or write access denied.",
 								"Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
+				return false;
 			}
 			finally
 			{
