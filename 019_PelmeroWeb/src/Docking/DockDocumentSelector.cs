@@ -19,6 +19,7 @@ namespace Pelmero.Web.Docking{
 		/// <param name="name">Name</param>
 		/// <param name="bounds">Rectangle</param>
 		internal DockDocumentSelector(string name,Rectangle bounds):base(name){
+			Bounds = bounds;
 		}
 
 		/// <summary>
@@ -39,7 +40,7 @@ namespace Pelmero.Web.Docking{
 			InactiveBackColor = template.InactiveBackColor;
 			Font = template.Font;
 			InactiveFont = template.InactiveFont;
-			Bounds = Bounds;
+			Bounds = bounds;
 			MaxWidth=template.MaxWidth;
 		}
 
