@@ -266,13 +266,13 @@ namespace Pelmero.Web.Docking
 					{
 						selectors.RemoveAt(oldindex);
 
-						// After the removal the list is one shorter, so inserting at index+1 puts
+						// After the removal the list is one shorter, so inserting at index puts
 						// the tab just after the one under the pointer; past the end it is
 						// appended.
-						if (index+1 > selectors.Count)
+						if (index > selectors.Count)
 							selectors.Add(activeSelector);
 						else
-							selectors.Insert(index+1,activeSelector);
+							selectors.Insert(index,activeSelector);
 					}
 
 					layoutDirty = true;
@@ -549,7 +549,7 @@ namespace Pelmero.Web.Docking
             tb.ScrollBars = ScrollBars.Both;
             tb.Dock = DockStyle.Fill;
 
-            BodyList[doc].Controls.Add(tb);
+            FindBody(header.Selectors[doc]).Controls.Add(tb);
 
         }
 
