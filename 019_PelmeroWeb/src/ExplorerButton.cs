@@ -83,8 +83,9 @@ namespace Pelmero.Web
 			{
                 // Idle paints make a grayscale copy of the image each time. The Clone result is
                 // cast to Bitmap, so the image must be a Bitmap.
+                Bitmap clone = null;
                 if ((!this.hot) && (!this.pressed))
-                    img = Tools.MakeImageGrayscale((Bitmap)this.image.Clone());
+                    img = Tools.MakeImageGrayscale(clone = (Bitmap)this.image.Clone());
                 else
                     img = this.image;
 
@@ -99,6 +100,12 @@ namespace Pelmero.Web
                 bounds.X      += img.Width;
                 bounds.Width   = this.ClientRectangle.Width - 4;
                 bounds.Width  -= img.Width;
+                if (clone != null)
+                {
+                    if (img != clone)
+                        img.Dispose();
+                    clone.Dispose();
+                }
 			}
 			
 			if (this.Text!="")
