@@ -269,6 +269,7 @@ namespace Pelmero.Web{
         backCount++;
         if (fromForward){
            beware=true;
+           fromForward=false;
         }
         if (backCount>=0){
           if (!toolbar.BackButton.Enabled){
