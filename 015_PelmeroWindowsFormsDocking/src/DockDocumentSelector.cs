@@ -12,6 +12,7 @@ namespace Pelmero.Windows.Forms.Docking
 
 		internal DockDocumentSelector(string name, Rectangle bounds) : base(name)
 		{
+			this.Bounds = bounds;
 		}
 
 		internal DockDocumentSelector(DockDocumentSelector template, Rectangle bounds) : base(template.Name)
@@ -26,7 +27,7 @@ namespace Pelmero.Windows.Forms.Docking
 			this.InactiveBackColor = template.InactiveBackColor;
 			this.Font = template.Font;
 			this.InactiveFont = template.InactiveFont;
-			this.Bounds = this.Bounds;
+			this.Bounds = bounds;
 			this.MaxWidth = template.MaxWidth;
 			this.TextAlignment = template.TextAlignment;
 		}
@@ -107,6 +108,8 @@ namespace Pelmero.Windows.Forms.Docking
 			else
 				ControlPaint.DrawBorder3D(g, new Rectangle(this.Bounds.X, this.Bounds.Y+3, this.Bounds.Width, this.Bounds.Height-6), Border3DStyle.RaisedInner, Border3DSide.Right);
 			g.EndContainer(containerState);
+			backBrush.Dispose();
+			foreBrush.Dispose();
 		}
 }
 }
