@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
+using Pelmero.Runtime.InteropServices;
 
 namespace Pelmero.Windows.Forms
 {
@@ -361,8 +362,8 @@ namespace Pelmero.Windows.Forms
 		/// manager reports as a deactivation.</summary>
 		public bool PreFilterMessage(ref Message m)
 		{
-			// WM_LBUTTONDOWN, WM_RBUTTONDOWN, WM_MBUTTONDOWN, WM_NCLBUTTONDOWN
-			if (m.Msg == 0x201 || m.Msg == 0x204 || m.Msg == 0x207 || m.Msg == 0xA1)
+			// 0x204 and 0x207 are WM_RBUTTONDOWN and WM_MBUTTONDOWN.
+			if (m.Msg == NativeMethods.WM_LBUTTONDOWN || m.Msg == 0x204 || m.Msg == 0x207 || m.Msg == NativeMethods.WM_NCLBUTTONDOWN)
 			{
 				Control target = Control.FromHandle(m.HWnd);
 				if (target == null || target.FindForm() != dropDown) CloseDropDown();

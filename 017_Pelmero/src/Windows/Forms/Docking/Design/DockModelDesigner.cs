@@ -16,6 +16,7 @@ namespace Pelmero.Windows.Forms.Docking.Design
 	using System.Xml;
 
 	using Pelmero.Windows.Forms.Docking.Utils;
+	using Pelmero.Runtime.InteropServices;
 	#endregion
 
 	/// <summary>
@@ -1010,7 +1011,7 @@ namespace Pelmero.Windows.Forms.Docking.Design
 			switch ( m.Msg ) 
 			{
 				// Any left click on the design surface closes an open floating menu.
-				case 0x201:	//WM_LBUTTONDOWN
+				case NativeMethods.WM_LBUTTONDOWN:
 					// hide command menu when the left mouse button gets pressed
 					if ( commandMenu != null )
 						if ( commandMenu.Visible )

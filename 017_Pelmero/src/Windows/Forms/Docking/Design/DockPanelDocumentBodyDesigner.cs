@@ -6,6 +6,7 @@ using System.ComponentModel.Design;
 using System.Windows.Forms.Design;
 using System.ComponentModel;
 using Pelmero.Windows.Forms.Docking.Utils;
+using Pelmero.Runtime.InteropServices;
 
 namespace Pelmero.Windows.Forms.Docking.Design
 {
@@ -294,14 +295,14 @@ namespace Pelmero.Windows.Forms.Docking.Design
         /// <param name="m"></param>
         protected override void WndProc(ref Message m)
         {
-            // 0x0201 is WM_LBUTTONDOWN: a left click on the body closes an open floating menu.
-            if (m.Msg == 0x0201 && commandMenu != null && commandMenu.Visible)
+            // A left click on the body closes an open floating menu.
+            if (m.Msg == NativeMethods.WM_LBUTTONDOWN && commandMenu != null && commandMenu.Visible)
                 commandMenu.Hide();
 
-            // 0x0201 and 0x0202 are left button down and up. A click in the selector corner
+            // On left button down and up, a click in the selector corner
             // selects the model, and returning early keeps the base designer from selecting the
             // body instead.
-            if (m.Msg == 0x0201  || m.Msg == 0x0202)
+            if (m.Msg == NativeMethods.WM_LBUTTONDOWN || m.Msg == NativeMethods.WM_LBUTTONUP)
             {
                 Point screenPoint = Control.MousePosition;
                 if (selectRect.Contains(body.PointToClient(screenPoint)))

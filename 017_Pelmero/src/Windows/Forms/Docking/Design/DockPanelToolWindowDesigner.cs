@@ -11,6 +11,7 @@ using System.Windows.Forms.Design;
 
 using Pelmero.Windows.Forms.Docking;
 using Pelmero.Windows.Forms.Docking.Utils;
+using Pelmero.Runtime.InteropServices;
 
 namespace Pelmero.Windows.Forms.Docking.Design {
 	/// <summary>
@@ -817,7 +818,7 @@ namespace Pelmero.Windows.Forms.Docking.Design {
 			Point p2 = Point.Empty;
 			DockToolWindowSelector sel = null;
 
-			if (m.Msg == 0x201 && commandMenu != null) { // WM_LBUTTONDOWN = 0x201
+			if (m.Msg == NativeMethods.WM_LBUTTONDOWN && commandMenu != null) {
 				if (commandMenu.Visible)
 					commandMenu.Hide();
 			}
@@ -825,7 +826,7 @@ namespace Pelmero.Windows.Forms.Docking.Design {
 			// Only these four mouse messages (double-click, left down, left up, move) need
 			// hit-testing, so the footer and header points and the tab selector under the cursor
 			// are computed for them alone and stay empty otherwise.
-			if (m.Msg == 0x203 /* WM_LBUTTONDBLCLK = 0x203 */ || m.Msg == 0x201 || m.Msg == 0x202 || m.Msg == 0x200) {
+			if (m.Msg == 0x203 /* WM_LBUTTONDBLCLK = 0x203 */ || m.Msg == NativeMethods.WM_LBUTTONDOWN || m.Msg == NativeMethods.WM_LBUTTONUP || m.Msg == NativeMethods.WM_MOUSEMOVE) {
 				p1 = toolWindow.Footer.PointToClient(Control.MousePosition);
 				p2 = toolWindow.Header.PointToClient(Control.MousePosition);
 				sel = toolWindow.Footer.GetSelectorAtXY(p1.X, p1.Y);
@@ -836,7 +837,7 @@ namespace Pelmero.Windows.Forms.Docking.Design {
 			
 			// On left-button-down, a press on the close button only marks it hot, and the removal
 			// waits for the button-up; diffMouse then keeps the press from also starting a drag.
-			if (m.Msg == 0x201  /* WM_LBUTTONDOWN = 0x201 */) {
+			if (m.Msg == NativeMethods.WM_LBUTTONDOWN) {
 				bool diffMouse = true;
 				bool notification = false;
 				if (toolWindow.Pages.Count > 0 && toolWindow.Header.CloseButtonRect.Contains(p2)) {
@@ -897,7 +898,7 @@ namespace Pelmero.Windows.Forms.Docking.Design {
 				if (notification)
 					return;
 			}
-			else if (m.Msg == 0x202 /* WM_LBUTTONUP = 0x202 */) {
+			else if (m.Msg == NativeMethods.WM_LBUTTONUP) {
 				bool diffMouse = true;
 				// A release with no drag running is a click; a press and release on the close
 				// button removes the current page, and a release over a tab returns without
@@ -1012,7 +1013,7 @@ namespace Pelmero.Windows.Forms.Docking.Design {
 					}
 				}
 			}
-			else if (m.Msg == 0x200  /* WM_MOUSEMOVE = 0x200 */) {
+			else if (m.Msg == NativeMethods.WM_MOUSEMOVE) {
 				// A window drag starts only after the cursor leaves the system double-click
 				// rectangle around the press point, so a plain click or double-click never begins
 				// a drag; a 4x4 double-click size means the pointer must move more than 4 pixels
