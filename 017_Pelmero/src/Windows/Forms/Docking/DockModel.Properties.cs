@@ -286,14 +286,14 @@ namespace Pelmero.Windows.Forms.Docking
 				// and the minimize button is hidden.
 				foreach(DockPanel panel in AllPanels)
 				{
-					DockPanelToolWindow toollWindow = panel as DockPanelToolWindow;
-					if(toollWindow != null)
+					DockPanelToolWindow toolWindow = panel as DockPanelToolWindow;
+					if(toolWindow != null)
 					{
-						if(toollWindow.WindowStatus == WindowStatus.Minimized)
+						if(toolWindow.WindowStatus == WindowStatus.Minimized)
 						{
-							toollWindow.RestoreBody();
+							toolWindow.RestoreBody();
 						}
-						toollWindow.Header.MinButtonVisible = false;
+						toolWindow.Header.MinButtonVisible = false;
 					}
 				}
 			}
