@@ -9,6 +9,7 @@ namespace Pelmero.PlusPad
 	using System.Resources;
 	using System.Xml;
 	using System.IO;
+	using System.Net;
 	using Pelmero.Windows.Forms;
 	using Pelmero.Windows.Forms.Docking;
 	using Pelmero.Web;
@@ -2097,11 +2098,11 @@ namespace Pelmero.PlusPad
 			{
 				this.UpdatePadData();
 				html = this.htmlOriginal;
-				html = html.Replace("X_NAME", HtmlEncode(crtLinkedPad.ProgramName));
-				html = html.Replace("X_VERSION", HtmlEncode(crtLinkedPad.ProgramVersion));
-				html = html.Replace("X_TYPE", HtmlEncode(crtLinkedPad.ProgramType));
-				html = html.Replace("X_CATEG", HtmlEncode(crtLinkedPad.ProgramSpecificCategory));
-				html = html.Replace("X_CLASS", HtmlEncode(crtLinkedPad.ProgramCategoryClass));
+				html = html.Replace("X_NAME", WebUtility.HtmlEncode(crtLinkedPad.ProgramName));
+				html = html.Replace("X_VERSION", WebUtility.HtmlEncode(crtLinkedPad.ProgramVersion));
+				html = html.Replace("X_TYPE", WebUtility.HtmlEncode(crtLinkedPad.ProgramType));
+				html = html.Replace("X_CATEG", WebUtility.HtmlEncode(crtLinkedPad.ProgramSpecificCategory));
+				html = html.Replace("X_CLASS", WebUtility.HtmlEncode(crtLinkedPad.ProgramCategoryClass));
 				try
 				{
 					html = html.Replace("X_RELEASE", new DateTime(
@@ -2113,11 +2114,11 @@ namespace Pelmero.PlusPad
 				{
 					html = html.Replace("X_RELEASE","");
 				}
-				html = html.Replace("X_OS", HtmlEncode(crtLinkedPad.ProgramOSSupport));
-				html = html.Replace("X_REQ", HtmlEncode(crtLinkedPad.ProgramSystemRequirements));
-				html = html.Replace("X_LANG", HtmlEncode(crtLinkedPad.ProgramLanguage));
-				html = html.Replace("X_INST", HtmlEncode(crtLinkedPad.ProgramInstallSupport));
-				html = html.Replace("X_EXP", HtmlEncode(crtLinkedPad.ExpireCount + " " + crtLinkedPad.ExpireBasedOn));
+				html = html.Replace("X_OS", WebUtility.HtmlEncode(crtLinkedPad.ProgramOSSupport));
+				html = html.Replace("X_REQ", WebUtility.HtmlEncode(crtLinkedPad.ProgramSystemRequirements));
+				html = html.Replace("X_LANG", WebUtility.HtmlEncode(crtLinkedPad.ProgramLanguage));
+				html = html.Replace("X_INST", WebUtility.HtmlEncode(crtLinkedPad.ProgramInstallSupport));
+				html = html.Replace("X_EXP", WebUtility.HtmlEncode(crtLinkedPad.ExpireCount + " " + crtLinkedPad.ExpireBasedOn));
 				try
 				{
 					html = html.Replace("X_EXDATE", new DateTime(
@@ -2129,34 +2130,34 @@ namespace Pelmero.PlusPad
 				{
 					html = html.Replace("X_EXDATE","");
 				}
-				html = html.Replace("X_CONAME", HtmlEncode(crtLinkedPad.CompanyName));
+				html = html.Replace("X_CONAME", WebUtility.HtmlEncode(crtLinkedPad.CompanyName));
 				html = html.Replace("X_COADDRESS", 
-					HtmlEncode(crtLinkedPad.CompanyAddress1) + " " +
-					HtmlEncode(crtLinkedPad.CompanyAddress2) + "<br>" +
-					HtmlEncode(crtLinkedPad.CompanyCity) + ", " +
-					HtmlEncode(crtLinkedPad.CompanyState) + " " +
-					HtmlEncode(crtLinkedPad.CompanyZip) + "<br>" +
-					HtmlEncode(crtLinkedPad.CompanyCountry)
+					WebUtility.HtmlEncode(crtLinkedPad.CompanyAddress1) + " " +
+					WebUtility.HtmlEncode(crtLinkedPad.CompanyAddress2) + "<br>" +
+					WebUtility.HtmlEncode(crtLinkedPad.CompanyCity) + ", " +
+					WebUtility.HtmlEncode(crtLinkedPad.CompanyState) + " " +
+					WebUtility.HtmlEncode(crtLinkedPad.CompanyZip) + "<br>" +
+					WebUtility.HtmlEncode(crtLinkedPad.CompanyCountry)
 					);
-				html = html.Replace("X_AUTNAME", HtmlEncode(crtLinkedPad.AuthorFirstName+" "+crtLinkedPad.AuthorLastName));
-				html = html.Replace("X_AUTEMAIL",HtmlEncode(crtLinkedPad.AuthorEmail));
-				html = html.Replace("X_CONTNAME", HtmlEncode(crtLinkedPad.ContactFirstName+" "+crtLinkedPad.ContactLastName));
-				html = html.Replace("X_CONTEMAIL",HtmlEncode(crtLinkedPad.ContactEmail));
-				html = html.Replace("X_SALESEMAIL",HtmlEncode(crtLinkedPad.SalesEmail));
-				html = html.Replace("X_SALESPHONE",HtmlEncode(crtLinkedPad.SalesPhone));
-				html = html.Replace("X_SUPEMAIL",HtmlEncode(crtLinkedPad.SupportEmail));
-				html = html.Replace("X_SUPPHONE",HtmlEncode(crtLinkedPad.SupportPhone));
-				html = html.Replace("X_GENEMAIL",HtmlEncode(crtLinkedPad.GeneralEmail));
-				html = html.Replace("X_GENPHONE",HtmlEncode(crtLinkedPad.GeneralPhone));
-				html = html.Replace("X_GENFAX",HtmlEncode(crtLinkedPad.GeneralFax));
-				html = html.Replace("X_DESC",HtmlEncode(crtLinkedPad.EnglishDescription450));
-				html = html.Replace("X_KEY",HtmlEncode(crtLinkedPad.EnglishKeywords));
+				html = html.Replace("X_AUTNAME", WebUtility.HtmlEncode(crtLinkedPad.AuthorFirstName+" "+crtLinkedPad.AuthorLastName));
+				html = html.Replace("X_AUTEMAIL",WebUtility.HtmlEncode(crtLinkedPad.AuthorEmail));
+				html = html.Replace("X_CONTNAME", WebUtility.HtmlEncode(crtLinkedPad.ContactFirstName+" "+crtLinkedPad.ContactLastName));
+				html = html.Replace("X_CONTEMAIL",WebUtility.HtmlEncode(crtLinkedPad.ContactEmail));
+				html = html.Replace("X_SALESEMAIL",WebUtility.HtmlEncode(crtLinkedPad.SalesEmail));
+				html = html.Replace("X_SALESPHONE",WebUtility.HtmlEncode(crtLinkedPad.SalesPhone));
+				html = html.Replace("X_SUPEMAIL",WebUtility.HtmlEncode(crtLinkedPad.SupportEmail));
+				html = html.Replace("X_SUPPHONE",WebUtility.HtmlEncode(crtLinkedPad.SupportPhone));
+				html = html.Replace("X_GENEMAIL",WebUtility.HtmlEncode(crtLinkedPad.GeneralEmail));
+				html = html.Replace("X_GENPHONE",WebUtility.HtmlEncode(crtLinkedPad.GeneralPhone));
+				html = html.Replace("X_GENFAX",WebUtility.HtmlEncode(crtLinkedPad.GeneralFax));
+				html = html.Replace("X_DESC",WebUtility.HtmlEncode(crtLinkedPad.EnglishDescription450));
+				html = html.Replace("X_KEY",WebUtility.HtmlEncode(crtLinkedPad.EnglishKeywords));
 
-				html = html.Replace("New Page 1",HtmlEncode(crtLinkedPad.ProgramName));
-				html = html.Replace("X_Download","<a target='new' href='"+HtmlEncode(crtLinkedPad.PrimaryDownloadURL)+"'>Download</a>");
-				html = html.Replace("X_DL1","<a target='new' href='" + HtmlEncode(crtLinkedPad.PrimaryDownloadURL) + "'>" + HtmlEncode(crtLinkedPad.PrimaryDownloadURL)+"</a>");
-				html = html.Replace("X_DL2","<a target='new' href='" + HtmlEncode(crtLinkedPad.SecondaryDownloadURL) + "'>" + HtmlEncode(crtLinkedPad.SecondaryDownloadURL)+"</a>");
-				html = html.Replace("X_SCR","<a target='new' href='" + HtmlEncode(crtLinkedPad.ApplicationScreenshotUrl) + "'>" + HtmlEncode(crtLinkedPad.ApplicationScreenshotUrl)+"</a>");
+				html = html.Replace("New Page 1",WebUtility.HtmlEncode(crtLinkedPad.ProgramName));
+				html = html.Replace("X_Download","<a target='new' href='"+WebUtility.HtmlEncode(crtLinkedPad.PrimaryDownloadURL)+"'>Download</a>");
+				html = html.Replace("X_DL1","<a target='new' href='" + WebUtility.HtmlEncode(crtLinkedPad.PrimaryDownloadURL) + "'>" + WebUtility.HtmlEncode(crtLinkedPad.PrimaryDownloadURL)+"</a>");
+				html = html.Replace("X_DL2","<a target='new' href='" + WebUtility.HtmlEncode(crtLinkedPad.SecondaryDownloadURL) + "'>" + WebUtility.HtmlEncode(crtLinkedPad.SecondaryDownloadURL)+"</a>");
+				html = html.Replace("X_SCR","<a target='new' href='" + WebUtility.HtmlEncode(crtLinkedPad.ApplicationScreenshotUrl) + "'>" + WebUtility.HtmlEncode(crtLinkedPad.ApplicationScreenshotUrl)+"</a>");
 
 			}
 			if(!File.Exists(this.tempFileName))
@@ -2345,7 +2346,7 @@ namespace Pelmero.PlusPad
 			System.Text.StringBuilder sb = new StringBuilder();
 			sb.Append("<tr>");
 			sb.Append("<td valign='top' width='70%' class='row'>");
-			sb.Append("<strong>"+title+"</strong>"+"<br>"+HtmlEncode(value));
+			sb.Append("<strong>"+title+"</strong>"+"<br>"+WebUtility.HtmlEncode(value));
 			sb.Append("</td>");
 			sb.Append("<td valign='top' "+(valid?"align='center'":"")+" width='30%' class='row'>");
 			sb.Append((valid?"<font color='#116611'><strong>valid</strong></font>":"<font color='#ff0000'><strong>Failed</strong>: "+comment+"</font>"));
@@ -2354,12 +2355,6 @@ namespace Pelmero.PlusPad
 			return sb.ToString();
 		}
 
-
-		private static string HtmlEncode(string s)
-		{
-			if(s==null) return "";
-			return s.Replace("&","&amp;").Replace("<","&lt;").Replace(">","&gt;").Replace("\"","&quot;").Replace("'","&#39;");
-		}
 
 		private string GetHead(string title)
 		{

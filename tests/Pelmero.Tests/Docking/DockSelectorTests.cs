@@ -1,8 +1,8 @@
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Pelmero.Windows.Forms.Docking;
 using Xunit;
+using static Pelmero.Tests.Demos.DemoDriver;
 
 namespace Pelmero.Tests.Docking
 {
@@ -54,8 +54,8 @@ namespace Pelmero.Tests.Docking
 				Application.DoEvents();
 				DockPanelToolWindowFooter footer = window.Footer;
 				Point first = Center(footer.Selectors[0].Bounds), second = Center(footer.Selectors[1].Bounds);
-				Mouse(footer, "OnMouseDown", first);
-				Mouse(footer, "OnMouseMove", second);
+				Raise(footer, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, first.X, first.Y, 0));
+				Raise(footer, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 1, second.X, second.Y, 0));
 				Assert.Equal(new string[] {"Views", "Products", "Notes"},
 					new string[] {footer.Selectors[0].Name, footer.Selectors[1].Name, footer.Selectors[2].Name});
 			}
@@ -64,12 +64,6 @@ namespace Pelmero.Tests.Docking
 		private static Point Center(Rectangle r)
 		{
 			return new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
-		}
-
-		private static void Mouse(Control control, string handler, Point p)
-		{
-			control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-				.Invoke(control, new object[] {new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0)});
 		}
 	}
 }
