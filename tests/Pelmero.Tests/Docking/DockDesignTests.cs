@@ -34,6 +34,22 @@ namespace Pelmero.Tests.Docking
 		}
 
 		[Fact]
+		public void SubThemeLayoutRequestsReachTheDockThemeAsLayoutRequests()
+		{
+			// The model lays itself out again only on its theme's LayoutRequest.
+			DockTheme theme = new DockTheme();
+			int layouts = 0;
+			theme.LayoutRequest += delegate(object sender, EventArgs e) { layouts++; };
+
+			theme.DocumentWindowTheme.OnLayoutRequest();
+			Assert.Equal(1, layouts);
+			theme.HorizontalSplitterTheme.Thickness += 2;
+			Assert.Equal(2, layouts);
+			theme.ToolWindowTheme.HeaderTheme.CaptionBorderPadding = new DockPaddingEdges(1, 2, 3, 4);
+			Assert.Equal(3, layouts);
+		}
+
+		[Fact]
 		public void EachPredefinedThemeClonesEqualAndDiffersFromTheOthers()
 		{
 			// One predefined theme for each template but None, under the template's name.

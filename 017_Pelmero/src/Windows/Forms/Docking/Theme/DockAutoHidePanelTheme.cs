@@ -132,11 +132,9 @@ namespace Pelmero.Windows.Forms.Docking.Theme{
 			{
 				LayoutRequest(this,EventArgs.Empty);
 			}
-			// The parent theme is notified through NotifyRepaintRequest, the same call
-			// OnRepaintRequest makes.
 			if(dockTheme!=null)
 			{
-				dockTheme.NotifyRepaintRequest();
+				dockTheme.NotifyLayoutRequest();
 			}
 		}
 		/// <summary>

@@ -110,10 +110,9 @@ namespace Pelmero.Windows.Forms.Docking.Theme
                LayoutRequest(this, EventArgs.Empty);
            }
            
-           // The owning dock theme is reached through its repaint notification here as well.
            if (dockTheme != null)
            {
-               dockTheme.NotifyRepaintRequest();
+               dockTheme.NotifyLayoutRequest();
            }
         }
 	

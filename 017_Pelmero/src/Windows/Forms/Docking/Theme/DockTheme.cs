@@ -8,7 +8,7 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 	/// <summary>
 	/// The theme of a <see cref="DockModel"/>: the themes of its auto-hide panels, containers,
 	/// document and tool windows, placeholders, splitters and floating forms. Every change in a
-	/// sub-theme reaches the model through the RepaintRequest event.
+	/// sub-theme reaches the model through the RepaintRequest or LayoutRequest event.
 	/// </summary>
 	[Serializable]
 	[TypeConverter(typeof(Pelmero.Windows.Forms.Docking.Design.DockThemeConverter))]
@@ -104,7 +104,7 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 		#region public
 		/// <summary>
 		/// Raises RepaintRequest and tells the owner to repaint, unless events are suspended.
-		/// Every sub-theme reports its changes here.
+		/// Sub-themes report their changes of look here.
 		/// </summary>
 		public void NotifyRepaintRequest()
 		{

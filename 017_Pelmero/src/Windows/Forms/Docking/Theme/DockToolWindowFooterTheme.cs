@@ -238,9 +238,9 @@ namespace Pelmero.Windows.Forms.Docking.Theme
             if (ew != null)
                 ew(this, EventArgs.Empty);
         
-            // If we have a dock theme then pass on the repaint
+            // If we have a dock theme then pass on the layout
             if (dockTheme != null)
-                dockTheme.NotifyRepaintRequest();
+                dockTheme.NotifyLayoutRequest();
         }
         
         /// <summary>

@@ -166,7 +166,7 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 				LayoutRequest(this, EventArgs.Empty);
 
 			if (dockTheme != null)
-				dockTheme.NotifyRepaintRequest();
+				dockTheme.NotifyLayoutRequest();
 		}
 
 		public override string ToString()

@@ -76,7 +76,7 @@ namespace Pelmero.Windows.Forms.Docking.Theme
 			if (LayoutRequest != null)
 				LayoutRequest(this, EventArgs.Empty);
 			if (dockTheme != null)
-				dockTheme.NotifyRepaintRequest();
+				dockTheme.NotifyLayoutRequest();
 		}
 
 		/// <summary>
