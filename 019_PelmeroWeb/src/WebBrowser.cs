@@ -268,7 +268,6 @@ namespace Pelmero.Web{
       if (!fromBack){
         backCount++;
         if (fromForward){
-           beware=true;
            fromForward=false;
         }
         if (backCount>=0){
@@ -279,7 +278,6 @@ namespace Pelmero.Web{
         }
       }else{
         fromBack=false;
-        beware=true;
         if (backCount>0){
           backCount--;
         }

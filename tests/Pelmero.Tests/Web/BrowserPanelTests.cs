@@ -105,6 +105,20 @@ namespace Pelmero.Tests.Web
 			Assert.EndsWith("/page2.htm", events[events.Count - 1]);
 			Assert.Contains("Second page", panel.Browser.AxBrowser.Controls[0].Text);
 			Assert.False(toolbar.ForwardButton.Enabled);
+			Assert.True(toolbar.BackButton.Enabled);
+
+			// A page opened after Forward counts: Back takes two steps before it disables.
+			Open("page1.htm");
+			toolbar.BackButton.PerformClick();
+			WaitForDone();
+			Assert.True(toolbar.BackButton.Enabled);
+			toolbar.BackButton.PerformClick();
+			WaitForDone();
+			Assert.False(toolbar.BackButton.Enabled);
+
+			// So does a page opened after going back to the first page.
+			Open("page2.htm");
+			Assert.True(toolbar.BackButton.Enabled);
 		}
 
 		[Fact]
