@@ -141,7 +141,7 @@ namespace Pelmero.Windows.Forms.Docking {
 			miMaximize = new PlusMenuItem(StringProvider.Maximize);
 			miMinimize = new PlusMenuItem(StringProvider.Minimize);
 			miCascade  = new PlusMenuItem(StringProvider.CascadeWindows);
-			miTileV    = new PlusMenuItem(StringProvider.TileHorizontally);
+			miTileV    = new PlusMenuItem(StringProvider.TileVertically);
 			miTileH    = new PlusMenuItem(StringProvider.TileHorizontally);
 			miSwitch   = new PlusMenuItem(StringProvider.SwitchToTabbedMDI);
 
