@@ -847,13 +847,13 @@ namespace Office2003Clone
 					float size = rt.SelectionFont.Size;
 					FontStyle style = rt.SelectionFont.Style;
 
-					Font f = new Font(family, size, style);
+					FontFamily f = new FontFamily(family);
 
 					// A family without the current style falls back to regular, so bold, italic
 					// and underline are dropped in that case.
-					if (f.FontFamily.IsStyleAvailable(style))
+					if (f.IsStyleAvailable(style))
 					{
-						rt.SelectionFont = f;
+						rt.SelectionFont = new Font(family, size, style);
 					}
 					else
 					{
@@ -891,9 +891,9 @@ namespace Office2003Clone
 						this.comboBox1.SelectedIndex = -1;
 					this.skip = false;
 
-					// numericUpDown1 accepts 8 to 52 and throws when given a value below its
-					// minimum, so smaller selection sizes leave the box unchanged.
-					if (f.Size >= 8)
+					// numericUpDown1 accepts 8 to 52 and throws when given a value outside them,
+					// so other selection sizes leave the box unchanged.
+					if (f.Size >= 8 && f.Size <= 52)
 					{
 						this.skip = true;
 						this.numericUpDown1.Value = (decimal)f.Size;
