@@ -847,11 +847,11 @@ namespace Office2003Clone
 					float size = rt.SelectionFont.Size;
 					FontStyle style = rt.SelectionFont.Style;
 
-					FontFamily f = new FontFamily(family);
+					FontFamily ff = new FontFamily(family);
 
 					// A family without the current style falls back to regular, so bold, italic
 					// and underline are dropped in that case.
-					if (f.IsStyleAvailable(style))
+					if (ff.IsStyleAvailable(style))
 					{
 						rt.SelectionFont = new Font(family, size, style);
 					}
